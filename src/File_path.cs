@@ -636,9 +636,9 @@ Directories = System.IO.Directory.GetDirectories(// localized  Call_system . io 
 string[] Files;//native  read file
 Files = System.IO.Directory.GetFiles(// localized  Call_system . io . Directory . getfiles  dependent:357 done:6071-3,3
   // localized  Call_system . io . Directory . getfiles  dependent:357
-(S_Dir,
+S_Dir,
 "*.*",
-System.IO.SearchOption.TopDirectoryOnly));
+System.IO.SearchOption.TopDirectoryOnly);
 
 foreach ( string D in Directories)
 {

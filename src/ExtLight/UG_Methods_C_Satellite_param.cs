@@ -6,7 +6,6 @@ namespace EvviTor
 {
    public partial class Methods_C_Satellite_param : Methods_C_Form_common
     {
-      public C_Satellite_param THIS { get { return (C_Satellite_param) TObject_THIS; } }
 
       /** Changes the hint. */
       public virtual void M_Change_hint()

@@ -7,9 +7,8 @@ namespace EvviTor {
 /// <summary>
 /// C_Satellite_param.Impl
 /// </summary>
-public class Methods_C_Satellite_param: Methods_C_Form_common /*>>TYPE(C_Satellite_param -Impl)<<*/ {
+public partial class Methods_C_Satellite_param: Methods_C_Form_common /*>>TYPE(C_Satellite_param -Impl)<<*/ {
 
-public new C_Satellite_param THIS { get { return (C_Satellite_param)THIS0; } } //2006.02.10. Quick access to 'this' object.
 
 
 /// <summary>

@@ -6,7 +6,7 @@ using System.Resources;
 
 namespace EvviTor
 {
-  public class Methods_C_Satellite_param: Methods_C_Form_common
+  public partial class Methods_C_Satellite_param: Methods_C_Form_common
   {
     private C_Satellite_param Form_read
     {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 
 using AL4;
-using AL4.AL4compiler;
 
 namespace EvviTor {
 	/// <summary> Simple string functions 

@@ -1,8 +1,5 @@
 namespace EvviTor
 {
-	using com.calitha.goldparser;
-	using System.Web;
-	using AL4_GUI;
 	using System;
 	using AL4;
 	using System.Drawing.Drawing2D;

@@ -3,8 +3,7 @@ using AL4;
 using static AL4.AL4_system;
 using static AL4.AL4_object;
 namespace EvviTor {
-  public class Methods_C_Satellite_param : Methods_C_Form_common {
-    public C_Satellite_param THIS { get; }
+  public partial class Methods_C_Satellite_param : Methods_C_Form_common {
     public virtual Ref_obj M_draw_to(Ref_obj X_to) {
       Ref_obj Result = C_Bitmap.NoneObj_C_Bitmap.hard_link; Ref_obj V_canvas_to = C_Canvas.NoneObj_C_Canvas.hard_link; DynAObjHard V_list = new DynAObjHard(C_Control.NoneObj_C_Control.hard_link); double V_y = 0; Ref_obj V_ctrl = C_Control.NoneObj_C_Control.hard_link; Ref_obj V_rect = C_Geometry.St_rect.New(); Ref_obj V_b_rect = C_Geometry.St_rect.New(); Ref_obj V_t_rect = C_Geometry.St_rect.New(); double V_dx_start = 0; Ref_obj V_te_rect = C_Geometry.St_rect.New(); Ref_obj V_pnt = C_Geometry.St_point.New(); Ref_obj V_pnt0 = C_Geometry.St_point.New(); try {
         Object_assign_hard(ref V_canvas_to, ((C_Bitmap) X_to.Obj).Do.M_Canvas().Obj);

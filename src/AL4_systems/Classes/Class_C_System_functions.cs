@@ -635,7 +635,7 @@ namespace EvviTor
 		public static void M_Trace_blocks(long X_Deep)
 		{
 			AL4_system.Level_trace_blocks = X_Deep > 0
-				? AL4_system.Stack_functions.Length + (int) X_Deep
+				? AL4_system.stack_functions.Length + (int) X_Deep
 				: 0;
 			return;
 		} // M_Trace_blocks

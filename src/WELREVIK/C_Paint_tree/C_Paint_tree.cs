@@ -2,8 +2,8 @@ namespace EvviTor
 {
 	using System.Windows.Forms;
 
-	using WELREVIK;
-	using al = WELREVIK.WELREVIK_system;
+	using AL4;
+	using al = AL4.AL4_system;
 
 	public class C_Paint_tree : C_Paint_lines
 	{
@@ -149,7 +149,7 @@ namespace EvviTor
 		}
 		public static Ref_obj New_owned(Ref_obj owner)
 		{
-			WELREVIK.Ref_obj Result;
+			AL4.Ref_obj Result;
 			Result = C_Paint_tree.New();
 			Result.Obj.Owned_by(owner);
 			return Result;
@@ -166,15 +166,15 @@ namespace EvviTor
 		}
 		public static C_Paint_tree NoneObj_C_Paint_tree;
 		public static C_Paint_tree DummyObj_C_Paint_tree;
-		public override WELREVIK.WELREVIK_object NONE_base_obj()
+		public override AL4.AL4_object NONE_base_obj()
 		{
-			WELREVIK.WELREVIK_object ret;
+			AL4.AL4_object ret;
 			ret = C_Paint_lines.NoneObj_C_Paint_lines;
 			return ret;
 		}
-		public override WELREVIK.Ref_obj NONE_obj_instance()
+		public override AL4.Ref_obj NONE_obj_instance()
 		{
-			WELREVIK.Ref_obj ret;
+			AL4.Ref_obj ret;
 			ret = C_Paint_tree.NoneObj_C_Paint_tree.hard_link;
 			return ret;
 		}
@@ -211,7 +211,7 @@ namespace EvviTor
 			public long f_Cache_count;
 			public static St_tree_node NoneObj_St_tree_node;
 			public static St_tree_node DummyObj_St_tree_node;
-			public override WELREVIK.Ref_obj Clone()
+			public override AL4.Ref_obj Clone()
 			{
 				C_Paint_tree.St_tree_node Result;
 				Result = new C_Paint_tree.St_tree_node();
@@ -267,7 +267,7 @@ namespace EvviTor
 			public static void Do_init_fields_not_simple(C_Paint_tree.St_tree_node Result)
 			{
 				Result.f_Child = new DynAInt();
-				Result.f_Data_ = WELREVIK.WELREVIK_object.NoneObj_WELREVIK_object.hard_link;
+				Result.f_Data_ = AL4.AL4_object.NoneObj_AL4_object.hard_link;
 			}
 			public static Ref_obj New_nofields()
 			{
@@ -280,7 +280,7 @@ namespace EvviTor
 			}
 			public static Ref_obj New_owned(Ref_obj owner)
 			{
-				WELREVIK.Ref_obj Result;
+				AL4.Ref_obj Result;
 				Result = C_Paint_tree.St_tree_node.New();
 				Result.Obj.Owned_by(owner);
 				return Result;
@@ -293,15 +293,15 @@ namespace EvviTor
 				C_Paint_tree.St_tree_node.DummyObj_St_tree_node = (C_Paint_tree.St_tree_node)C_Paint_tree.St_tree_node.New_nofields().Obj;
 				C_Paint_tree.St_tree_node.NoneObj_St_tree_node.write = C_Paint_tree.St_tree_node.DummyObj_St_tree_node;
 			}
-			public override WELREVIK.WELREVIK_object NONE_base_obj()
+			public override AL4.AL4_object NONE_base_obj()
 			{
-				WELREVIK.WELREVIK_object ret;
+				AL4.AL4_object ret;
 				ret = null;
 				return ret;
 			}
-			public override WELREVIK.Ref_obj NONE_obj_instance()
+			public override AL4.Ref_obj NONE_obj_instance()
 			{
-				WELREVIK.Ref_obj ret;
+				AL4.Ref_obj ret;
 				ret = C_Paint_tree.St_tree_node.NoneObj_St_tree_node.hard_link;
 				return ret;
 			}

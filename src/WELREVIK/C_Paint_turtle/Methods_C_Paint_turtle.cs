@@ -2,8 +2,9 @@ namespace EvviTor
 {
 	using System;
 
-	using WELREVIK;
-	using al = WELREVIK.WELREVIK_system;
+	using AL4;
+	using static AL4.AL4_object;
+	using al = AL4.AL4_system;
 
 	public class Methods_C_Paint_turtle : Methods_C_Paintbox
 	{
@@ -230,7 +231,7 @@ namespace EvviTor
 				Object_assign_hard(ref ((C_Paint_turtle.St_turtle_data)D.Obj.write).f_Dest, C_Geometry.St_rect.New().Obj);
 				((C_Geometry.St_rect)((C_Paint_turtle.St_turtle_data)D.Obj).f_Dest.Obj.write).f_Width = THIS.Do.M_Width();
 				((C_Geometry.St_rect)((C_Paint_turtle.St_turtle_data)D.Obj).f_Dest.Obj.write).f_Height = THIS.Do.M_Height();
-				((C_Paint_turtle.St_turtle_data)D.Obj.write).f_Disabled = C_WELREVIK_form.M_Get_control_disabled(THIS.hard_link);
+				((C_Paint_turtle.St_turtle_data)D.Obj.write).f_Disabled = C_AL4_form.M_Get_control_disabled(THIS.hard_link);
 				((C_Paint_turtle.St_turtle_data)D.Obj.write).f_Like_button = ((C_Paint_turtle)THIS.hard_link.Obj).F_like_button;
 				((C_Paint_turtle.St_turtle_data)D.Obj.write).f_Border = ((C_Paint_turtle)THIS.hard_link.Obj).F_Border;
 				((C_Paint_turtle.St_turtle_data)D.Obj.write).f_Ink = ((C_Paint_turtle)THIS.hard_link.Obj).F_Ink;

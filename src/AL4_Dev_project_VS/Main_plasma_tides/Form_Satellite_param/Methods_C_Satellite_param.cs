@@ -1,16 +1,11 @@
 using AL4;
 using static AL4.AL4_system;
-using static AL4.AL4_other;
 using static AL4.AL4_object;
-using static AL4.AL4_structure;
-using static AL4.AL4_draw;
-using static AL4.Parser_t;
 
 namespace EvviTor
 {
 public partial class Methods_C_Satellite_param : Methods_C_Form_common
 {
-public C_Satellite_param THIS { get; }
    ///<summary>
    /// При выборе спутника
    ///</summary>

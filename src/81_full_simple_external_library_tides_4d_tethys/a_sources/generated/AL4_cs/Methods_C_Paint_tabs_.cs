@@ -512,7 +512,7 @@ if ((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors))
 }
 else
  {
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((long)19));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((byte)19));
 }
 (((C_Font)((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Font.Obj.write).F_Face)=THIS.Do.M_Get_font_face();
 (((C_Font)((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Font.Obj.write).F_Size)=THIS.Do.M_Get_font_size();
@@ -566,8 +566,8 @@ if ((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors))
 }
 else
  {
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((long)22));
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((long)4));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((byte)22));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((byte)4));
 }
 (((C_Font)((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Font.Obj.write).F_Bold)=false;
 AL4.AL4_object.Object_assign_hard(ref shape,((C_Canvas)((C_Paint_tabs)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Measure(tab).Obj);
@@ -608,15 +608,15 @@ else
  {
 if ((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors))
  {
-new_ind_backup_1=C_Canvas.M_System_color(((long)20));
+new_ind_backup_1=C_Canvas.M_System_color(((byte)20));
 (((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=(AL4.AL4_system.ShiftRight((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_background&16711422L)+(new_ind_backup_1&16711422L),1)|(((AL4.AL4_system.ShiftRight(((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_background,24)+AL4.AL4_system.ShiftRight(new_ind_backup_1,24))<<23)&-16777216L));
-new_ind_backup_1=C_Canvas.M_System_color(((long)21));
+new_ind_backup_1=C_Canvas.M_System_color(((byte)21));
 (((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=(AL4.AL4_system.ShiftRight((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_foreground&16711422L)+(new_ind_backup_1&16711422L),1)|(((AL4.AL4_system.ShiftRight(((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_foreground,24)+AL4.AL4_system.ShiftRight(new_ind_backup_1,24))<<23)&-16777216L));
 }
 else
  {
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((long)20));
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((long)21));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((byte)20));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((byte)21));
 }
 x_pos=(l+((C_Paint_tabs)THIS.hard_link.Obj).F_offset_x);
 y_pos=THIS.Do.M_Height();
@@ -693,8 +693,8 @@ if ((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors))
 }
 else
  {
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((long)22));
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((long)4));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((byte)22));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((byte)4));
 }
 (((C_Font)((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Font.Obj.write).F_Bold)=false;
 AL4.AL4_object.Object_assign_hard(ref shape,((C_Canvas)((C_Paint_tabs)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Measure(tab).Obj);
@@ -786,8 +786,8 @@ if ((((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors))
 }
 else
  {
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((long)22));
-(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((long)4));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground)=C_Canvas.M_System_color(((byte)22));
+(((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background)=C_Canvas.M_System_color(((byte)4));
 }
 (((C_Font)((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Font.Obj.write).F_Bold)=false;
 AL4.AL4_object.Object_assign_hard(ref shape,((C_Canvas)((C_Paint_tabs)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Measure(tab).Obj);

@@ -10,13 +10,6 @@ namespace EvviTor
     Methods_C_Satellite_param :
     Methods_C_Form_common
     {
-        public C_Satellite_param THIS
-        {
-            get
-            {
-                return ((C_Satellite_param)m_mySelf.myComposite);
-            }
-        }
 
         // Virtual methods to override:
 
@@ -71,7 +64,7 @@ namespace EvviTor
                         global_activity_counter--;
                         if (global_activity_counter < 0)
                             AL4_system.check_long_operation();
-                        if (like_str(C_File_path.M_Ext(str_next), ".lng"))
+                        if (string.Equals(C_File_path.M_Ext(str_next), ".lng", StringComparison.OrdinalIgnoreCase))
                         {
                             ((C_Satellite_param)THIS.hard_link.Obj.write).F_all_languages.Add(str_directory_next + str_next);
                             lang_array.Add(C_File_path.M_Change_ext(str_next, ""));

@@ -9,8 +9,7 @@ using static EvviTor.C_Sorting;
 
 
 namespace EvviTor {
-	public class Methods_C_Satellite_param : Methods_C_Form_common {
-		public C_Satellite_param THIS { get; }
+	public partial class Methods_C_Satellite_param : Methods_C_Form_common {
 
 		public override void M_menu_item() { unchecked {
 			if (Recursion_counter > Max_recursion_deep) throw new TooDeepRecursionException();
