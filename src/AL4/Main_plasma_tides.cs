@@ -32,29 +32,29 @@ namespace EvviTor
       Ref_obj sizes = C_Form.St_sizes_col.New(); // 914
       try
         {
-        bool F_prev_VxF_in_construct = THIS.hard_link.Obj.F_in_construct;
+        bool F_prev_VxF_in_construct = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_in_construct;
         try
           {
-          THIS.hard_link.Obj.write.F_in_construct = true;
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_in_construct = true;
           AL4_object.Object_assign_hard(ref sizes, C_Form.St_sizes_col.NoneObj_St_sizes_col.hard_link.Obj); // 921
 
           THIS.Do.M_new_column("",0,sizes);
 
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Timer_clear, EvviTor.C_Timer.M_New_timer(THIS.hard_link,"TIMER_CLEAR",1000L).Obj); // 931
-          THIS.hard_link.Obj.F_Timer_clear.Ref_dec_hard(); // 931
+          AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Timer_clear, EvviTor.C_Timer.M_New_timer(THIS.hard_link,"TIMER_CLEAR",1000L).Obj); // 931
+          ((C_Main_plasma_tides)THIS.hard_link.Obj).F_Timer_clear.Ref_dec_hard(); // 931
 
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_PBox, EvviTor.C_Paintbox.M_New_paintbox(THIS.hard_link,"PBOX","").Obj); // 939
-          THIS.hard_link.Obj.F_PBox.Ref_dec_hard(); // 939
-          ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Set_anchor_bottom(true);
+          AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_PBox, EvviTor.C_Paintbox.M_New_paintbox(THIS.hard_link,"PBOX","").Obj); // 939
+          ((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Ref_dec_hard(); // 939
+          ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Set_anchor_bottom(true);
 
           THIS.Do.M_Set_caption("Emission model of spiral galaxy (tides on satellites of SMBH)");
 
-          ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Show();
+          ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).Do.M_Show();
           THIS.Do.M_Restore_bounds("Plasma-tides", "", "whlt");
           }
         finally
           {
-          THIS.hard_link.Obj.write.F_in_construct = F_prev_VxF_in_construct;
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_in_construct = F_prev_VxF_in_construct;
           }
         }
       catch(TooDeepRecursionException e)
@@ -77,7 +77,7 @@ namespace EvviTor
 
     public virtual void M_after_CONSTRUCT()
       {
-      ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Show();
+      ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).Do.M_Show();
       THIS.Do.M_Restore_bounds("Plasma-tides", "", "whlt");
 
       }
@@ -108,8 +108,8 @@ namespace EvviTor
       AL4_system.Recursion_counter++;
       try
         {
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_resize_time, EvviTor.C_Date_time.M_Date_time(EvviTor.C_Date_time.M_get_Now()).Obj); // 2021
-      THIS.hard_link.Obj.F_resize_time.Ref_dec_hard(); // 2021
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_resize_time, EvviTor.C_Date_time.M_Date_time(EvviTor.C_Date_time.M_get_Now()).Obj); // 2021
+      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_resize_time.Ref_dec_hard(); // 2021
 
       THIS.Do.M_Save_bounds("Plasma-tides", "", "whlt");
       }
@@ -132,7 +132,7 @@ namespace EvviTor
       try
         {
       base.M_Invalidate();
-      ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Invalidate_all();
+      ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Invalidate_all();
 
       }
       catch(TooDeepRecursionException e)
@@ -149,7 +149,7 @@ namespace EvviTor
 
     public virtual void M_Rescale()
       {
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj); // 2027
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Scaled_image, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj); // 2027
       }
 
     public override void M_paint()
@@ -183,10 +183,10 @@ namespace EvviTor
         {
         case (0): // 1101
           {
-          THIS.hard_link.Obj.write.F_drawn_dist = false; // 1111
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_drawn_dist = false; // 1111
           
 
-          AL4_object.Object_assign_hard(ref canv, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).F_Canvas.Obj); // 1115
+          AL4_object.Object_assign_hard(ref canv, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).F_Canvas.Obj); // 1115
           THIS.Do.M_Paint_to(canv, false); // 1122
 
           now1 = EvviTor.C_Date_time.M_get_Now(); // 1127
@@ -201,11 +201,11 @@ namespace EvviTor
           now_end.Obj.write.f_dt = now2; // 1137
           
 
-          if(0<=EvviTor.C_Date_time.M_Seconds_diff(now_start, THIS.hard_link.Obj.F_resize_time) && EvviTor.C_Date_time.M_Seconds_diff(now_end, THIS.hard_link.Obj.F_resize_time)<=2) // 1139
+          if(0<=EvviTor.C_Date_time.M_Seconds_diff(now_start, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_resize_time) && EvviTor.C_Date_time.M_Seconds_diff(now_end, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_resize_time)<=2) // 1139
             {
-            size_text = AL4_system.Str(EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width())) + " x "; // 1145
+            size_text = AL4_system.Str(EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width())) + " x "; // 1145
 
-            size_text+=AL4_system.Str(EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height())); // 1150
+            size_text+=AL4_system.Str(EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height())); // 1150
 
             ((EvviTor.C_Canvas)canv.Obj.write).F_Foreground = 4294967295; // 1152
             
@@ -294,7 +294,7 @@ namespace EvviTor
 
         if("*"==(X_Filt.get_str((int)i))) // 1272
           {
-          X_Filt.set_str((int)i, ((EvviTor.C_Combo)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Satellite_num.Obj).Do.M_Text()); // 1275
+          X_Filt.set_str((int)i, ((EvviTor.C_Combo)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Satellite_num.Obj).Do.M_Text()); // 1275
           
 
           }
@@ -350,14 +350,14 @@ namespace EvviTor
       {
       string Result = "";
 
-      long last_index = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.Count - 1; // 1304
+      long last_index = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.Count - 1; // 1304
       long i = 0;
       for(i = 0; i <= last_index; i++)
         {
         if((AL4_system.global_activity_counter--) < 0) AL4_system.check_long_operation();
         
 
-        if(X_Name==(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)i).Obj).f_Name))//equals // 1306
+        if(X_Name==(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)i).Obj).f_Name))//equals // 1306
           {
           Result = AL4_system.Str(i+1); // 1308
           
@@ -440,20 +440,20 @@ namespace EvviTor
 
       ((EvviTor.C_Canvas)X_C.Obj).Do.M_Erase();
 
-      if(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Enable_filtering) // 1337
+      if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Enable_filtering) // 1337
         {
         
         names.Delete_range(0, 2147483647);
-        THIS.Do.M_Get_filters(names, ((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Filter_sat.Obj).Do.M_Text()); // 1339
+        THIS.Do.M_Get_filters(names, ((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Filter_sat.Obj).Do.M_Text()); // 1339
         }
 
-      min_side = EvviTor.C_Sorting.M_Minimum_of_two_values(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height(), ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width()); // 1342
+      min_side = EvviTor.C_Sorting.M_Minimum_of_two_values(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width()); // 1342
       
 
-      height = ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height(); // 1347
+      height = ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(); // 1347
       
 
-      width = ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(); // 1348
+      width = ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(); // 1348
       
 
       side = EvviTor.C_Sorting.M_Minimum_of_two_values(width, height); // 1349
@@ -461,21 +461,21 @@ namespace EvviTor
 
       view_size = side;
 
-      box_width = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Box_width.Obj).Do.M_Text()); // 1352
+      box_width = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Box_width.Obj).Do.M_Text()); // 1352
       
 
-      F_bright_by_speed = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Bright_by_plasma_speed; // 1354
+      F_bright_by_speed = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Bright_by_plasma_speed; // 1354
       
 
-      F_each_10000 = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Each_10000_years; // 1355
+      F_each_10000 = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Each_10000_years; // 1355
       
 
-      if(!AL4_system.Is_none(THIS.hard_link.Obj.F_Image)) // 1358
+      if(!AL4_system.Is_none(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Image)) // 1358
         {
-        image_w = EvviTor.C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Image.Obj).F_Width); // 1368
+        image_w = EvviTor.C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Image.Obj).F_Width); // 1368
         
 
-        image_h = EvviTor.C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Image.Obj).F_Height); // 1369
+        image_h = EvviTor.C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Image.Obj).F_Height); // 1369
         
 
         ratio = AL4_system.Safe_div(image_w, side); // 1370
@@ -509,47 +509,47 @@ namespace EvviTor
         rect.Ref_dec_hard(); // 1378
         
 
-        if(AL4_system.Is_none(THIS.hard_link.Obj.F_Scaled_image) || EvviTor.C_Mathematics.M_abs(AL4_system.Safe_div(C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).F_Width) * THIS.hard_link.Obj.F_Scaling_image, 100.0) - ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width) + EvviTor.C_Mathematics.M_abs(AL4_system.Safe_div(C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).F_Height) * THIS.hard_link.Obj.F_Scaling_image, 100.0) - ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height)>2 || !((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Scale_rotate_spirals && (!EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_Rotation_image, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text())) || !EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_Scaling_image, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Scale_image.Obj).Do.M_Text())))) // 1380
+        if(AL4_system.Is_none(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image) || EvviTor.C_Mathematics.M_abs(AL4_system.Safe_div(C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).F_Width) * ((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, 100.0) - ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width) + EvviTor.C_Mathematics.M_abs(AL4_system.Safe_div(C_Canvas.M_Pixels_to_points(((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).F_Height) * ((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, 100.0) - ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height)>2 || !((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_rotate_spirals && (!EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Rotation_image, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text())) || !EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_image.Obj).Do.M_Text())))) // 1380
           {
           
-          if(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Scale_rotate_spirals) // 1382
+          if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_rotate_spirals) // 1382
             {
             
-            THIS.hard_link.Obj.write.F_Scaling_image = 100; // 1383
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Scaling_image = 100; // 1383
             
 
-            THIS.hard_link.Obj.write.F_Rotation_image = 0; // 1383
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Rotation_image = 0; // 1383
             }
           else
             {
             
-            THIS.hard_link.Obj.write.F_Scaling_image = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Scale_image.Obj).Do.M_Text()); // 1385
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Scaling_image = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_image.Obj).Do.M_Text()); // 1385
             
 
-            THIS.hard_link.Obj.write.F_Rotation_image = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text()); // 1386
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Rotation_image = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text()); // 1386
 
             }
-          if(!EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_Scaling_image, 100)) // 1388
+          if(!EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, 100)) // 1388
             {
             
-            ((EvviTor.C_Geometry.St_rect)box_rect.Obj.write).f_Width = ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width*AL4_system.Safe_div(THIS.hard_link.Obj.F_Scaling_image, 100); // 1390
+            ((EvviTor.C_Geometry.St_rect)box_rect.Obj.write).f_Width = ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width*AL4_system.Safe_div(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, 100); // 1390
             
 
-            ((EvviTor.C_Geometry.St_rect)box_rect.Obj.write).f_Height = ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height*AL4_system.Safe_div(THIS.hard_link.Obj.F_Scaling_image, 100); // 1391
+            ((EvviTor.C_Geometry.St_rect)box_rect.Obj.write).f_Height = ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height*AL4_system.Safe_div(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, 100); // 1391
             }
 
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Scaled_image, EvviTor.C_Bitmap.M_New_bitmap(EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width), EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height), 32).Obj); // 1394
-          THIS.hard_link.Obj.F_Scaled_image.Ref_dec_hard(); // 1394
-          if(!EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_Rotation_image, 0)) // 1397
+          AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Scaled_image, EvviTor.C_Bitmap.M_New_bitmap(EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width), EvviTor.C_Canvas.M_Points_to_pixels(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height), 32).Obj); // 1394
+          ((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Ref_dec_hard(); // 1394
+          if(!EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Rotation_image, 0)) // 1397
             {
             
-            ((EvviTor.C_Canvas)((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).Do.M_Canvas().Obj).Do.M_Offset(AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width,2), AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height,2)); // 1400
+            ((EvviTor.C_Canvas)((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Canvas().Obj).Do.M_Offset(AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width,2), AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height,2)); // 1400
             
 
-            ((EvviTor.C_Canvas)((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).Do.M_Canvas().Obj).Do.M_Rotate(THIS.hard_link.Obj.F_Rotation_image); // 1401
+            ((EvviTor.C_Canvas)((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Canvas().Obj).Do.M_Rotate(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Rotation_image); // 1401
             
 
-            ((EvviTor.C_Canvas)((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).Do.M_Canvas().Obj).Do.M_Offset(AL4_system.Safe_div(-((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width,2), AL4_system.Safe_div(-((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height,2)); // 1402
+            ((EvviTor.C_Canvas)((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Canvas().Obj).Do.M_Offset(AL4_system.Safe_div(-((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width,2), AL4_system.Safe_div(-((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Height,2)); // 1402
 
             }
 
@@ -570,10 +570,10 @@ namespace EvviTor
           ((EvviTor.C_Geometry.St_rect)corn_rect.Obj).f_Loc.Ref_dec_hard(); // 1409
           
 
-          ((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Image.Obj).Do.M_Stretch_draw(((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).Do.M_Canvas(), corn_rect); // 1411
+          ((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Image.Obj).Do.M_Stretch_draw(((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Canvas(), corn_rect); // 1411
           }
 
-        if(!EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_Scaling_image, 100)) // 1415
+        if(!EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaling_image, 100)) // 1415
           {
           
           ((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Loc.Obj.write).f_X = ((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Loc.Obj).f_X-(AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width,2)-AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)rect.Obj).f_Width,2)); // 1416
@@ -582,21 +582,21 @@ namespace EvviTor
 
           }
 
-        ((EvviTor.C_Bitmap)THIS.hard_link.Obj.F_Scaled_image.Obj).Do.M_Stretch_draw(X_C, box_rect); // 1420
+        ((EvviTor.C_Bitmap)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Scaled_image.Obj).Do.M_Stretch_draw(X_C, box_rect); // 1420
         }
 
-      if(THIS.hard_link.Obj.F_rmb_down && !THIS.hard_link.Obj.F_change_start && !THIS.hard_link.Obj.F_change_incl) // 1424
+      if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl) // 1424
         {
         return; // >>>
         }
 
-      F_time_distortion = ((EvviTor.C_Checkbox)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Time_distortion.Obj).Do.M_Checked(); // 1426
+      F_time_distortion = ((EvviTor.C_Checkbox)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Time_distortion.Obj).Do.M_Checked(); // 1426
       
 
       max_speed = 0; // 1427
       
 
-      long sat_count = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.Count; // 1431
+      long sat_count = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.Count; // 1431
       for(j = 0; j < sat_count; j++)
         {
         if((AL4_system.global_activity_counter--) < 0) AL4_system.check_long_operation();
@@ -605,7 +605,7 @@ namespace EvviTor
         if(names.Count<=0 || 0<=(names.IndexOf(AL4_system.Str(j+1)))) // 1432
           {
           
-          max_speed = EvviTor.C_Sorting.M_Maximum_of_two_values(EvviTor.C_Sorting.M_Maximum_of_two_values(max_speed, ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK), ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK); // 1435
+          max_speed = EvviTor.C_Sorting.M_Maximum_of_two_values(EvviTor.C_Sorting.M_Maximum_of_two_values(max_speed, ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK), ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK); // 1435
           
 
           }
@@ -614,7 +614,7 @@ namespace EvviTor
       AL4_object.Object_assign_hard(ref cen, C_Geometry.St_point.New().Obj); // 1438
       
 
-      sat_count = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.Count;
+      sat_count = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.Count;
 
       for(j = 0; j < sat_count; j++)
         {
@@ -624,7 +624,7 @@ namespace EvviTor
         if(names.Count<=0 || 0<=(names.IndexOf(AL4_system.Str(j+1)))) // 1447
           {
           
-          AL4_object.Object_assign_hard(ref orbit, THIS.Do.M_get_orbit(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity, true).Obj); // 1450
+          AL4_object.Object_assign_hard(ref orbit, THIS.Do.M_get_orbit(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity, true).Obj); // 1450
           
 
           orbit.Ref_dec_hard(); // 1450
@@ -638,12 +638,12 @@ namespace EvviTor
             F_rep_dashed = true; // 1458
             
 
-            selector = ((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Show_spirals.Obj).Do.M_Current(); // 1461
+            selector = ((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Show_spirals.Obj).Do.M_Current(); // 1461
             if(selector<=8 && selector>=0) switch((int)selector) // 1461
               {
               case 1:
                 {
-                if(j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()) // 1467
+                if(j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()) // 1467
                   {
                   
                   ((EvviTor.C_Canvas)X_C.Obj.write).F_Pen_width = 4; // 1469
@@ -676,7 +676,7 @@ namespace EvviTor
                 ((EvviTor.C_Canvas)X_C.Obj.write).F_Pen_width = 8; // 1479
                 
 
-                F_rep_dashed = j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1480
+                F_rep_dashed = j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1480
                 
 
                 break;
@@ -686,7 +686,7 @@ namespace EvviTor
                 ((EvviTor.C_Canvas)X_C.Obj.write).F_Pen_width = 2; // 1482
                 
 
-                F_rep_dashed = j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1483
+                F_rep_dashed = j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1483
                 
 
                 break;
@@ -696,7 +696,7 @@ namespace EvviTor
                 ((EvviTor.C_Canvas)X_C.Obj.write).F_Pen_width = 4; // 1485
                 
 
-                F_rep_dashed = j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1486
+                F_rep_dashed = j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1486
                 
 
                 break;
@@ -713,13 +713,13 @@ namespace EvviTor
                 }
               default:break;
               }; // switch // 1461
-            if(F_rep_dashed || ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_ellipses || F_rep_each_10) // 1493
+            if(F_rep_dashed || ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_ellipses || F_rep_each_10) // 1493
               {
               
-              F_glow = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Glove_all; // 1494
+              F_glow = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Glove_all; // 1494
               
 
-              F_glow = F_glow || ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Glove_current && j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1495
+              F_glow = F_glow || ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Glove_current && j==((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1495
               
 
               if(F_bright_by_speed) // 1496
@@ -758,22 +758,22 @@ namespace EvviTor
               cone_xy = 0; // 1509
               
 
-              last_act = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Last_act; // 1514
+              last_act = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Last_act; // 1514
               
 
-              first_act = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_First_ac; // 1515
+              first_act = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_First_ac; // 1515
               
 
-              activity = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Activity; // 1516
+              activity = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Activity; // 1516
               
 
-              period_scale = AL4_system.Safe_div(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, ((EvviTor.C_Elliptic_orbit.St_e_point)((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.get_obj(((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.Count-1).Obj).f_T); // 1518
+              period_scale = AL4_system.Safe_div(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, ((EvviTor.C_Elliptic_orbit.St_e_point)((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.get_obj(((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.Count-1).Obj).f_T); // 1518
               
 
-              period_rel = AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, 100000); // 1519
+              period_rel = AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, 100000); // 1519
               
 
-              mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Mass_BH.Obj).Do.M_Text()); // 1520
+              mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Mass_BH.Obj).Do.M_Text()); // 1520
               
 
               mass = AL4_system.Safe_div(mass*1.98847E+30, 1.98847E+36); // 1521
@@ -820,7 +820,7 @@ namespace EvviTor
                     }
                   default:break;
                   }; // switch // 1533
-                selector = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_ArmsColors * 2 + (arm - 1); // 1541
+                selector = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_ArmsColors * 2 + (arm - 1); // 1541
                 if(selector<=15 && selector>=0) switch((int)selector) // 1541
                   {
                   case (0):
@@ -919,13 +919,13 @@ namespace EvviTor
                   color_alt = color_main; // 1562
                   }
 
-                THIS.Do.M_provide_matrices(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j)); // 1563
+                THIS.Do.M_provide_matrices(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j)); // 1563
                 
 
-                cone_z = AL4_system.Safe_div(EvviTor.C_Mathematics.M_sin(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 2)-AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Cone_a*EvviTor.C_Mathematics.M_pi(),180)), EvviTor.C_Mathematics.M_sin(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 4)))*orbit_scale; // 1567
+                cone_z = AL4_system.Safe_div(EvviTor.C_Mathematics.M_sin(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 2)-AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Cone_a*EvviTor.C_Mathematics.M_pi(),180)), EvviTor.C_Mathematics.M_sin(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 4)))*orbit_scale; // 1567
                 
 
-                cone_xy = AL4_system.Safe_div(EvviTor.C_Mathematics.M_cos(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 2)-AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Cone_a*EvviTor.C_Mathematics.M_pi(),180)), EvviTor.C_Mathematics.M_sin(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 4)))*orbit_scale; // 1568
+                cone_xy = AL4_system.Safe_div(EvviTor.C_Mathematics.M_cos(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 2)-AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Cone_a*EvviTor.C_Mathematics.M_pi(),180)), EvviTor.C_Mathematics.M_sin(AL4_system.Safe_div(EvviTor.C_Mathematics.M_pi(), 4)))*orbit_scale; // 1568
                 
 
                 F_prev_drawn = false; // 1570
@@ -940,7 +940,7 @@ namespace EvviTor
                 start_shift = 0; // 1576
                 
 
-                THIS.hard_link.Obj.write.F_last_step_off = 0; // 1579
+                ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_last_step_off = 0; // 1579
                 
 
                 long step_count = (long)System.Math.Truncate(activity) + 1; // 1581
@@ -962,8 +962,8 @@ namespace EvviTor
                     {
                     break; // >>>
                     }
-                  ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj.write).f_Last_i_pos = point_index; // 1586
-                  ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)j, ((AL4.Structure_any)((AL4.Structure_any)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).Clone().Obj).Clone()); // 1587
+                  ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj.write).f_Last_i_pos = point_index; // 1586
+                  ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.write).F_All_satellites.set_obj((int)j, ((AL4.Structure_any)((AL4.Structure_any)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).Clone().Obj).Clone()); // 1587
 
                   time_pos = (time_offset+((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_T)*time_scale; // 1589
                   
@@ -983,9 +983,9 @@ namespace EvviTor
                     else if(point_index==AL4_system.Safe_div_int(((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.Count, 2)) // 1598
                       {
                       
-                      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj); // 1600
+                      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj); // 1600
 
-                      THIS.hard_link.Obj.F_M_start.Ref_dec_hard(); // 1600
+                      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start.Ref_dec_hard(); // 1600
                       }
                     }
                   else if(!F_rep_dashed)
@@ -1003,49 +1003,49 @@ namespace EvviTor
                     else if(point_index==AL4_system.Safe_div_int(((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.Count, 2))
                       {
                       
-                      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj);
+                      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj);
 
-                      THIS.hard_link.Obj.F_M_start.Ref_dec_hard();
+                      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start.Ref_dec_hard();
                       }
                     }
                   else
                     {
 
-                    if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK>0 && ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity>0) // 1604
+                    if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK>0 && ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity>0) // 1604
                       {
                       
                       speed_k = AL4_system.Safe_div((((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_R-((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Q_min), ((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Q_max-((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Q_min); // 1607
                       
 
-                      if(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Alter_plasma_speed) // 1610
+                      if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Alter_plasma_speed) // 1610
                         {
                         
-                        speed_k = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK-speed_k*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK); // 1612
+                        speed_k = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK-speed_k*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK); // 1612
 
                         }
                       else
                         {
                         
-                        speed_k = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK+speed_k*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK); // 1614
+                        speed_k = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK+speed_k*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK); // 1614
 
                         }
                       }
-                    else if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity<=0 && ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK>0) // 1620
+                    else if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity<=0 && ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK>0) // 1620
                       {
                       
-                      speed_k = 0.5*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK+((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK); // 1622
+                      speed_k = 0.5*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK+((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK); // 1622
                       }
                     else
                       {
                       
-                      speed_k = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK; // 1624
+                      speed_k = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_SpeedK; // 1624
                       
 
                       }
-                    if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity<=0 || EvviTor.C_Mathematics.M_Near(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation_final,0)) // 1627
+                    if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity<=0 || EvviTor.C_Mathematics.M_Near(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation_final,0)) // 1627
                       {
                       
-                      deviation = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation; // 1628
+                      deviation = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation; // 1628
                       }
                     else
                       {
@@ -1053,7 +1053,7 @@ namespace EvviTor
                       deviation = AL4_system.Safe_div((((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_R-((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Q_min), ((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Q_max-((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Q_min); // 1630
                       
 
-                      deviation = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation+deviation*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation_final-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation); // 1632
+                      deviation = ((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation+deviation*(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation_final-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Deviation); // 1632
                       }
                     dev_cos = EvviTor.C_Mathematics.M_cos(AL4_system.Safe_div(deviation*EvviTor.C_Mathematics.M_pi(), 180)); // 1634
                     
@@ -1070,7 +1070,7 @@ namespace EvviTor
                     pos_z = arm_sign*EvviTor.C_Mathematics.M_sqrt(EvviTor.C_Main_plasma_tides.M_qq(((EvviTor.C_Geometry.St_point)((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_Dir.Obj).f_X)+EvviTor.C_Main_plasma_tides.M_qq(((EvviTor.C_Geometry.St_point)((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_Dir.Obj).f_Y))*remaining*speed_k*cone_z; // 1640
                     
 
-                    AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Vector.M_Vector_3(pos_x, pos_y, pos_z), THIS.hard_link.Obj.F_M_transform).Obj); // 1641
+                    AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Vector.M_Vector_3(pos_x, pos_y, pos_z), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_transform).Obj); // 1641
 
                     Vect.Ref_dec_hard(); // 1641
                     
@@ -1096,10 +1096,10 @@ namespace EvviTor
                       pos_y*=distort_k;
                       
                       }
-                    pos_x = AL4_system.Safe_div(pos_x, box_width)*view_size+AL4_system.Safe_div(width, 2)+side*(THIS.hard_link.Obj.F_Offset_x-0.5); // 1653
+                    pos_x = AL4_system.Safe_div(pos_x, box_width)*view_size+AL4_system.Safe_div(width, 2)+side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x-0.5); // 1653
                     
 
-                    pos_y = AL4_system.Safe_div(pos_y, box_width)*view_size+AL4_system.Safe_div(min_side, 2)+min_side*(THIS.hard_link.Obj.F_Offset_y-0.5); // 1655
+                    pos_y = AL4_system.Safe_div(pos_y, box_width)*view_size+AL4_system.Safe_div(min_side, 2)+min_side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y-0.5); // 1655
 
                     if(pos_x<-100 || pos_x>width+100 || pos_y<-100 || pos_y>height+100) // 1657
                       {
@@ -1114,9 +1114,9 @@ namespace EvviTor
                       else if(point_index==AL4_system.Safe_div_int(((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.Count, 2)) // 1667
                         {
                         
-                        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj); // 1669
+                        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj); // 1669
 
-                        THIS.hard_link.Obj.F_M_start.Ref_dec_hard(); // 1669
+                        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start.Ref_dec_hard(); // 1669
                         }
                       }
                     else // 1677
@@ -1178,7 +1178,7 @@ namespace EvviTor
                                 }
                               default:break;
                               }; // switch // 1706
-                            if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK>0) // 1717
+                            if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_FinalK>0) // 1717
                               {
                               
                               selector = (long)System.Math.Truncate(AL4_system.Safe_div(speed_k, max_speed)*10); // 1720
@@ -1401,9 +1401,9 @@ namespace EvviTor
                       else if(point_index==AL4_system.Safe_div_int(((EvviTor.C_Elliptic_orbit)orbit.Obj).F_Points.Count, 2)) // 1805
                         {
                         
-                        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj); // 1807
+                        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_StartA+start_shift).Obj); // 1807
 
-                        THIS.hard_link.Obj.F_M_start.Ref_dec_hard(); // 1807
+                        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start.Ref_dec_hard(); // 1807
                         }
                       }
                     }
@@ -1427,7 +1427,7 @@ namespace EvviTor
       mouse_cur.Ref_dec_hard(); // 1825
       
 
-      if(C_Geometry.M_Contains(form_bounds, mouse_cur) || ((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift || ((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Alt || (X_To_bitmap && ((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_last_mouse_shift.Obj).f_X>0 && 0<((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_last_mouse_shift.Obj).f_Y) || ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Grab_markers) // 1827
+      if(C_Geometry.M_Contains(form_bounds, mouse_cur) || ((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift || ((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Alt || (X_To_bitmap && ((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj).f_X>0 && 0<((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj).f_Y) || ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Grab_markers) // 1827
         {
         ((EvviTor.C_Canvas)X_C.Obj.write).F_Foreground = 4286611456; // 1828
         
@@ -1441,26 +1441,26 @@ namespace EvviTor
         Bound.Ref_dec_hard(); // 1834
         if(X_To_bitmap) // 1838
           {
-          AL4_object.Object_assign_hard(ref Bound, ((AL4.Structure_any)THIS.hard_link.Obj.F_last_mouse_shift.Obj).Clone().Obj); // 1841
+          AL4_object.Object_assign_hard(ref Bound, ((AL4.Structure_any)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj).Clone().Obj); // 1841
           
 
           Bound.Ref_dec_hard(); // 1841
           }
         
-        first_sat = ((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1843
+        first_sat = ((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current(); // 1843
         
 
         last_sat = first_sat; // 1843
         
 
 
-        if(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_ellipses) // 1844
+        if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_ellipses) // 1844
           {
           
           first_sat = 0; // 1845
           
 
-          last_sat = ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.Count-1; // 1846
+          last_sat = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.Count-1; // 1846
           }
 
         for(j = first_sat; j <= last_sat; j++) // 1848
@@ -1471,19 +1471,19 @@ namespace EvviTor
           if(names.Count<=0 || 0<=(names.IndexOf(AL4_system.Str(j+1)))) // 1849
             {
             
-            AL4_object.Object_assign_hard(ref orbit, THIS.Do.M_get_orbit(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity, true).Obj); // 1852
+            AL4_object.Object_assign_hard(ref orbit, THIS.Do.M_get_orbit(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Excentricity, true).Obj); // 1852
             
 
             orbit.Ref_dec_hard(); // 1852
             
 
-            THIS.Do.M_provide_matrices(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j)); // 1854
+            THIS.Do.M_provide_matrices(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j)); // 1854
             
 
-            period_rel = AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, 100000); // 1857
+            period_rel = AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, 100000); // 1857
             
 
-            mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Mass_BH.Obj).Do.M_Text()); // 1858
+            mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Mass_BH.Obj).Do.M_Text()); // 1858
             
 
             mass = AL4_system.Safe_div(mass*1.98847E+30, 1.98847E+36); // 1859
@@ -1492,7 +1492,7 @@ namespace EvviTor
             orbit_scale = EvviTor.C_Mathematics.M_Pow(EvviTor.C_Main_plasma_tides.M_qq(period_rel)*mass, AL4_system.Safe_div(1, 3)); // 1860
             
 
-            orbit_scale = AL4_system.Safe_div(orbit_scale*width, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Box_width.Obj).Do.M_Text()))*1000; // 1861
+            orbit_scale = AL4_system.Safe_div(orbit_scale*width, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Box_width.Obj).Do.M_Text()))*1000; // 1861
             
 
             F_prev_drawn = false; // 1866
@@ -1521,7 +1521,7 @@ namespace EvviTor
 
                 point.Ref_dec_hard(); // 1875
                 }
-              AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Vector.M_Vector_3(((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_X_LY, ((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_Y_LY, 0), THIS.hard_link.Obj.F_M_transform).Obj); // 1877
+              AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Vector.M_Vector_3(((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_X_LY, ((EvviTor.C_Elliptic_orbit.St_e_point)point.Obj).f_Y_LY, 0), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_transform).Obj); // 1877
 
               Vect.Ref_dec_hard(); // 1877
               
@@ -1532,9 +1532,9 @@ namespace EvviTor
               pos_y = -((EvviTor.C_Vector)Vect.Obj).Do.M_(1); // 1881
               
 
-              pos_x = pos_x*orbit_scale+AL4_system.Safe_div(width, 2)+side*(THIS.hard_link.Obj.F_Offset_x-0.5); // 1883
+              pos_x = pos_x*orbit_scale+AL4_system.Safe_div(width, 2)+side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x-0.5); // 1883
 
-              pos_y = pos_y*orbit_scale+AL4_system.Safe_div(min_side, 2)+min_side*(THIS.hard_link.Obj.F_Offset_y-0.5); // 1884
+              pos_y = pos_y*orbit_scale+AL4_system.Safe_div(min_side, 2)+min_side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y-0.5); // 1884
               
               if(F_prev_drawn) // 1886
                 {
@@ -1552,7 +1552,7 @@ namespace EvviTor
                 }
               
 
-              if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Last_i_pos==j1) // 1903
+              if(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Last_i_pos==j1) // 1903
                 {
                 
                 AL4_object.Object_assign_hard(ref marker_rect, C_Geometry.St_rect.New().Obj); // 1908
@@ -1593,7 +1593,7 @@ namespace EvviTor
             text_pos.Ref_dec_hard();
             
 
-            F_sh = THIS.hard_link.Obj.F_rotate_proj || THIS.hard_link.Obj.F_change_start || THIS.hard_link.Obj.F_change_incl || (THIS.hard_link.Obj.F_change_excen || ((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift || ((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Alt); // 1931
+            F_sh = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_proj || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl || (((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_excen || ((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift || ((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Alt); // 1931
             
 
             if(X_To_bitmap) // 1935
@@ -1601,53 +1601,53 @@ namespace EvviTor
               
               F_sh = true; // 1936
               }
-            if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y<((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Top()+AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height(), 4) || THIS.hard_link.Obj.F_rotate_proj) // 1941
+            if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y<((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Top()+AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), 4) || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_proj) // 1941
               {
               
-              str = AL4_system.Localize_str[(1+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Rotate_proj.Obj).Do.M_Text(); // 1943
+              str = AL4_system.Localize_str[(1+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Rotate_proj.Obj).Do.M_Text(); // 1943
               
 
               }
-            else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y>((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Top()+((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height()*0.75 || THIS.hard_link.Obj.F_change_start) // 1947
+            else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y>((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Top()+((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height()*0.75 || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start) // 1947
               {
               
-              str = AL4_system.Localize_str[(2+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Starting_angle.Obj).Do.M_Text(); // 1949
+              str = AL4_system.Localize_str[(2+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Starting_angle.Obj).Do.M_Text(); // 1949
               
 
               }
-            else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X>((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Left()+((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width()*0.75 || THIS.hard_link.Obj.F_change_incl) // 1953
+            else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X>((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Left()+((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width()*0.75 || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl) // 1953
               {
               
-              str = C_String_functions.M_Replace_all(AL4_system.Localize_str[(3+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)],"+","\r\n")+'\r'+'\n'+((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Inclination.Obj).Do.M_Text(); // 1956
+              str = C_String_functions.M_Replace_all(AL4_system.Localize_str[(3+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)],"+","\r\n")+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Inclination.Obj).Do.M_Text(); // 1956
               
 
               ((EvviTor.C_Geometry.St_point)text_pos.Obj.write).f_X = ((EvviTor.C_Geometry.St_point)text_pos.Obj).f_X-100; // 1957
               }
-            else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X<((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Left()+AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(), 4) || THIS.hard_link.Obj.F_change_excen) // 1960
+            else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X<((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Left()+AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 4) || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_excen) // 1960
               {
               
-              str = AL4_system.Localize_str[(4+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Excentricity.Obj).Do.M_Text(); // 1962
+              str = AL4_system.Localize_str[(4+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Excentricity.Obj).Do.M_Text(); // 1962
               
 
               }
-            else if(((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_last_mouse_shift.Obj).f_X>0 && 0<((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_last_mouse_shift.Obj).f_Y) // 1965
+            else if(((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj).f_X>0 && 0<((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj).f_Y) // 1965
               {
               if(X_To_bitmap) // 1966
                 {
                 
-                AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_last_mouse_shift, C_Geometry.St_point.New().Obj); // 1968
+                AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_last_mouse_shift, C_Geometry.St_point.New().Obj); // 1968
                 
-                THIS.hard_link.Obj.F_last_mouse_shift.Obj.write.f_X = 0; // 1968
+                ((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj.write.f_X = 0; // 1968
                 
 
-                THIS.hard_link.Obj.F_last_mouse_shift.Obj.write.f_Y = 0; // 1968
+                ((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj.write.f_Y = 0; // 1968
                 }
               
 
-              pos_x = AL4_system.Safe_div(width, 2)+side*(THIS.hard_link.Obj.F_Offset_x-0.5); // 1970
+              pos_x = AL4_system.Safe_div(width, 2)+side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x-0.5); // 1970
               
 
-              pos_y = AL4_system.Safe_div(min_side, 2)+min_side*(THIS.hard_link.Obj.F_Offset_y-0.5); // 1971
+              pos_y = AL4_system.Safe_div(min_side, 2)+min_side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y-0.5); // 1971
               
 
               AL4_object.Object_assign_hard(ref center_pt, C_Geometry.St_point.New().Obj); // 1971
@@ -1665,7 +1665,7 @@ namespace EvviTor
               len = C_Mathematics.M_sqrt((pos_x-((EvviTor.C_Geometry.St_point)Bound.Obj).f_X)*(pos_x-((EvviTor.C_Geometry.St_point)Bound.Obj).f_X)+(pos_y-((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y)*(pos_y-((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y)); // 1978
               
 
-              if(!AL4_system.Is_none(THIS.hard_link.Obj.F_Image)) // 1980
+              if(!AL4_system.Is_none(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Image)) // 1980
                 {
                 
                 dist = AL4_system.Safe_div(len, ((EvviTor.C_Geometry.St_rect)box_rect.Obj).f_Width)*box_width; // 1982
@@ -1723,30 +1723,30 @@ namespace EvviTor
             ((EvviTor.C_Canvas)X_C.Obj).Do.M_Text(text_pos, str); // 2003
             
 
-            THIS.hard_link.Obj.write.F_drawn_dist = true; // 2012
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_drawn_dist = true; // 2012
             
 
             long old_axis_color;
             old_axis_color = ((EvviTor.C_Canvas)X_C.Obj).F_Foreground; // 2013
             try
               {
-              AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Vector.M_Vector_3(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(), 0, 0), THIS.hard_link.Obj.F_M_rot_proj).Obj); // 2016
+              AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Vector.M_Vector_3(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 0, 0), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_rot_proj).Obj); // 2016
 
               Vect.Ref_dec_hard(); // 2016
               
-              if(!EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_rotate_s, 0) || !EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_rotate_p, 0)) // 2018
+              if(!EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_s, 0) || !EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_p, 0)) // 2018
                 {
                 
-                AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Matrix.M__Multiply3(Vect, THIS.hard_link.Obj.F_mat_rotate_s), THIS.hard_link.Obj.F_mat_rotate_p).Obj); // 2019
+                AL4_object.Object_assign_hard(ref Vect, EvviTor.C_Matrix.M__Multiply3(EvviTor.C_Matrix.M__Multiply3(Vect, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mat_rotate_s), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mat_rotate_p).Obj); // 2019
 
                 Vect.Ref_dec_hard(); // 2019
                 }
               
 
-              pos_x = AL4_system.Safe_div(width, 2)+side*(THIS.hard_link.Obj.F_Offset_x-0.5); // 2021
+              pos_x = AL4_system.Safe_div(width, 2)+side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x-0.5); // 2021
               
 
-              pos_y = AL4_system.Safe_div(min_side, 2)+min_side*(THIS.hard_link.Obj.F_Offset_y-0.5); // 2022
+              pos_y = AL4_system.Safe_div(min_side, 2)+min_side*(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y-0.5); // 2022
 
               st_x = pos_x-((EvviTor.C_Vector)Vect.Obj).Do.M_(0); // 2022
               
@@ -1862,22 +1862,22 @@ namespace EvviTor
 
       Z.Ref_dec_hard(); // 2093
       
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_incl, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2096
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_incl, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2096
 
-      THIS.hard_link.Obj.F_M_incl.Ref_dec_hard(); // 2096
+      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_incl.Ref_dec_hard(); // 2096
       
 
       angle = AL4_system.Safe_div(-((EvviTor.C_Satellite_param.St_satellite_param)X_sat.Obj).f_Rotate*EvviTor.C_Mathematics.M_pi(), 180); // 2099
       
 
       rad_scale_image = 1;
-      if(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Scale_rotate_spirals) // 2104
+      if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_rotate_spirals) // 2104
         {
         
-        angle+=AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Rotate_image.Obj).Do.M_Text())*EvviTor.C_Mathematics.M_pi(),180); // 2106
+        angle+=AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Rotate_image.Obj).Do.M_Text())*EvviTor.C_Mathematics.M_pi(),180); // 2106
         
 
-        rad_scale_image = AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)THIS.hard_link.Obj.F_Satellite_param.Obj.F_Scale_image.Obj).Do.M_Text()), 100); // 2107
+        rad_scale_image = AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Scale_image.Obj).Do.M_Text()), 100); // 2107
         }
 
       AL4_object.Object_assign_hard(ref X, C_Vector.M_Vector_3(EvviTor.C_Mathematics.M_cos(angle)*rad_scale_image, EvviTor.C_Mathematics.M_sin(angle)*rad_scale_image, 0).Obj); // 2111
@@ -1893,19 +1893,19 @@ namespace EvviTor
 
       Z.Ref_dec_hard(); // 2117
       
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_rot_proj, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2119
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_rot_proj, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2119
 
-      THIS.hard_link.Obj.F_M_rot_proj.Ref_dec_hard(); // 2119
+      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_rot_proj.Ref_dec_hard(); // 2119
       
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)X_sat.Obj).f_StartA).Obj); // 2122
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_start, THIS.Do.M_provide_matrix_start(-((EvviTor.C_Satellite_param.St_satellite_param)X_sat.Obj).f_StartA).Obj); // 2122
 
-      THIS.hard_link.Obj.F_M_start.Ref_dec_hard(); // 2122
+      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start.Ref_dec_hard(); // 2122
       
       rad_scale_image = 1; // 2123
-      if(!EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_rotate_p, 0) || !EvviTor.C_Mathematics.M_Near(THIS.hard_link.Obj.F_rotate_s, 0)) // 2125
+      if(!EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_p, 0) || !EvviTor.C_Mathematics.M_Near(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_s, 0)) // 2125
         {
         
-        angle = AL4_system.Safe_div(THIS.hard_link.Obj.F_rotate_p*EvviTor.C_Mathematics.M_pi(), 180); // 2126
+        angle = AL4_system.Safe_div(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_p*EvviTor.C_Mathematics.M_pi(), 180); // 2126
         
 
         AL4_object.Object_assign_hard(ref X, C_Vector.M_Vector_3(1, 0, 0).Obj); // 2127
@@ -1923,12 +1923,12 @@ namespace EvviTor
         Z.Ref_dec_hard(); // 2133
         
 
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_mat_rotate_p, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2136
+        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_mat_rotate_p, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2136
 
-        THIS.hard_link.Obj.F_mat_rotate_p.Ref_dec_hard(); // 2136
+        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mat_rotate_p.Ref_dec_hard(); // 2136
         
 
-        angle = AL4_system.Safe_div(-THIS.hard_link.Obj.F_rotate_s*EvviTor.C_Mathematics.M_pi(), 180); // 2137
+        angle = AL4_system.Safe_div(-((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_s*EvviTor.C_Mathematics.M_pi(), 180); // 2137
         
 
         AL4_object.Object_assign_hard(ref X, C_Vector.M_Vector_3(EvviTor.C_Mathematics.M_cos(angle), 0, EvviTor.C_Mathematics.M_sin(angle)).Obj); // 2138
@@ -1945,21 +1945,21 @@ namespace EvviTor
         Z.Ref_dec_hard(); // 2144
         
 
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_mat_rotate_s, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2147
+        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_mat_rotate_s, EvviTor.C_Matrix.M_New_matrix_3x3(X, Y, Z).Obj); // 2147
 
-        THIS.hard_link.Obj.F_mat_rotate_s.Ref_dec_hard(); // 2147
+        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mat_rotate_s.Ref_dec_hard(); // 2147
         
 
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_transform, EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(THIS.hard_link.Obj.F_M_start, THIS.hard_link.Obj.F_M_incl), THIS.hard_link.Obj.F_M_rot_proj), THIS.hard_link.Obj.F_mat_rotate_s), THIS.hard_link.Obj.F_mat_rotate_p).Obj); // 2151
+        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_transform, EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_incl), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_rot_proj), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mat_rotate_s), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mat_rotate_p).Obj); // 2151
 
-        THIS.hard_link.Obj.F_M_transform.Ref_dec_hard(); // 2151
+        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_transform.Ref_dec_hard(); // 2151
         }
       else // 2125
         {
         
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_M_transform, EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(THIS.hard_link.Obj.F_M_start, THIS.hard_link.Obj.F_M_incl), THIS.hard_link.Obj.F_M_rot_proj).Obj); // 2153
+        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_M_transform, EvviTor.C_Matrix.M__Multiply4(EvviTor.C_Matrix.M__Multiply4(((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_start, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_incl), ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_rot_proj).Obj); // 2153
 
-        THIS.hard_link.Obj.F_M_transform.Ref_dec_hard(); // 2153
+        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_M_transform.Ref_dec_hard(); // 2153
         }
         }
         finally
@@ -2043,20 +2043,20 @@ namespace EvviTor
       Ref_obj bsp3 = C_Geometry.St_point.New(); // 2266
       try
         {
-      THIS.hard_link.Obj.write.F_rmb_down = THIS.Do.M_mouse_button()==2; // 2210
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rmb_down = THIS.Do.M_mouse_button()==2; // 2210
       
 
-      THIS.hard_link.Obj.write.F_drag_center = !THIS.hard_link.Obj.F_rmb_down; // 2211
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_drag_center = !((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down; // 2211
       
 
-      if(THIS.hard_link.Obj.F_drag_center) // 2214
+      if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center) // 2214
         {
         
-        AL4_object.Object_assign_hard(ref box_rect, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Bounds().Obj); // 2215
+        AL4_object.Object_assign_hard(ref box_rect, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Bounds().Obj); // 2215
 
         box_rect.Ref_dec_hard(); // 2215
         
-        AL4_object.Object_assign_hard(ref MBox, C_Geometry.M_Inflate(box_rect, -((((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width())/3), -((((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height())/3)).Obj); // 2218
+        AL4_object.Object_assign_hard(ref MBox, C_Geometry.M_Inflate(box_rect, -((((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width())/3), -((((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height())/3)).Obj); // 2218
 
         MBox.Ref_dec_hard(); // 2218
         
@@ -2068,11 +2068,11 @@ namespace EvviTor
 
         
 
-        THIS.hard_link.Obj.write.F_drag_center = ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X>=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_X && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y>=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_Y && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X<=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_X+((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Width && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y<=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_Y+((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Height; // 2223
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_drag_center = ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X>=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_X && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y>=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_Y && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X<=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_X+((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Width && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y<=((EvviTor.C_Geometry.St_point)((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Loc.Obj).f_Y+((EvviTor.C_Geometry.St_rect)MBox.Obj).f_Height; // 2223
         }
       
 
-      if(!THIS.hard_link.Obj.F_drag_center || THIS.hard_link.Obj.F_rmb_down) // 2225
+      if(!((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down) // 2225
         {
         
         AL4_object.Object_assign_hard(ref Bound1, THIS.Do.M_mouse().Obj); // 2226
@@ -2087,12 +2087,12 @@ namespace EvviTor
 
         Bound3.Ref_dec_hard(); // 2228
         
-        AL4_object.Object_assign_hard(ref boundsp, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Bounds().Obj); // 2229
+        AL4_object.Object_assign_hard(ref boundsp, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Bounds().Obj); // 2229
 
         boundsp.Ref_dec_hard(); // 2229
         
 
-        THIS.hard_link.Obj.write.F_rotate_proj = !THIS.hard_link.Obj.F_drag_center && ((EvviTor.C_Geometry.St_point)Bound1.Obj).f_Y<AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height(), 4) && AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(), 4)<((EvviTor.C_Geometry.St_point)Bound2.Obj).f_X && ((EvviTor.C_Geometry.St_point)Bound3.Obj).f_X<(EvviTor.C_Geometry.M_Right(boundsp)-AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)boundsp.Obj).f_Width, 4)); // 2234
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_proj = !((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center && ((EvviTor.C_Geometry.St_point)Bound1.Obj).f_Y<AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), 4) && AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 4)<((EvviTor.C_Geometry.St_point)Bound2.Obj).f_X && ((EvviTor.C_Geometry.St_point)Bound3.Obj).f_X<(EvviTor.C_Geometry.M_Right(boundsp)-AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)boundsp.Obj).f_Width, 4)); // 2234
 
         AL4_object.Object_assign_hard(ref bsp, THIS.Do.M_mouse().Obj); // 2236
 
@@ -2106,73 +2106,73 @@ namespace EvviTor
 
         bsp2.Ref_dec_hard(); // 2238
         
-        AL4_object.Object_assign_hard(ref boundsps, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Bounds().Obj); // 2239
+        AL4_object.Object_assign_hard(ref boundsps, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Bounds().Obj); // 2239
 
         boundsps.Ref_dec_hard(); // 2239
         
 
-        THIS.hard_link.Obj.write.F_change_start = !THIS.hard_link.Obj.F_drag_center && ((EvviTor.C_Geometry.St_point)bsp.Obj).f_Y>((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height()-AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height(), 4) && AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(), 4)<((EvviTor.C_Geometry.St_point)bsp1.Obj).f_X && ((EvviTor.C_Geometry.St_point)bsp2.Obj).f_X<(EvviTor.C_Geometry.M_Right(boundsps)-AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)boundsps.Obj).f_Width, 4)); // 2244
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_change_start = !((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center && ((EvviTor.C_Geometry.St_point)bsp.Obj).f_Y>((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height()-AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), 4) && AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 4)<((EvviTor.C_Geometry.St_point)bsp1.Obj).f_X && ((EvviTor.C_Geometry.St_point)bsp2.Obj).f_X<(EvviTor.C_Geometry.M_Right(boundsps)-AL4_system.Safe_div(((EvviTor.C_Geometry.St_rect)boundsps.Obj).f_Width, 4)); // 2244
 
         AL4_object.Object_assign_hard(ref bs, THIS.Do.M_mouse().Obj); // 2246
 
         bs.Ref_dec_hard(); // 2246
         
 
-        THIS.hard_link.Obj.write.F_change_incl = !THIS.hard_link.Obj.F_drag_center && !THIS.hard_link.Obj.F_rotate_proj && ((EvviTor.C_Geometry.St_point)bs.Obj).f_X>((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width()-AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(), 4); // 2252
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_change_incl = !((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_proj && ((EvviTor.C_Geometry.St_point)bs.Obj).f_X>((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width()-AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 4); // 2252
 
         AL4_object.Object_assign_hard(ref bsp3, THIS.Do.M_mouse().Obj); // 2254
 
         bsp3.Ref_dec_hard(); // 2254
 
-        THIS.hard_link.Obj.write.F_change_excen = !THIS.hard_link.Obj.F_drag_center && !THIS.hard_link.Obj.F_rotate_proj && !THIS.hard_link.Obj.F_change_start && ((EvviTor.C_Geometry.St_point)bsp3.Obj).f_X<AL4_system.Safe_div(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width(), 4); // 2259
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_change_excen = !((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_proj && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start && ((EvviTor.C_Geometry.St_point)bsp3.Obj).f_X<AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 4); // 2259
         }
       
 
-      if(THIS.hard_link.Obj.F_rmb_down && !THIS.hard_link.Obj.F_change_start && !THIS.hard_link.Obj.F_change_incl) // 2263
+      if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl) // 2263
         {
         
-        THIS.hard_link.Obj.write.F_rotate_p = 0; // 2264
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_p = 0; // 2264
         
 
-        THIS.hard_link.Obj.write.F_rotate_s = 0; // 2264
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_s = 0; // 2264
         }
       
 
-      THIS.hard_link.Obj.write.F_rotate_p0 = THIS.hard_link.Obj.F_rotate_p; // 2266
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_p0 = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_p; // 2266
       
 
-      THIS.hard_link.Obj.write.F_rotate_s0 = THIS.hard_link.Obj.F_rotate_s; // 2267
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_s0 = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_s; // 2267
       
 
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_mouse_down0, THIS.Do.M_mouse().Obj); // 2269
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_mouse_down0, THIS.Do.M_mouse().Obj); // 2269
 
-      THIS.hard_link.Obj.F_mouse_down0.Ref_dec_hard(); // 2269
+      ((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Ref_dec_hard(); // 2269
       
 
-      THIS.hard_link.Obj.write.F_proj0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Text()); // 2271
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_proj0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Text()); // 2271
       
 
-      THIS.hard_link.Obj.write.F_incl0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Inclination.Obj).Do.M_Text()); // 2272
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_incl0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Inclination.Obj).Do.M_Text()); // 2272
       
 
-      THIS.hard_link.Obj.write.F_start0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Starting_angle.Obj).Do.M_Text()); // 2273
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_start0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Starting_angle.Obj).Do.M_Text()); // 2273
       
 
-      THIS.hard_link.Obj.write.F_excen0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Excentricity.Obj).Do.M_Text()); // 2274
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_excen0 = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Excentricity.Obj).Do.M_Text()); // 2274
       
 
-      AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_offset0, C_Geometry.St_point.New().Obj); // 2275
+      AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_offset0, C_Geometry.St_point.New().Obj); // 2275
       
-      ((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_offset0.Obj.write).f_X = THIS.hard_link.Obj.F_Offset_x; // 2277
-      
-
-      ((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_offset0.Obj.write).f_Y = THIS.hard_link.Obj.F_Offset_y; // 2278
+      ((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_offset0.Obj.write).f_X = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x; // 2277
       
 
-      THIS.hard_link.Obj.write.F_Stack_undo.Add(((AL4.Structure_any)((AL4.Structure_any)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj).Clone()); // 2280
+      ((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_offset0.Obj.write).f_Y = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y; // 2278
       
 
-      ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Invalidate_all();
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Stack_undo.Add(((AL4.Structure_any)((AL4.Structure_any)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj).Clone()); // 2280
+      
+
+      ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Invalidate_all();
       }
       catch(System.OutOfMemoryException e)
         {
@@ -2211,27 +2211,27 @@ namespace EvviTor
       AL4_system.Recursion_counter++;
       try
         {
-      THIS.hard_link.Obj.write.F_rmb_down = false; // 2294
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rmb_down = false; // 2294
       
 
-      THIS.hard_link.Obj.write.F_drag_center = false; // 2295
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_drag_center = false; // 2295
       
 
-      THIS.hard_link.Obj.write.F_rotate_proj = false; // 2296
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_proj = false; // 2296
       
 
-      THIS.hard_link.Obj.write.F_change_incl = false; // 2297
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_change_incl = false; // 2297
       
 
-      THIS.hard_link.Obj.write.F_change_start = false; // 2298
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_change_start = false; // 2298
       
 
-      THIS.hard_link.Obj.write.F_change_excen = false; // 2299
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_change_excen = false; // 2299
       
 
-      ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Invalidate_all();
+      ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Invalidate_all();
 
-      ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Change_hint(); // 2301
+      ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).Do.M_Change_hint(); // 2301
       }
       catch(TooDeepRecursionException e)
         {
@@ -2264,41 +2264,41 @@ namespace EvviTor
       Ref_obj bsp6 = C_Geometry.St_point.New(); // 2368
       try
         {
-      ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Invalidate_all();
+      ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Invalidate_all();
 
-      if(((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift || ((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Alt) // 2308
+      if(((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift || ((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Alt) // 2308
         {
         
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_last_mouse_shift, THIS.Do.M_mouse().Obj); // 2310
+        AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_last_mouse_shift, THIS.Do.M_mouse().Obj); // 2310
 
-        THIS.hard_link.Obj.F_last_mouse_shift.Ref_dec_hard(); // 2310
+        ((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Ref_dec_hard(); // 2310
         }
       
 
-      if(!EvviTor.C_Form.M_Global_key(1) && !THIS.hard_link.Obj.F_rmb_down) // 2316
+      if(!EvviTor.C_Form.M_Global_key(1) && !((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down) // 2316
         {
         return; // >>>
         }
 
       AL4_object.Object_assign_hard(ref Sat, C_Satellite_param.St_satellite_param.New().Obj); // 2319
       
-      AL4_object.Object_assign_hard(ref Sat, ((AL4.Structure_any)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.get_obj((int)((EvviTor.C_Combo)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj); // 2327
+      AL4_object.Object_assign_hard(ref Sat, ((AL4.Structure_any)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)((EvviTor.C_Combo)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj); // 2327
 
       Sat.Ref_dec_hard(); // 2333
       
-      if(THIS.hard_link.Obj.F_rmb_down) // 2336
+      if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down) // 2336
         {
-        if(THIS.hard_link.Obj.F_change_start || THIS.hard_link.Obj.F_change_incl) // 2337
+        if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl) // 2337
           {
           
           AL4_object.Object_assign_hard(ref bsp, THIS.Do.M_mouse().Obj); // 2338
 
           bsp.Ref_dec_hard(); // 2338
           
-          value = THIS.hard_link.Obj.F_rotate_s0+AL4_system.Safe_div((((EvviTor.C_Geometry.St_point)bsp.Obj).f_X-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_X), ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width())*360; // 2340
+          value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_s0+AL4_system.Safe_div((((EvviTor.C_Geometry.St_point)bsp.Obj).f_X-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_X), ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width())*360; // 2340
           
 
-          THIS.hard_link.Obj.write.F_rotate_s = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2340
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_s = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2340
           
 
           AL4_object.Object_assign_hard(ref bsp1, THIS.Do.M_mouse().Obj); // 2342
@@ -2306,69 +2306,69 @@ namespace EvviTor
 
           bsp1.Ref_dec_hard(); // 2342
 
-          value = THIS.hard_link.Obj.F_rotate_p0+AL4_system.Safe_div((((EvviTor.C_Geometry.St_point)bsp1.Obj).f_Y-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_Y), ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height())*360; // 2343
+          value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_p0+AL4_system.Safe_div((((EvviTor.C_Geometry.St_point)bsp1.Obj).f_Y-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_Y), ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height())*360; // 2343
 
-          THIS.hard_link.Obj.write.F_rotate_p = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2343
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_rotate_p = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2343
           }
         }
       
 
-      if(!THIS.hard_link.Obj.F_rmb_down) // 2345
+      if(!((C_Main_plasma_tides)THIS.hard_link.Obj).F_rmb_down) // 2345
         {
-        if(THIS.hard_link.Obj.F_drag_center) // 2346
+        if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_drag_center) // 2346
           {
           
-          min_side = EvviTor.C_Sorting.M_Minimum_of_two_values(((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height(), ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width()); // 2347
+          min_side = EvviTor.C_Sorting.M_Minimum_of_two_values(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width()); // 2347
 
           AL4_object.Object_assign_hard(ref bsp2, THIS.Do.M_mouse().Obj); // 2349
 
           bsp2.Ref_dec_hard(); // 2349
           
-          THIS.hard_link.Obj.write.F_Offset_x = ((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_offset0.Obj).f_X+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp2.Obj).f_X-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_X, min_side); // 2350
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Offset_x = ((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_offset0.Obj).f_X+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp2.Obj).f_X-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_X, min_side); // 2350
 
           AL4_object.Object_assign_hard(ref bsp3, THIS.Do.M_mouse().Obj); // 2352
 
           bsp3.Ref_dec_hard(); // 2352
           
-          THIS.hard_link.Obj.write.F_Offset_y = ((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_offset0.Obj).f_Y+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp3.Obj).f_Y-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_Y, min_side); // 2353
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Offset_y = ((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_offset0.Obj).f_Y+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp3.Obj).f_Y-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_Y, min_side); // 2353
           
 
-          if(THIS.hard_link.Obj.F_Offset_x<0.001) // 2355
+          if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x<0.001) // 2355
             {
             
-            THIS.hard_link.Obj.write.F_Offset_x = 0.001; // 2356
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Offset_x = 0.001; // 2356
             }
-          else if(THIS.hard_link.Obj.F_Offset_x>0.999) // 2357
+          else if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_x>0.999) // 2357
             {
             
-            THIS.hard_link.Obj.write.F_Offset_x = 0.999; // 2358
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Offset_x = 0.999; // 2358
             }
-          if(THIS.hard_link.Obj.F_Offset_y<0.001) // 2360
+          if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y<0.001) // 2360
             {
             
-            THIS.hard_link.Obj.write.F_Offset_y = 0.001; // 2361
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Offset_y = 0.001; // 2361
             }
-          else if(THIS.hard_link.Obj.F_Offset_y>0.999) // 2362
+          else if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_Offset_y>0.999) // 2362
             {
             
-            THIS.hard_link.Obj.write.F_Offset_y = 0.999; // 2363
+            ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_Offset_y = 0.999; // 2363
             }
           }
-        else if(THIS.hard_link.Obj.F_rotate_proj) // 2345
+        else if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_proj) // 2345
           {
           
           AL4_object.Object_assign_hard(ref bsp4, THIS.Do.M_mouse().Obj); // 2365
 
           bsp4.Ref_dec_hard(); // 2365
           
-          value = THIS.hard_link.Obj.F_proj0+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp4.Obj).f_X-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_X, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width())*360; // 2367
+          value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_proj0+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp4.Obj).f_X-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_X, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width())*360; // 2367
 
           
 
           value = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2369
           
 
-          if(!((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift) // 2370
+          if(!((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift) // 2370
             {
             
 
@@ -2378,23 +2378,23 @@ namespace EvviTor
             
 
             }
-          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2375
+          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2375
           }
-        else if(THIS.hard_link.Obj.F_change_start) // 2346
+        else if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start) // 2346
           {
           
           AL4_object.Object_assign_hard(ref bsp5, THIS.Do.M_mouse().Obj); // 2377
 
           bsp5.Ref_dec_hard(); // 2377
           
-          value = THIS.hard_link.Obj.F_start0+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp5.Obj).f_X-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_X, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width())*360; // 2379
+          value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_start0+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp5.Obj).f_X-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_X, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width())*360; // 2379
 
           
 
           value = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2381
           
 
-          if(!((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift) // 2382
+          if(!((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift) // 2382
             {
             
 
@@ -2404,24 +2404,24 @@ namespace EvviTor
             
 
             }
-          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Starting_angle.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2387
+          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Starting_angle.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2387
           
 
-          if(((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Start_proj_together) // 2389
+          if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Start_proj_together) // 2389
             {
             
             AL4_object.Object_assign_hard(ref bsp6, THIS.Do.M_mouse().Obj); // 2391
 
             bsp6.Ref_dec_hard(); // 2391
             
-            value = THIS.hard_link.Obj.F_proj0-AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp6.Obj).f_X-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_X, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Width())*360; // 2393
+            value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_proj0-AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp6.Obj).f_X-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_X, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width())*360; // 2393
 
             
 
             value = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2395
             
 
-            if(!((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift) // 2396
+            if(!((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift) // 2396
               {
               
 
@@ -2431,24 +2431,24 @@ namespace EvviTor
               
 
               }
-            ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2401
+            ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2401
             }
           }
-        else if(THIS.hard_link.Obj.F_change_incl) // 2346
+        else if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl) // 2346
           {
           
           AL4_object.Object_assign_hard(ref bsp, THIS.Do.M_mouse().Obj); // 2403
 
           bsp.Ref_dec_hard(); // 2403
           
-          value = THIS.hard_link.Obj.F_incl0+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp.Obj).f_Y-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_Y, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height())*180; // 2405
+          value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_incl0+AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp.Obj).f_Y-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_Y, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height())*180; // 2405
 
           
 
           value = EvviTor.C_Main_plasma_tides.M_mod360(value); // 2407
           
 
-          if(!((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift) // 2408
+          if(!((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift) // 2408
             {
             
 
@@ -2458,16 +2458,16 @@ namespace EvviTor
             
 
             }
-          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Inclination.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2413
+          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Inclination.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2413
           }
-        else if(THIS.hard_link.Obj.F_change_excen) // 2346
+        else if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_excen) // 2346
           {
           
           AL4_object.Object_assign_hard(ref bsp1, THIS.Do.M_mouse().Obj); // 2415
 
           bsp1.Ref_dec_hard(); // 2415
           
-          value = THIS.hard_link.Obj.F_excen0-AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp1.Obj).f_Y-((EvviTor.C_Geometry.St_point)THIS.hard_link.Obj.F_mouse_down0.Obj).f_Y, ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Height()); // 2417
+          value = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_excen0-AL4_system.Safe_div(((EvviTor.C_Geometry.St_point)bsp1.Obj).f_Y-((EvviTor.C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_mouse_down0.Obj).f_Y, ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height()); // 2417
 
           if(value<0) // 2419
             {
@@ -2479,12 +2479,12 @@ namespace EvviTor
             
             value = 0.9999; // 2422
             }
-          if(!((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift) // 2424
+          if(!((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift) // 2424
             {
             
             value = AL4_system.Safe_div((long)System.Math.Truncate(value*10000), 10000); // 2426
             }
-          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_Excentricity.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2429
+          ((EvviTor.C_Edit)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Excentricity.Obj).Do.M_Set_text(AL4_system.Str(value)); // 2429
           }
         }
         }
@@ -2529,10 +2529,10 @@ namespace EvviTor
         {
         case (0): // 2440
           {
-          if(THIS.hard_link.Obj.F_drawn_dist) // 2447
+          if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_drawn_dist) // 2447
             {
             
-            ((EvviTor.C_Paintbox)THIS.hard_link.Obj.F_PBox.Obj).Do.M_Invalidate_all(); // 2448
+            ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Invalidate_all(); // 2448
             }
           break;
           }
@@ -2564,11 +2564,11 @@ namespace EvviTor
       Ref_obj neworb = C_Elliptic_orbit.NoneObj_C_Elliptic_orbit.hard_link;
       try
         {
-      long orbit_count = THIS.hard_link.Obj.F_orbits.Count; // 2478
+      long orbit_count = ((C_Main_plasma_tides)THIS.hard_link.Obj).F_orbits.Count; // 2478
       long i = 0;
       for(i = 0; i < orbit_count; i++)
         {
-        AL4_object.Object_assign_hard(ref orb, THIS.hard_link.Obj.F_orbits.get_obj((int)i).Obj); // 2479
+        AL4_object.Object_assign_hard(ref orb, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_orbits.get_obj((int)i).Obj); // 2479
         
         if((AL4_system.global_activity_counter--) < 0) AL4_system.check_long_operation();
         
@@ -2580,9 +2580,9 @@ namespace EvviTor
           
 
 
-          THIS.hard_link.Obj.write.F_orbits.Delete((int)i);
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_orbits.Delete((int)i);
 
-          THIS.hard_link.Obj.write.F_orbits.Add(Result); // 2484
+          ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_orbits.Add(Result); // 2484
           
 
           return Result; // >>>
@@ -2599,16 +2599,16 @@ namespace EvviTor
 
       ((EvviTor.C_Elliptic_orbit)neworb.Obj).Do.CONSTRUCT();
 
-      THIS.hard_link.Obj.write.F_orbits.Add(neworb); // 2495
+      ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_orbits.Add(neworb); // 2495
 
 
-      AL4_object.Object_assign_hard(ref Result, THIS.hard_link.Obj.F_orbits.get_obj(THIS.hard_link.Obj.F_orbits.Count-1).Obj); // 2497
+      AL4_object.Object_assign_hard(ref Result, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_orbits.get_obj(((C_Main_plasma_tides)THIS.hard_link.Obj).F_orbits.Count-1).Obj); // 2497
       
 
-      if(THIS.hard_link.Obj.F_orbits.Count>20*((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).F_All_satellites.Count) // 2499
+      if(((C_Main_plasma_tides)THIS.hard_link.Obj).F_orbits.Count>20*((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.Count) // 2499
         {
         
-        THIS.hard_link.Obj.write.F_orbits.Delete(0);
+        ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_orbits.Delete(0);
         }
       return Result; // 2503
       }
@@ -2633,23 +2633,23 @@ namespace EvviTor
       
       try
         {
-      if(((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Ctrl) // 2514
+      if(((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Ctrl) // 2514
         {
-        long special_key = ((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Special; // 2517
+        long special_key = ((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Special; // 2517
         
 
         if(special_key==90) // 2517
           {
           
-          if(((EvviTor.C_Form.St_key_info)THIS.hard_link.Obj.F_Key.Obj).f_Shift) // 2519
+          if(((EvviTor.C_Form.St_key_info)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Key.Obj).f_Shift) // 2519
             {
             
-            ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Redo(); // 2521
+            ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).Do.M_Redo(); // 2521
             }
           else // 2519
             {
             
-            ((EvviTor.C_Satellite_param)THIS.hard_link.Obj.F_Satellite_param.Obj).Do.M_Undo(); // 2523
+            ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).Do.M_Undo(); // 2523
             }
           }
         }

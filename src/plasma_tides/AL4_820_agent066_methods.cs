@@ -36,36 +36,36 @@ namespace EvviTor
 				{
 					try
 					{
-						switch ( THIS.hard_link.Obj.F_Direction )
+						switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 						{
 							case 0:
 								THIS.Do.M_Set_content_size  ( -1 , 11 );
-								switch ( THIS.hard_link.Obj.F_Style )
+								switch ( ((C_Separator)THIS.hard_link.Obj).F_Style )
 								{
 									case 0:
-										THIS.Do.M_Set_height  ( 1 + (THIS.hard_link.Obj.F_Margins*2) );
+										THIS.Do.M_Set_height  ( 1 + (((C_Separator)THIS.hard_link.Obj).F_Margins*2) );
 										break;
 									case 1: // shadowed
 									case 2:
-										THIS.Do.M_Set_height  ( 2 + (THIS.hard_link.Obj.F_Margins*2) );
+										THIS.Do.M_Set_height  ( 2 + (((C_Separator)THIS.hard_link.Obj).F_Margins*2) );
 										break;
 								}
-								if ( THIS.hard_link.Obj.F_Split_col )
+								if ( ((C_Separator)THIS.hard_link.Obj).F_Split_col )
 									THIS.Do.M_Set_cursor  ( 10 );
 								break;
 							case 1:
 								THIS.Do.M_Set_content_size  ( 11 , 19 );
-								switch ( THIS.hard_link.Obj.F_Style )
+								switch ( ((C_Separator)THIS.hard_link.Obj).F_Style )
 								{
 									case 0:
-										THIS.Do.M_Set_width  ( 1 + (THIS.hard_link.Obj.F_Margins*2) );
+										THIS.Do.M_Set_width  ( 1 + (((C_Separator)THIS.hard_link.Obj).F_Margins*2) );
 										break;
 									case 1: // shadowed
 									case 2:
-										THIS.Do.M_Set_width  ( 2 + (THIS.hard_link.Obj.F_Margins*2) );
+										THIS.Do.M_Set_width  ( 2 + (((C_Separator)THIS.hard_link.Obj).F_Margins*2) );
 										break;
 								}
-								if ( THIS.hard_link.Obj.F_Split_col )
+								if ( ((C_Separator)THIS.hard_link.Obj).F_Split_col )
 									THIS.Do.M_Set_cursor  ( 9 );
 								break;
 						}
@@ -98,7 +98,7 @@ namespace EvviTor
 					try
 					{
 						base.M_before_paint();
-						AL4_object.Object_assign_hard ( ref _temp_ref_1 , THIS.hard_link.Obj.F_Canvas.Obj );
+						AL4_object.Object_assign_hard ( ref _temp_ref_1 , ((C_Separator)THIS.hard_link.Obj).F_Canvas.Obj );
 						if ( "android".Length > 0 )
 						{
 							if ( C_String_functions.M_Lower(( "C#;.Net(" + C_System_functions.M_Dot_net_version() ) + ( ");Windows(" + C_System_functions.M_Windows_ver() + ")" )).IndexOf("android") >= 0 )
@@ -109,25 +109,25 @@ namespace EvviTor
 						else
 							_temp_ref_1.Obj.write.F_Background  = C_Canvas.M_System_color(4);
 						_temp_ref_1.Obj.Do.M_Erase();
-						switch ( THIS.hard_link.Obj.F_Direction )
+						switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 						{
 							case 0:
-								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Pt(0,THIS.hard_link.Obj.F_Margins).Obj );
+								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Pt(0,((C_Separator)THIS.hard_link.Obj).F_Margins).Obj );
 								P1_ref.Ref_dec_hard ();
-								AL4_object.Object_assign_hard ( ref P2_ref , C_Geometry.M_Pt(THIS.Do.M_Width(),THIS.hard_link.Obj.F_Margins).Obj );
+								AL4_object.Object_assign_hard ( ref P2_ref , C_Geometry.M_Pt(THIS.Do.M_Width(),((C_Separator)THIS.hard_link.Obj).F_Margins).Obj );
 								P2_ref.Ref_dec_hard ();
 								break;
 							case 1:
 								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.St_point.New().Obj );
-								P1_ref.Obj.write.f_X  = THIS.hard_link.Obj.F_Margins;
+								P1_ref.Obj.write.f_X  = ((C_Separator)THIS.hard_link.Obj).F_Margins;
 								P1_ref.Obj.write.f_Y  = 0;
 								fill_lines_n  = THIS.Do.M_Height();
 								AL4_object.Object_assign_hard ( ref P2_ref , C_Geometry.St_point.New().Obj );
-								P2_ref.Obj.write.f_X  = THIS.hard_link.Obj.F_Margins;
+								P2_ref.Obj.write.f_X  = ((C_Separator)THIS.hard_link.Obj).F_Margins;
 								P2_ref.Obj.write.f_Y  = fill_lines_n;
 								break;
 						}
-						switch ( THIS.hard_link.Obj.F_Style )
+						switch ( ((C_Separator)THIS.hard_link.Obj).F_Style )
 						{
 							case 0:
 								_temp_ref_1.Obj.write.F_Foreground  = C_Canvas.M_System_color(7);
@@ -140,9 +140,9 @@ namespace EvviTor
 								break;
 						}
 						_temp_ref_1.Obj.Do.M_Line(P1_ref,P2_ref);
-						if ( (THIS.hard_link.Obj.F_Style == 1) ) // shadowed
+						if ( (((C_Separator)THIS.hard_link.Obj).F_Style == 1) ) // shadowed
 						{
-							switch ( THIS.hard_link.Obj.F_Direction )
+							switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 							{
 								case 0:
 									P1_ref.Obj.write.f_Y  = P1_ref.Obj.write.f_Y + 1;
@@ -198,29 +198,29 @@ namespace EvviTor
 				{
 					try
 					{
-						AL4_object.Object_assign_hard ( ref _temp_ref_1 , THIS.hard_link.Obj.F_Canvas.Obj );
-						if ( THIS.hard_link.Obj.F_Lines > 0 )
+						AL4_object.Object_assign_hard ( ref _temp_ref_1 , ((C_Separator)THIS.hard_link.Obj).F_Canvas.Obj );
+						if ( ((C_Separator)THIS.hard_link.Obj).F_Lines > 0 )
 						{
 							AL4_object.Object_assign_hard ( ref mouse_ref , C_Geometry.M_Pt(AL4_system.Safe_div(THIS.Do.M_Width(),2),AL4_system.Safe_div(THIS.Do.M_Height(),2)).Obj );
 							mouse_ref.Ref_dec_hard ();
 							frame_dim_n  = 20;
-							if ( (THIS.hard_link.Obj.F_Direction == 0) )
+							if ( (((C_Separator)THIS.hard_link.Obj).F_Direction == 0) )
 							{
-								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Offset(mouse_ref,AL4_system.Safe_div(-frame_dim_n,2),AL4_system.Safe_div(-THIS.hard_link.Obj.F_Lines*3,2)).Obj );
+								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Offset(mouse_ref,AL4_system.Safe_div(-frame_dim_n,2),AL4_system.Safe_div(-((C_Separator)THIS.hard_link.Obj).F_Lines*3,2)).Obj );
 								P1_ref.Ref_dec_hard ();
 								Y_n  = frame_dim_n;
 								X_n  = 0;
 							}
 							else
 							{
-								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Offset(mouse_ref,AL4_system.Safe_div(-THIS.hard_link.Obj.F_Lines*3,2),AL4_system.Safe_div(-frame_dim_n,2)).Obj );
+								AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Offset(mouse_ref,AL4_system.Safe_div(-((C_Separator)THIS.hard_link.Obj).F_Lines*3,2),AL4_system.Safe_div(-frame_dim_n,2)).Obj );
 								P1_ref.Ref_dec_hard ();
 								Y_n  = 0;
 								X_n  = frame_dim_n;
 							}
 							AL4_object.Object_assign_hard ( ref P1_ref , C_Geometry.M_Pt(C_AL4_form.M_Pixels(C_AL4_form.M_Points(P1_ref.Obj.f_X)+1),C_AL4_form.M_Pixels(C_AL4_form.M_Points(P1_ref.Obj.f_Y)+1)).Obj );
 							P1_ref.Ref_dec_hard ();
-							_end_99 = THIS.hard_link.Obj.F_Lines;
+							_end_99 = ((C_Separator)THIS.hard_link.Obj).F_Lines;
 							_end_99 += _step_99;
 							for ( long i = 1 ; i != _end_99 ; i += _step_99 )
 							{
@@ -258,9 +258,9 @@ namespace EvviTor
 						}
 						else
 						{
-							if ( (THIS.hard_link.Obj.F_Dots) )
+							if ( (((C_Separator)THIS.hard_link.Obj).F_Dots) )
 							{
-								switch ( THIS.hard_link.Obj.F_Direction )
+								switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 								{
 									case 0:
 										if ( THIS.Do.M_Height() < 5 )
@@ -277,7 +277,7 @@ namespace EvviTor
 								for ( long i = 0 ; i != _end_100 ; i += _step_100 )
 								{
 									if ( (--AL4_system.global_activity_counter < 0) ) AL4_system.check_long_operation();
-									if ( (THIS.hard_link.Obj.F_Direction == 0) )
+									if ( (((C_Separator)THIS.hard_link.Obj).F_Direction == 0) )
 									{
 										AL4_object.Object_assign_hard ( ref R_ref , C_Geometry.St_rect.New().Obj );
 										AL4_object.Object_assign_hard ( ref R_ref.Obj.write.f_Loc , C_Geometry.M_Pt(xx_pixels_n,(AL4_system.Safe_div(THIS.Do.M_Height(),2)-1.5)).Obj );
@@ -330,7 +330,7 @@ namespace EvviTor
 										_temp_ref_1.Obj.write.F_Pen_style  = _temp_11;
 									}
 									xx_pixels_n  += C_AL4_form.M_Pixels(C_AL4_form.M_Points(20));
-									switch ( THIS.hard_link.Obj.F_Direction )
+									switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 									{
 										case 0:
 											if ( xx_pixels_n > THIS.Do.M_Width()-20 )
@@ -385,42 +385,42 @@ namespace EvviTor
 				{
 					try
 					{
-						if ( ((!(THIS.hard_link.Obj.F_Split_col)) || (THIS.Do.M_mouse_button() != 1)) )
+						if ( ((!(((C_Separator)THIS.hard_link.Obj).F_Split_col)) || (THIS.Do.M_mouse_button() != 1)) )
 						{
 							return;
 						}
-						if ( (!"".Equals(THIS.hard_link.Obj.F_Column_target)) )
-							THIS.hard_link.Obj.write.F_resize_col  = THIS.hard_link.Obj.F_Column_target;
+						if ( (!"".Equals(((C_Separator)THIS.hard_link.Obj).F_Column_target)) )
+							((C_Separator)THIS.hard_link.Obj.write).F_resize_col  = ((C_Separator)THIS.hard_link.Obj).F_Column_target;
 						else
 						{
-							long _end_2 = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Columns_count() - 1;
+							long _end_2 = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Columns_count() - 1;
 							_end_2 ++;
 							for ( i_n = 0 ; i_n != _end_2 ; i_n ++ )
 							{
 								if ( (--AL4_system.global_activity_counter < 0) ) AL4_system.check_long_operation();
-								if ( (THIS.hard_link.Obj.F_Parent_column.Equals(THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_alias(i_n))) )
+								if ( (((C_Separator)THIS.hard_link.Obj).F_Parent_column.Equals(((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_alias(i_n))) )
 								{
-									before_name_s  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_alias(i_n-1);
-									after_name_s  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_alias(i_n+1);
-									if ( !AL4_system.ArrayContains(new[]{(byte)(2),(byte)(4)},THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(THIS.hard_link.Obj.F_Parent_column)) )
+									before_name_s  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_alias(i_n-1);
+									after_name_s  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_alias(i_n+1);
+									if ( !AL4_system.ArrayContains(new[]{(byte)(2),(byte)(4)},((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(((C_Separator)THIS.hard_link.Obj).F_Parent_column)) )
 										break;
-									after_name_s  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_alias(i_n-1);
-									before_name_s  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_alias(i_n+1);
+									after_name_s  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_alias(i_n-1);
+									before_name_s  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_alias(i_n+1);
 									break;
 								}
 							}
-							if ( THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(after_name_s) == 0 )
+							if ( ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(after_name_s) == 0 )
 								after_name_s  = "";
 							else
 							{
-								if ( THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(before_name_s) == 0 )
+								if ( ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(before_name_s) == 0 )
 									before_name_s  = "";
 							}
 							if ( ((!"".Equals(after_name_s)) && (!"".Equals(before_name_s))) )
 							{
-								if ( (AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(after_name_s)) != AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(THIS.hard_link.Obj.F_Parent_column))) )
+								if ( (AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(after_name_s)) != AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(((C_Separator)THIS.hard_link.Obj).F_Parent_column))) )
 									after_name_s  = "";
-								if ( (AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(before_name_s)) != AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_layout(THIS.hard_link.Obj.F_Parent_column))) )
+								if ( (AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(before_name_s)) != AL4_system.ArrayContains(new[]{(byte)(1),(byte)(2)},((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_layout(((C_Separator)THIS.hard_link.Obj).F_Parent_column))) )
 									before_name_s  = "";
 								if ( (!"".Equals(after_name_s)) && (!"".Equals(before_name_s)) )
 									after_name_s  = "";
@@ -429,31 +429,31 @@ namespace EvviTor
 							{
 								return;
 							}
-							THIS.hard_link.Obj.write.F_resize_col  = before_name_s + after_name_s;
+							((C_Separator)THIS.hard_link.Obj.write).F_resize_col  = before_name_s + after_name_s;
 						}
-						_temp_lng_1  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_handle(THIS.hard_link.Obj.F_resize_col);
-						switch ( THIS.hard_link.Obj.F_Direction )
+						_temp_lng_1  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_handle(((C_Separator)THIS.hard_link.Obj).F_resize_col);
+						switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 						{
 							case 0:
-								THIS.hard_link.Obj.write.F_initial_size  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_height(THIS.hard_link.Obj.F_resize_col);
+								((C_Separator)THIS.hard_link.Obj.write).F_initial_size  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_height(((C_Separator)THIS.hard_link.Obj).F_resize_col);
 								AL4_object.Object_assign_hard ( ref source_rect_ref , THIS.Do.M_Bounds().Obj );
 								source_rect_ref.Ref_dec_hard ();
-								THIS.hard_link.Obj.write.F_resize_prev  = C_AL4_form.M_Pixels(C_AL4_form.M_Get_column_pos_pixels(_temp_lng_1,"T")) < C_Geometry.M_Top(source_rect_ref);
+								((C_Separator)THIS.hard_link.Obj.write).F_resize_prev  = C_AL4_form.M_Pixels(C_AL4_form.M_Get_column_pos_pixels(_temp_lng_1,"T")) < C_Geometry.M_Top(source_rect_ref);
 								break;
 							case 1:
-								THIS.hard_link.Obj.write.F_initial_size  = THIS.hard_link.Obj.F_Form_.Obj.Do.M_Column_width(THIS.hard_link.Obj.F_resize_col);
+								((C_Separator)THIS.hard_link.Obj.write).F_initial_size  = ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Column_width(((C_Separator)THIS.hard_link.Obj).F_resize_col);
 								AL4_object.Object_assign_hard ( ref after_column_rect_ref , THIS.Do.M_Bounds().Obj );
 								after_column_rect_ref.Ref_dec_hard ();
-								THIS.hard_link.Obj.write.F_resize_prev  = C_AL4_form.M_Pixels(C_AL4_form.M_Get_column_pos_pixels(_temp_lng_1,"L")) < C_Geometry.M_Left(after_column_rect_ref);
+								((C_Separator)THIS.hard_link.Obj.write).F_resize_prev  = C_AL4_form.M_Pixels(C_AL4_form.M_Get_column_pos_pixels(_temp_lng_1,"L")) < C_Geometry.M_Left(after_column_rect_ref);
 								break;
 						}
-						AL4_object.Object_assign_hard ( ref THIS.hard_link.Obj.write.F_mouse_touch , C_AL4_form.M_Get_mouse_cursor_position().Obj );
-						THIS.hard_link.Obj.F_mouse_touch.Ref_dec_hard ();
+						AL4_object.Object_assign_hard ( ref ((C_Separator)THIS.hard_link.Obj.write).F_mouse_touch , C_AL4_form.M_Get_mouse_cursor_position().Obj );
+						((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Ref_dec_hard ();
 						AL4_object.Object_assign_hard ( ref mouse_ref , THIS.Do.M_mouse().Obj );
 						mouse_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref THIS.hard_link.Obj.write.F_mouse_on_me , ((Structure_any)mouse_ref.Obj).Clone().Obj );
-						THIS.hard_link.Obj.F_mouse_on_me.Ref_dec_hard ();
-						THIS.hard_link.Obj.write.F_stop_handling  = true;
+						AL4_object.Object_assign_hard ( ref ((C_Separator)THIS.hard_link.Obj.write).F_mouse_on_me , ((Structure_any)mouse_ref.Obj).Clone().Obj );
+						((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Ref_dec_hard ();
+						((C_Separator)THIS.hard_link.Obj.write).F_stop_handling  = true;
 					} catch ( TooDeepRecursionException TooDeepRecException_1_obj ) {
 						AL4_system.Any_exception ( TooDeepRecException_1_obj );
 						if ( AL4_system.Recursion_counter > 1 )
@@ -491,7 +491,7 @@ namespace EvviTor
 				{
 					try
 					{
-						if ( "".Equals(THIS.hard_link.Obj.F_resize_col) )
+						if ( "".Equals(((C_Separator)THIS.hard_link.Obj).F_resize_col) )
 						{
 							return;
 						}
@@ -507,69 +507,69 @@ namespace EvviTor
 						xx_pixels_n  = 0;
 						AL4_object.Object_assign_hard ( ref mouse_pos_ref , C_AL4_form.M_Get_mouse_cursor_position().Obj );
 						mouse_pos_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref form_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref form_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						form_rect_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref form_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref form_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						form_rect_a_ref.Ref_dec_hard ();
-						if ( (mouse_pos_ref.Obj.f_X - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X < C_Geometry.M_Left(form_rect_ref)) )
+						if ( (mouse_pos_ref.Obj.f_X - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X < C_Geometry.M_Left(form_rect_ref)) )
 						{
-							AL4_object.Object_assign_hard ( ref frame_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+							AL4_object.Object_assign_hard ( ref frame_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 							frame_rect_ref.Ref_dec_hard ();
-							mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_ref)+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X;
+							mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_ref)+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X;
 						}
 						else
 						{
-							if ( mouse_pos_ref.Obj.f_X - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X + THIS.Do.M_Width() > C_Geometry.M_Left(form_rect_a_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Width() )
+							if ( mouse_pos_ref.Obj.f_X - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X + THIS.Do.M_Width() > C_Geometry.M_Left(form_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Width() )
 							{
-								AL4_object.Object_assign_hard ( ref frame_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+								AL4_object.Object_assign_hard ( ref frame_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 								frame_rect_a_ref.Ref_dec_hard ();
-								mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_a_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Width()-THIS.Do.M_Width()+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X;
+								mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Width()-THIS.Do.M_Width()+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X;
 							}
 						}
-						AL4_object.Object_assign_hard ( ref temp_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref temp_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						temp_rect_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref temp_rect_b_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref temp_rect_b_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						temp_rect_b_ref.Ref_dec_hard ();
-						if ( (mouse_pos_ref.Obj.f_Y - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y < C_Geometry.M_Top(temp_rect_ref)) )
+						if ( (mouse_pos_ref.Obj.f_Y - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y < C_Geometry.M_Top(temp_rect_ref)) )
 						{
-							AL4_object.Object_assign_hard ( ref temp_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+							AL4_object.Object_assign_hard ( ref temp_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 							temp_rect_a_ref.Ref_dec_hard ();
-							mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_a_ref)+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y;
+							mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y;
 						}
 						else
 						{
-							if ( mouse_pos_ref.Obj.f_Y - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y + THIS.Do.M_Height() > C_Geometry.M_Top(temp_rect_b_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Height() )
+							if ( mouse_pos_ref.Obj.f_Y - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y + THIS.Do.M_Height() > C_Geometry.M_Top(temp_rect_b_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Height() )
 							{
-								AL4_object.Object_assign_hard ( ref temp_rect_c_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+								AL4_object.Object_assign_hard ( ref temp_rect_c_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 								temp_rect_c_ref.Ref_dec_hard ();
-								mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_c_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Height()-THIS.Do.M_Height()+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y;
+								mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_c_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Height()-THIS.Do.M_Height()+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y;
 							}
 						}
-						switch ( THIS.hard_link.Obj.F_Direction )
+						switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 						{
 							case 0:
-								if ( THIS.hard_link.Obj.F_resize_prev )
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size+mouse_pos_ref.Obj.f_Y-THIS.hard_link.Obj.F_mouse_touch.Obj.f_Y;
+								if ( ((C_Separator)THIS.hard_link.Obj).F_resize_prev )
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size+mouse_pos_ref.Obj.f_Y-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_Y;
 								else
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size-(mouse_pos_ref.Obj.f_Y-THIS.hard_link.Obj.F_mouse_touch.Obj.f_Y);
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size-(mouse_pos_ref.Obj.f_Y-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_Y);
 								if ( xx_pixels_n < 1 )
 									xx_pixels_n  = 1;
-								THIS.hard_link.Obj.F_Form_.Obj.Do.M_Set_column_height_by_alias(THIS.hard_link.Obj.F_resize_col, xx_pixels_n);
+								((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Set_column_height_by_alias(((C_Separator)THIS.hard_link.Obj).F_resize_col, xx_pixels_n);
 								break;
 							case 1:
-								if ( THIS.hard_link.Obj.F_resize_prev )
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size+mouse_pos_ref.Obj.f_X-THIS.hard_link.Obj.F_mouse_touch.Obj.f_X;
+								if ( ((C_Separator)THIS.hard_link.Obj).F_resize_prev )
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size+mouse_pos_ref.Obj.f_X-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_X;
 								else
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size-(mouse_pos_ref.Obj.f_X-THIS.hard_link.Obj.F_mouse_touch.Obj.f_X);
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size-(mouse_pos_ref.Obj.f_X-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_X);
 								if ( xx_pixels_n < 1 )
 									xx_pixels_n  = 1;
-								THIS.hard_link.Obj.F_Form_.Obj.Do.M_Set_column_width_by_alias(THIS.hard_link.Obj.F_resize_col, xx_pixels_n);
+								((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Set_column_width_by_alias(((C_Separator)THIS.hard_link.Obj).F_resize_col, xx_pixels_n);
 								break;
 						}
-						C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Form_.Obj.F_Handle);
-						THIS.hard_link.Obj.write.F_resize_col  = "";
-						THIS.hard_link.Obj.write.F_stop_handling  = true;
-						THIS.hard_link.Obj.F_Form_.Obj.Do.M_resize();
+						C_AL4_form.M_Adjust_columns(((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.F_Handle);
+						((C_Separator)THIS.hard_link.Obj.write).F_resize_col  = "";
+						((C_Separator)THIS.hard_link.Obj.write).F_stop_handling  = true;
+						((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_resize();
 					} catch ( TooDeepRecursionException TooDeepRecException_1_obj ) {
 						AL4_system.Any_exception ( TooDeepRecException_1_obj );
 						if ( AL4_system.Recursion_counter > 1 )
@@ -613,7 +613,7 @@ namespace EvviTor
 				{
 					try
 					{
-						if ( "".Equals(THIS.hard_link.Obj.F_resize_col) )
+						if ( "".Equals(((C_Separator)THIS.hard_link.Obj).F_resize_col) )
 						{
 							return;
 						}
@@ -629,66 +629,66 @@ namespace EvviTor
 						xx_pixels_n  = 0;
 						AL4_object.Object_assign_hard ( ref mouse_pos_ref , C_AL4_form.M_Get_mouse_cursor_position().Obj );
 						mouse_pos_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref form_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref form_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						form_rect_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref form_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref form_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						form_rect_a_ref.Ref_dec_hard ();
-						if ( (mouse_pos_ref.Obj.f_X - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X < C_Geometry.M_Left(form_rect_ref)) )
+						if ( (mouse_pos_ref.Obj.f_X - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X < C_Geometry.M_Left(form_rect_ref)) )
 						{
-							AL4_object.Object_assign_hard ( ref frame_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+							AL4_object.Object_assign_hard ( ref frame_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 							frame_rect_ref.Ref_dec_hard ();
-							mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_ref)+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X;
+							mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_ref)+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X;
 						}
 						else
 						{
-							if ( mouse_pos_ref.Obj.f_X - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X + THIS.Do.M_Width() > C_Geometry.M_Left(form_rect_a_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Width() )
+							if ( mouse_pos_ref.Obj.f_X - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X + THIS.Do.M_Width() > C_Geometry.M_Left(form_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Width() )
 							{
-								AL4_object.Object_assign_hard ( ref frame_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+								AL4_object.Object_assign_hard ( ref frame_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 								frame_rect_a_ref.Ref_dec_hard ();
-								mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_a_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Width()-THIS.Do.M_Width()+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X;
+								mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Width()-THIS.Do.M_Width()+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X;
 							}
 						}
-						AL4_object.Object_assign_hard ( ref temp_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref temp_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						temp_rect_ref.Ref_dec_hard ();
-						AL4_object.Object_assign_hard ( ref temp_rect_b_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref temp_rect_b_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						temp_rect_b_ref.Ref_dec_hard ();
-						if ( (mouse_pos_ref.Obj.f_Y - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y < C_Geometry.M_Top(temp_rect_ref)) )
+						if ( (mouse_pos_ref.Obj.f_Y - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y < C_Geometry.M_Top(temp_rect_ref)) )
 						{
-							AL4_object.Object_assign_hard ( ref temp_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+							AL4_object.Object_assign_hard ( ref temp_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 							temp_rect_a_ref.Ref_dec_hard ();
-							mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_a_ref)+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y;
+							mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y;
 						}
 						else
 						{
-							if ( mouse_pos_ref.Obj.f_Y - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y + THIS.Do.M_Height() > C_Geometry.M_Top(temp_rect_b_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Height() )
+							if ( mouse_pos_ref.Obj.f_Y - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y + THIS.Do.M_Height() > C_Geometry.M_Top(temp_rect_b_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Height() )
 							{
-								AL4_object.Object_assign_hard ( ref temp_rect_c_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+								AL4_object.Object_assign_hard ( ref temp_rect_c_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 								temp_rect_c_ref.Ref_dec_hard ();
-								mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_c_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Height()-THIS.Do.M_Height()+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y;
+								mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_c_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Height()-THIS.Do.M_Height()+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y;
 							}
 						}
-						switch ( THIS.hard_link.Obj.F_Direction )
+						switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 						{
 							case 0:
-								if ( THIS.hard_link.Obj.F_resize_prev )
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size+mouse_pos_ref.Obj.f_Y-THIS.hard_link.Obj.F_mouse_touch.Obj.f_Y;
+								if ( ((C_Separator)THIS.hard_link.Obj).F_resize_prev )
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size+mouse_pos_ref.Obj.f_Y-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_Y;
 								else
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size-(mouse_pos_ref.Obj.f_Y-THIS.hard_link.Obj.F_mouse_touch.Obj.f_Y);
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size-(mouse_pos_ref.Obj.f_Y-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_Y);
 								if ( xx_pixels_n < 1 )
 									xx_pixels_n  = 1;
-								THIS.hard_link.Obj.F_Form_.Obj.Do.M_Set_column_height_by_alias(THIS.hard_link.Obj.F_resize_col, xx_pixels_n);
+								((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Set_column_height_by_alias(((C_Separator)THIS.hard_link.Obj).F_resize_col, xx_pixels_n);
 								break;
 							case 1:
-								if ( THIS.hard_link.Obj.F_resize_prev )
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size+mouse_pos_ref.Obj.f_X-THIS.hard_link.Obj.F_mouse_touch.Obj.f_X;
+								if ( ((C_Separator)THIS.hard_link.Obj).F_resize_prev )
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size+mouse_pos_ref.Obj.f_X-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_X;
 								else
-									xx_pixels_n  = THIS.hard_link.Obj.F_initial_size-(mouse_pos_ref.Obj.f_X-THIS.hard_link.Obj.F_mouse_touch.Obj.f_X);
+									xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size-(mouse_pos_ref.Obj.f_X-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_X);
 								if ( xx_pixels_n < 1 )
 									xx_pixels_n  = 1;
-								THIS.hard_link.Obj.F_Form_.Obj.Do.M_Set_column_width_by_alias(THIS.hard_link.Obj.F_resize_col, xx_pixels_n);
+								((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Set_column_width_by_alias(((C_Separator)THIS.hard_link.Obj).F_resize_col, xx_pixels_n);
 								break;
 						}
-						C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Form_.Obj.F_Handle);
+						C_AL4_form.M_Adjust_columns(((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.F_Handle);
 					} catch ( TooDeepRecursionException TooDeepRecException_1_obj ) {
 						AL4_system.Any_exception ( TooDeepRecException_1_obj );
 						if ( AL4_system.Recursion_counter > 1 )
@@ -730,66 +730,66 @@ namespace EvviTor
 			{
 				AL4_object.Object_assign_hard ( ref mouse_pos_ref , C_AL4_form.M_Get_mouse_cursor_position().Obj );
 				mouse_pos_ref.Ref_dec_hard ();
-				AL4_object.Object_assign_hard ( ref form_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+				AL4_object.Object_assign_hard ( ref form_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 				form_rect_ref.Ref_dec_hard ();
-				AL4_object.Object_assign_hard ( ref form_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+				AL4_object.Object_assign_hard ( ref form_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 				form_rect_a_ref.Ref_dec_hard ();
-				if ( (mouse_pos_ref.Obj.f_X - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X < C_Geometry.M_Left(form_rect_ref)) )
+				if ( (mouse_pos_ref.Obj.f_X - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X < C_Geometry.M_Left(form_rect_ref)) )
 				{
-					AL4_object.Object_assign_hard ( ref frame_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+					AL4_object.Object_assign_hard ( ref frame_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 					frame_rect_ref.Ref_dec_hard ();
-					mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_ref)+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X;
+					mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_ref)+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X;
 				}
 				else
 				{
-					if ( mouse_pos_ref.Obj.f_X - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X + THIS.Do.M_Width() > C_Geometry.M_Left(form_rect_a_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Width() )
+					if ( mouse_pos_ref.Obj.f_X - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X + THIS.Do.M_Width() > C_Geometry.M_Left(form_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Width() )
 					{
-						AL4_object.Object_assign_hard ( ref frame_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref frame_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						frame_rect_a_ref.Ref_dec_hard ();
-						mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_a_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Width()-THIS.Do.M_Width()+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_X;
+						mouse_pos_ref.Obj.write.f_X  = C_Geometry.M_Left(frame_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Width()-THIS.Do.M_Width()+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_X;
 					}
 				}
-				AL4_object.Object_assign_hard ( ref temp_rect_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+				AL4_object.Object_assign_hard ( ref temp_rect_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 				temp_rect_ref.Ref_dec_hard ();
-				AL4_object.Object_assign_hard ( ref temp_rect_b_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+				AL4_object.Object_assign_hard ( ref temp_rect_b_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 				temp_rect_b_ref.Ref_dec_hard ();
-				if ( (mouse_pos_ref.Obj.f_Y - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y < C_Geometry.M_Top(temp_rect_ref)) )
+				if ( (mouse_pos_ref.Obj.f_Y - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y < C_Geometry.M_Top(temp_rect_ref)) )
 				{
-					AL4_object.Object_assign_hard ( ref temp_rect_a_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+					AL4_object.Object_assign_hard ( ref temp_rect_a_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 					temp_rect_a_ref.Ref_dec_hard ();
-					mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_a_ref)+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y;
+					mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_a_ref)+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y;
 				}
 				else
 				{
-					if ( mouse_pos_ref.Obj.f_Y - THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y + THIS.Do.M_Height() > C_Geometry.M_Top(temp_rect_b_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Height() )
+					if ( mouse_pos_ref.Obj.f_Y - ((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y + THIS.Do.M_Height() > C_Geometry.M_Top(temp_rect_b_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Height() )
 					{
-						AL4_object.Object_assign_hard ( ref temp_rect_c_ref , THIS.hard_link.Obj.F_Form_.Obj.Do.M_Bounds().Obj );
+						AL4_object.Object_assign_hard ( ref temp_rect_c_ref , ((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Bounds().Obj );
 						temp_rect_c_ref.Ref_dec_hard ();
-						mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_c_ref)+THIS.hard_link.Obj.F_Form_.Obj.Do.M_Height()-THIS.Do.M_Height()+THIS.hard_link.Obj.F_mouse_on_me.Obj.f_Y;
+						mouse_pos_ref.Obj.write.f_Y  = C_Geometry.M_Top(temp_rect_c_ref)+((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Height()-THIS.Do.M_Height()+((C_Separator)THIS.hard_link.Obj).F_mouse_on_me.Obj.f_Y;
 					}
 				}
-				switch ( THIS.hard_link.Obj.F_Direction )
+				switch ( ((C_Separator)THIS.hard_link.Obj).F_Direction )
 				{
 					case 0:
-						if ( THIS.hard_link.Obj.F_resize_prev )
-							xx_pixels_n  = THIS.hard_link.Obj.F_initial_size+mouse_pos_ref.Obj.f_Y-THIS.hard_link.Obj.F_mouse_touch.Obj.f_Y;
+						if ( ((C_Separator)THIS.hard_link.Obj).F_resize_prev )
+							xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size+mouse_pos_ref.Obj.f_Y-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_Y;
 						else
-							xx_pixels_n  = THIS.hard_link.Obj.F_initial_size-(mouse_pos_ref.Obj.f_Y-THIS.hard_link.Obj.F_mouse_touch.Obj.f_Y);
+							xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size-(mouse_pos_ref.Obj.f_Y-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_Y);
 						if ( xx_pixels_n < 1 )
 							xx_pixels_n  = 1;
-						THIS.hard_link.Obj.F_Form_.Obj.Do.M_Set_column_height_by_alias(THIS.hard_link.Obj.F_resize_col, xx_pixels_n);
+						((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Set_column_height_by_alias(((C_Separator)THIS.hard_link.Obj).F_resize_col, xx_pixels_n);
 						break;
 					case 1:
-						if ( THIS.hard_link.Obj.F_resize_prev )
-							xx_pixels_n  = THIS.hard_link.Obj.F_initial_size+mouse_pos_ref.Obj.f_X-THIS.hard_link.Obj.F_mouse_touch.Obj.f_X;
+						if ( ((C_Separator)THIS.hard_link.Obj).F_resize_prev )
+							xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size+mouse_pos_ref.Obj.f_X-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_X;
 						else
-							xx_pixels_n  = THIS.hard_link.Obj.F_initial_size-(mouse_pos_ref.Obj.f_X-THIS.hard_link.Obj.F_mouse_touch.Obj.f_X);
+							xx_pixels_n  = ((C_Separator)THIS.hard_link.Obj).F_initial_size-(mouse_pos_ref.Obj.f_X-((C_Separator)THIS.hard_link.Obj).F_mouse_touch.Obj.f_X);
 						if ( xx_pixels_n < 1 )
 							xx_pixels_n  = 1;
-						THIS.hard_link.Obj.F_Form_.Obj.Do.M_Set_column_width_by_alias(THIS.hard_link.Obj.F_resize_col, xx_pixels_n);
+						((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Set_column_width_by_alias(((C_Separator)THIS.hard_link.Obj).F_resize_col, xx_pixels_n);
 						break;
 				}
-				C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Form_.Obj.F_Handle);
+				C_AL4_form.M_Adjust_columns(((C_Separator)THIS.hard_link.Obj).F_Form_.Obj.F_Handle);
 			} finally {
 				mouse_pos_ref.Discard_struct();
 				form_rect_ref.Discard_struct();

@@ -12,15 +12,15 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long Result =0;
     //body
     try{
-    if(THIS.hard_link.Obj.F_Virtual){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Virtual){
       Result = base.M_Count();
-      if (THIS.hard_link.Obj.F_Show_header &&  Result>0){
+      if (((C_Paint_table)THIS.hard_link.Obj).F_Show_header &&  Result>0){
         Result--;
       }
       return Result;
     }
    
-    Result = THIS.hard_link.Obj.F_Items.Count;
+    Result = ((C_Paint_table)THIS.hard_link.Obj).F_Items.Count;
     return Result;
     }
     catch(TooDeepRecursionException e9){AL4_system.Any_exception(e9);
@@ -32,7 +32,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     //body
     try{
-    if(THIS.hard_link.Obj.F_Show_header){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
       base.M_Set_lines_count(X_New_count+1);
     }else {
       base.M_Set_lines_count(X_New_count);
@@ -61,7 +61,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     String Result ="";
     //body
     try{
-    Result = ((C_Paint_table.St_table_row)THIS.hard_link.Obj.F_Items.get_obj((int)(X_Row)).Obj).f_Subitems.get_str((int)(X_Col));
+    Result = ((C_Paint_table.St_table_row)((C_Paint_table)THIS.hard_link.Obj).F_Items.get_obj((int)(X_Row)).Obj).f_Subitems.get_str((int)(X_Col));
     return Result;
     }
     catch(TooDeepRecursionException e12){AL4_system.Any_exception(e12);
@@ -72,7 +72,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     String Result ="";
     //body
-    Result = ((C_Paint_table.St_table_row)THIS.hard_link.Obj.F_Items.get_obj((int)(X_Item)).Obj).f_Subitems.get_str((int)(X_Subitem));
+    Result = ((C_Paint_table.St_table_row)((C_Paint_table)THIS.hard_link.Obj).F_Items.get_obj((int)(X_Item)).Obj).f_Subitems.get_str((int)(X_Subitem));
     return Result;
   }
   //----------
@@ -83,28 +83,28 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long k =0;
     //body
     try{
-    if(THIS.hard_link.Obj.F_Virtual){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Virtual){
       return;
     }
-    if (THIS.hard_link.Obj.F_Column.Count==0) {
+    if (((C_Paint_table)THIS.hard_link.Obj).F_Column.Count==0) {
       // add new column
       AL4_object.Object_assign_hard(ref new_sti,C_Paint_table.St_column.New().Obj);
-      THIS.hard_link.Obj.write.F_Column.Add(new_sti.Obj.Clone());
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Column.Add(new_sti.Obj.Clone());
     }
     if (X_Item==THIS.Do.M_Count()) {
       // add new row
       AL4_object.Object_assign_hard(ref new_str,C_Paint_table.St_table_row.New().Obj);
-      THIS.hard_link.Obj.write.F_Items.Add(new_str.Obj.Clone());
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Items.Add(new_str.Obj.Clone());
     }
-    if (X_Subitem>=THIS.hard_link.Obj.F_Column.Count){
+    if (X_Subitem>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count){
       return;
     }
     //  repair Column empty list problem
-    long _85=((C_Paint_table.St_table_row)THIS.hard_link.Obj.F_Items.get_obj((int)(X_Item)).Obj).f_Subitems.Count;long _86=X_Subitem;_86++;for(k=_85;k<_86;k++){
+    long _85=((C_Paint_table.St_table_row)((C_Paint_table)THIS.hard_link.Obj).F_Items.get_obj((int)(X_Item)).Obj).f_Subitems.Count;long _86=X_Subitem;_86++;for(k=_85;k<_86;k++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      ((C_Paint_table.St_table_row)THIS.hard_link.Obj.F_Items.get_obj((int)(X_Item)).Obj.write).f_Subitems.Add("");
+      ((C_Paint_table.St_table_row)((C_Paint_table)THIS.hard_link.Obj).F_Items.get_obj((int)(X_Item)).Obj.write).f_Subitems.Add("");
     }
-    ((C_Paint_table.St_table_row)THIS.hard_link.Obj.F_Items.get_obj((int)(X_Item)).Obj.write).f_Subitems.set_str((int)(X_Subitem),X_Value);
+    ((C_Paint_table.St_table_row)((C_Paint_table)THIS.hard_link.Obj).F_Items.get_obj((int)(X_Item)).Obj.write).f_Subitems.set_str((int)(X_Subitem),X_Value);
     THIS.Do.M_Invalidate_all();
     }
     catch(System.OutOfMemoryException e13){AL4_system.Any_exception(e13);
@@ -117,8 +117,8 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     //body
     try{
-    THIS.hard_link.Obj.F_Items.Clear();
-    THIS.hard_link.Obj.F_Selection.Clear();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Items.Clear();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
     THIS.Do.M_Set_current_line(-1);
     THIS.Do.M_Invalidate_all();
     }
@@ -132,35 +132,35 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long i =0;
     double H =0;
     //body
-    if(THIS.hard_link.Obj.F_Column.Count==0){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Column.Count==0){
       return;
     }
     W = 0;
-    long _87=0;long _88=THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col;_88++;for(i=_87;i<_88;i++){
+    long _87=0;long _88=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col;_88++;for(i=_87;i<_88;i++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      W += ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width;
+      W += ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
     }
     
-    H = (THIS.Do.M_Count() + 0.9) * (THIS.hard_link.Obj.F_Line_height);
-    if(THIS.hard_link.Obj.F_Show_header){
-      H +=  THIS.hard_link.Obj.F_Line_height;
+    H = (THIS.Do.M_Count() + 0.9) * (((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
+      H +=  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height;
     }
     THIS.Do.M_Set_content_size(W,H);
     THIS.Do.M_Set_line_width(W);
   }
   //----------
   public virtual  void M_Set_show_header(bool X_Show) {
-    if(THIS.hard_link.Obj.F_Show_header==X_Show){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header==X_Show){
       return;
     }          //  speed
-    THIS.hard_link.Obj.write.F_Show_header = X_Show;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_Show_header = X_Show;
     THIS.Do.M_Invalidate_all();
   }
   //----------
   public virtual  void M_Set_hidden_col(long X_N) {
-    THIS.hard_link.Obj.write.F_Hidden_col = X_N;
-    if(THIS.hard_link.Obj.F_Hidden_col<0){
-      THIS.hard_link.Obj.write.F_Hidden_col = 0;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_Hidden_col = X_N;
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col<0){
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Hidden_col = 0;
     }
     THIS.Do.M_Invalidate_all();
   }
@@ -232,12 +232,12 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     try{
     base.M_before_paint();
     
-    AL4_object.Object_assign_hard(ref Cr,THIS.hard_link.Obj.F_Canvas.Obj);
+    AL4_object.Object_assign_hard(ref Cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
     Cr.Obj.Do.M_Reset_transform();
-    if(THIS.hard_link.Obj.F_Form_.Obj.F_Custom_colors){
-      Cr.Obj.write.F_Background=(THIS.hard_link.Obj.F_Form_.Obj.F_Custom_background);
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors){
+      Cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_background);
     }else {
-      Cr.Obj.write.F_Background=(THIS.hard_link.Obj.F_Background);
+      Cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Background);
     }
     long _89=Cr.Obj.F_Foreground;
     try{
@@ -247,7 +247,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     Cr.Obj.Do.M_Rect(Inv);
     }
     finally{Cr.Obj.write.F_Foreground=(_89);}
-    if(THIS.hard_link.Obj.F_Form_.Obj.F_Custom_colors){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors){
       Cr.Obj.write.F_Foreground=(4294967295);
     }else {
       Cr.Obj.write.F_Foreground=(C_Canvas.M_System_color(21));
@@ -258,18 +258,18 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     Cr.Obj.F_Font.Obj.write.F_Italic=("I".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("I")<0));
     AL4_object.Object_assign_hard(ref Invalid,THIS.Do.M_Invalid_rect().Obj);
     Invalid.Ref_dec_hard() ;
-    if(THIS.hard_link.Obj.F_Show_header && C_Geometry.M_Top(Invalid)<THIS.hard_link.Obj.F_Line_height){
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Item=(-1);
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header && C_Geometry.M_Top(Invalid)<((C_Paint_table)THIS.hard_link.Obj).F_Line_height){
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Item=(-1);
       AL4_object.Object_assign_hard(ref Visibl,THIS.Do.M_Visible_area().Obj);
       Visibl.Ref_dec_hard() ;
       x = -C_Geometry.M_Left(Visibl);
-      THIS.hard_link.Obj.F_Current_row.Clear();
-      long _8a=0;long _8b=THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col;_8b++;for(i=_8a;i<_8b;i++){
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Clear();
+      long _8a=0;long _8b=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col;_8b++;for(i=_8a;i<_8b;i++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_Current_row.Add((((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Caption));
-        x +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width;
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_row.Add((((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Caption));
+        x +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
       }
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Erase_r=(false);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(false);
       AL4_object.Object_assign_hard(ref Cr_hfill,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_hfill = 0;
       AL4_object.Object_assign_hard(ref Visibl_hfill,C_Geometry.St_rect.NoneObj_St_rect.hard_link.Obj);
@@ -277,26 +277,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_hfill1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_hfill2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_hfill = 0;
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(true);
-      AL4_object.Object_assign_hard(ref Cr_hfill,THIS.hard_link.Obj.F_Canvas.Obj);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(true);
+      AL4_object.Object_assign_hard(ref Cr_hfill,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_hfill,THIS.Do.M_Visible_area().Obj);
       Visibl_hfill.Ref_dec_hard() ;
       x_hfill = -C_Geometry.M_Left(Visibl_hfill);
-      long _8c=THIS.hard_link.Obj.F_Current_subitem;
+      long _8c=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
       try{
-      THIS.hard_link.Obj.write.F_Current_subitem=(-1);
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      THIS.hard_link.Obj.F_Form_.Obj.Do.M_Get_info();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
-      finally{THIS.hard_link.Obj.write.F_Current_subitem=(_8c);}
-      long _8d=THIS.hard_link.Obj.F_Current_row.Count-1;long _8e=THIS.hard_link.Obj.F_Column.Count;_8e--;for(jj_hfill=_8d;jj_hfill>_8e;jj_hfill--){
+      finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_8c);}
+      long _8d=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1;long _8e=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count;_8e--;for(jj_hfill=_8d;jj_hfill>_8e;jj_hfill--){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      THIS.hard_link.Obj.F_Current_row.Delete((int)(jj_hfill));
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(jj_hfill));
       }
-      long _8f=0;long _90=C_Sorting.M_Min1(THIS.hard_link.Obj.F_Current_row.Count-1,THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col);_90++;for(i_hfill=_8f;i_hfill<_90;i_hfill++){
+      long _8f=0;long _90=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_90++;for(i_hfill=_8f;i_hfill<_90;i_hfill++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_Current_subitem=(i_hfill);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_hfill);
         byte _91=Cr_hfill.Obj.F_Brush;
         try{
         long _92=Cr_hfill.Obj.F_Background;
@@ -313,23 +313,23 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         AL4_object.Object_assign_hard(ref Drawi_hfill,THIS.Do.M_Visible_area().Obj);
         Drawi_hfill.Ref_dec_hard() ;
-        if(x_hfill+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_hfill)).Obj).f_Width>=0 && x_hfill<=((C_Geometry.St_rect)Drawi_hfill.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_hfill,0).Obj);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_hfill)).Obj).f_Width);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        if(x_hfill+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width>=0 && x_hfill<=((C_Geometry.St_rect)Drawi_hfill.Obj).f_Width){
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_hfill,0).Obj);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _98=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _98,Cr_hfill.Obj.F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_hfill.Obj.write.F_Clip,THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref Cr_hfill.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
           Cr_hfill.Obj.F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_hfill,0,i_hfill,true);
           }
           finally{AL4_object.Object_assign_hard(ref Cr_hfill.Obj.write.F_Clip,(_98.Obj));}
         }
-        x_hfill +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_hfill)).Obj).f_Width;
-        if(THIS.hard_link.Obj.F_Grids){
+        x_hfill +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width;
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
           double _99=Cr_hfill.Obj.F_Pen_width;
           try{
           Cr_hfill.Obj.write.F_Pen_width=(1);
@@ -338,11 +338,11 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           Cr_hfill.Obj.write.F_Pen_style=(0);
           long _9k=Cr_hfill.Obj.F_Foreground;
           try{
-          Cr_hfill.Obj.write.F_Foreground=(THIS.hard_link.Obj.F_Grid_color);
+          Cr_hfill.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_hfill1,C_Geometry.St_point.New().Obj);
           p_hfill1.Obj.write.f_X=(x_hfill) ;
           p_hfill1.Obj.write.f_Y=(0) ;
-          pY_hfill =(0+  THIS.hard_link.Obj.F_Line_height+C_AL4_form.M_Pixels(1));
+          pY_hfill =(0+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_hfill2,C_Geometry.St_point.New().Obj);
           p_hfill2.Obj.write.f_X=(x_hfill) ;
           p_hfill2.Obj.write.f_Y=(pY_hfill) ;
@@ -369,9 +369,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         }
         finally{Cr_hfill.Obj.write.F_Brush=(_91);}
       }
-      bool _9l=THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r;
+      bool _9l=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r;
       try{
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Erase_r=(true);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(true);
       AL4_object.Object_assign_hard(ref Cr_htext,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_htext = 0;
       AL4_object.Object_assign_hard(ref Visibl_htext,C_Geometry.St_rect.NoneObj_St_rect.hard_link.Obj);
@@ -379,14 +379,14 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_htext1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_htext2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_htext = 0;
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(false);
-      AL4_object.Object_assign_hard(ref Cr_htext,THIS.hard_link.Obj.F_Canvas.Obj);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(false);
+      AL4_object.Object_assign_hard(ref Cr_htext,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_htext,THIS.Do.M_Visible_area().Obj);
       Visibl_htext.Ref_dec_hard() ;
       x_htext = -C_Geometry.M_Left(Visibl_htext);
-      long _9m=0;long _9n=C_Sorting.M_Min1(THIS.hard_link.Obj.F_Current_row.Count-1,THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col);_9n++;for(i_htext=_9m;i_htext<_9n;i_htext++){
+      long _9m=0;long _9n=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_9n++;for(i_htext=_9m;i_htext<_9n;i_htext++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_Current_subitem=(i_htext);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_htext);
         byte _9o=Cr_htext.Obj.F_Brush;
         try{
         long _9p=Cr_htext.Obj.F_Background;
@@ -403,23 +403,23 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         AL4_object.Object_assign_hard(ref Drawi_htext,THIS.Do.M_Visible_area().Obj);
         Drawi_htext.Ref_dec_hard() ;
-        if(x_htext+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_htext)).Obj).f_Width>=0 && x_htext<=((C_Geometry.St_rect)Drawi_htext.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_htext,0).Obj);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_htext)).Obj).f_Width);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        if(x_htext+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width>=0 && x_htext<=((C_Geometry.St_rect)Drawi_htext.Obj).f_Width){
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_htext,0).Obj);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _9v=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _9v,Cr_htext.Obj.F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_htext.Obj.write.F_Clip,THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref Cr_htext.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
           Cr_htext.Obj.F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_htext,0,i_htext,false);
           }
           finally{AL4_object.Object_assign_hard(ref Cr_htext.Obj.write.F_Clip,(_9v.Obj));}
         }
-        x_htext +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_htext)).Obj).f_Width;
-        if(THIS.hard_link.Obj.F_Grids){
+        x_htext +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width;
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
           double _9w=Cr_htext.Obj.F_Pen_width;
           try{
           Cr_htext.Obj.write.F_Pen_width=(1);
@@ -428,11 +428,11 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           Cr_htext.Obj.write.F_Pen_style=(0);
           long _9y=Cr_htext.Obj.F_Foreground;
           try{
-          Cr_htext.Obj.write.F_Foreground=(THIS.hard_link.Obj.F_Grid_color);
+          Cr_htext.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_htext1,C_Geometry.St_point.New().Obj);
           p_htext1.Obj.write.f_X=(x_htext) ;
           p_htext1.Obj.write.f_Y=(0) ;
-          pY_htext =(0+  THIS.hard_link.Obj.F_Line_height+C_AL4_form.M_Pixels(1));
+          pY_htext =(0+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_htext2,C_Geometry.St_point.New().Obj);
           p_htext2.Obj.write.f_X=(x_htext) ;
           p_htext2.Obj.write.f_Y=(pY_htext) ;
@@ -460,7 +460,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         finally{Cr_htext.Obj.write.F_Brush=(_9o);}
       }
       }
-      finally{THIS.hard_link.Obj.F_Drawing.Obj.write.f_Erase_r=(_9l);}
+      finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(_9l);}
       AL4_object.Object_assign_hard(ref Visibl0,THIS.Do.M_Visible_area().Obj);
       Visibl0.Ref_dec_hard() ;
       x = -C_Geometry.M_Left(Visibl0);
@@ -469,38 +469,38 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       p1.Obj.write.f_Y=(0) ;
       AL4_object.Object_assign_hard(ref p2,C_Geometry.St_point.New().Obj);
       p2.Obj.write.f_X=(0) ;
-      p2.Obj.write.f_Y=(THIS.hard_link.Obj.F_Line_height) ;
+      p2.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height) ;
       Cr.Obj.Do.M_Line(p1,p2);
-      long _9z=0;long _9A=THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col;_9A++;for(i=_9z;i<_9A;i++){
+      long _9z=0;long _9A=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col;_9A++;for(i=_9z;i<_9A;i++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         AL4_object.Object_assign_hard(ref p3,C_Geometry.St_point.New().Obj);
         p3.Obj.write.f_X=(x) ;
         p3.Obj.write.f_Y=(0) ;
-        x0 =(x+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width);
+        x0 =(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
         AL4_object.Object_assign_hard(ref p4,C_Geometry.St_point.New().Obj);
         p4.Obj.write.f_X=(x0) ;
         p4.Obj.write.f_Y=(0) ;
         Cr.Obj.Do.M_Line(p3,p4);
-        y0 =(THIS.hard_link.Obj.F_Line_height-1);
+        y0 =(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-1);
         AL4_object.Object_assign_hard(ref p5,C_Geometry.St_point.New().Obj);
         p5.Obj.write.f_X=(x) ;
         p5.Obj.write.f_Y=(y0) ;
-        x9 =(x+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width);
-        y9 =(THIS.hard_link.Obj.F_Line_height-1);
+        x9 =(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
+        y9 =(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-1);
         AL4_object.Object_assign_hard(ref p6,C_Geometry.St_point.New().Obj);
         p6.Obj.write.f_X=(x9) ;
         p6.Obj.write.f_Y=(y9) ;
         Cr.Obj.Do.M_Line(p5,p6);
         
-        x +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width;
+        x +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
       }
     }
-    if(THIS.hard_link.Obj.F_Show_header){
-      Y =THIS.hard_link.Obj.F_Line_height;
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
+      Y =((C_Paint_table)THIS.hard_link.Obj).F_Line_height;
     }
     long _9a=THIS.Do.M_Top_line();long _9b=THIS.Do.M_Top_line()+  THIS.Do.M_Lines_visible();_9b++;for(i=_9a;i<_9b;i++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      Y1 =(Y+(i-THIS.Do.M_Top_line())*THIS.hard_link.Obj.F_Line_height);
+      Y1 =(Y+(i-THIS.Do.M_Top_line())*((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
       if(i>=THIS.Do.M_Count()){
         break;
       }
@@ -508,62 +508,62 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       Above.Ref_dec_hard() ;
       AL4_object.Object_assign_hard(ref Below,THIS.Do.M_Invalid_rect().Obj);
       Below.Ref_dec_hard() ;
-      if(Y1+  THIS.hard_link.Obj.F_Line_height<C_Geometry.M_Top(Above) || Y1>=C_Geometry.M_Bottom(Below)+C_AL4_form.M_Pixels(1)){
+      if(Y1+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height<C_Geometry.M_Top(Above) || Y1>=C_Geometry.M_Bottom(Below)+C_AL4_form.M_Pixels(1)){
         continue;
       }
-      long _9B=THIS.hard_link.Obj.F_Drawing.Obj.f_Item;
+      long _9B=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Item;
       try{
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Item=(i);
-      THIS.hard_link.Obj.F_Current_row.Clear();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Item=(i);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Clear();
       AL4_object.Object_assign_hard(ref Visibl_row,THIS.Do.M_Visible_area().Obj);
       Visibl_row.Ref_dec_hard() ;
       x = -C_Geometry.M_Left(Visibl_row);
-      if(! (THIS.hard_link.Obj.F_Virtual)){
-        long _9C=0;long _9D=((C_Paint_table.St_table_row)THIS.hard_link.Obj.F_Items.get_obj((int)(i)).Obj).f_Subitems.Count-1;_9D++;for(k1=_9C;k1<_9D;k1++){
+      if(! (((C_Paint_table)THIS.hard_link.Obj).F_Virtual)){
+        long _9C=0;long _9D=((C_Paint_table.St_table_row)((C_Paint_table)THIS.hard_link.Obj).F_Items.get_obj((int)(i)).Obj).f_Subitems.Count-1;_9D++;for(k1=_9C;k1<_9D;k1++){
           if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-          THIS.hard_link.Obj.write.F_Current_row.Add(THIS.Do.M_(i,k1));
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_row.Add(THIS.Do.M_(i,k1));
         }
-        long _9E=THIS.hard_link.Obj.F_Current_row.Count;long _9F=THIS.hard_link.Obj.F_Column.Count-1;_9F++;for(k2=_9E;k2<_9F;k2++){
+        long _9E=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count;long _9F=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1;_9F++;for(k2=_9E;k2<_9F;k2++){
           if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-          THIS.hard_link.Obj.write.F_Current_row.Add("");
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_row.Add("");
         }
       }
       long _9G=Cr.Obj.F_Background;
       try{
       long _9H=Cr.Obj.F_Foreground;
       try{
-      if(THIS.hard_link.Obj.F_Selection.IndexOf(i)>=0){
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(i)>=0){
         Cr.Obj.write.F_Background=(C_Canvas.M_System_color(23));
         Cr.Obj.write.F_Foreground=(C_Canvas.M_System_color(24));
-        if(THIS.hard_link.Obj.F_Form_.Obj.F_Custom_colors && C_Paintbox.M_Is_dark(THIS.hard_link.Obj.F_Form_.Obj.F_Custom_foreground)){
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors && C_Paintbox.M_Is_dark(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_foreground)){
           Cr.Obj.write.F_Background=(C_Paintbox.M_Invert_back(Cr.Obj.F_Background));
           Cr.Obj.write.F_Foreground=(C_Paintbox.M_Lighten_color(Cr.Obj.F_Foreground));
         }
         byte _9c=Cr.Obj.F_Pen_style;
         try{
         Cr.Obj.write.F_Pen_style=(1);
-        long _9d=THIS.hard_link.Obj.F_Current_subitem;
+        long _9d=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
         try{
-        THIS.hard_link.Obj.write.F_Current_subitem=(-1);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
         THIS.Do.M_set_form_sender(THIS.hard_link);
-        THIS.hard_link.Obj.F_Form_.Obj.Do.M_Get_info();
+        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
         THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
         }
-        finally{THIS.hard_link.Obj.write.F_Current_subitem=(_9d);}
-        long _9e=THIS.hard_link.Obj.F_Current_row.Count-1;long _9f=THIS.hard_link.Obj.F_Column.Count;_9f--;for(jj_sel=_9e;jj_sel>_9f;jj_sel--){
+        finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_9d);}
+        long _9e=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1;long _9f=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count;_9f--;for(jj_sel=_9e;jj_sel>_9f;jj_sel--){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.F_Current_row.Delete((int)(jj_sel));
+        ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(jj_sel));
         }
         AL4_object.Object_assign_hard(ref Sel_rect,C_Geometry.St_rect.New().Obj);
         AL4_object.Object_assign_hard(ref Sel_rect.Obj.write.f_Loc,C_Geometry.M_Pt(0,Y1).Obj);
         Sel_rect.Obj.f_Loc.Ref_dec_hard() ;
         Sel_rect.Obj.write.f_Width=(x);
-        Sel_rect.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        Sel_rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
         Cr.Obj.Do.M_Rect(Sel_rect);
         }
         finally{Cr.Obj.write.F_Pen_style=(_9c);}
       }
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Erase_r=(true);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(true);
       AL4_object.Object_assign_hard(ref Cr_fill,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_fill = 0;
       AL4_object.Object_assign_hard(ref Visibl_fill,C_Geometry.St_rect.NoneObj_St_rect.hard_link.Obj);
@@ -571,26 +571,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_fill1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_fill2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_fill = 0;
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(true);
-      AL4_object.Object_assign_hard(ref Cr_fill,THIS.hard_link.Obj.F_Canvas.Obj);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(true);
+      AL4_object.Object_assign_hard(ref Cr_fill,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_fill,THIS.Do.M_Visible_area().Obj);
       Visibl_fill.Ref_dec_hard() ;
       x_fill = -C_Geometry.M_Left(Visibl_fill);
-      long _9I=THIS.hard_link.Obj.F_Current_subitem;
+      long _9I=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
       try{
-      THIS.hard_link.Obj.write.F_Current_subitem=(-1);
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      THIS.hard_link.Obj.F_Form_.Obj.Do.M_Get_info();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
-      finally{THIS.hard_link.Obj.write.F_Current_subitem=(_9I);}
-      long _9J=THIS.hard_link.Obj.F_Current_row.Count-1;long _9K=THIS.hard_link.Obj.F_Column.Count;_9K--;for(jj_fill=_9J;jj_fill>_9K;jj_fill--){
+      finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_9I);}
+      long _9J=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1;long _9K=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count;_9K--;for(jj_fill=_9J;jj_fill>_9K;jj_fill--){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      THIS.hard_link.Obj.F_Current_row.Delete((int)(jj_fill));
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(jj_fill));
       }
-      long _9L=0;long _9M=C_Sorting.M_Min1(THIS.hard_link.Obj.F_Current_row.Count-1,THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col);_9M++;for(i_fill=_9L;i_fill<_9M;i_fill++){
+      long _9L=0;long _9M=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_9M++;for(i_fill=_9L;i_fill<_9M;i_fill++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_Current_subitem=(i_fill);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_fill);
         byte _9N=Cr_fill.Obj.F_Brush;
         try{
         long _9O=Cr_fill.Obj.F_Background;
@@ -607,23 +607,23 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         AL4_object.Object_assign_hard(ref Drawi_fill,THIS.Do.M_Visible_area().Obj);
         Drawi_fill.Ref_dec_hard() ;
-        if(x_fill+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_fill)).Obj).f_Width>=0 && x_fill<=((C_Geometry.St_rect)Drawi_fill.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_fill,Y1).Obj);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_fill)).Obj).f_Width);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        if(x_fill+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width>=0 && x_fill<=((C_Geometry.St_rect)Drawi_fill.Obj).f_Width){
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_fill,Y1).Obj);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _9U=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _9U,Cr_fill.Obj.F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_fill.Obj.write.F_Clip,THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref Cr_fill.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
           Cr_fill.Obj.F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_fill,Y1,i_fill,true);
           }
           finally{AL4_object.Object_assign_hard(ref Cr_fill.Obj.write.F_Clip,(_9U.Obj));}
         }
-        x_fill +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_fill)).Obj).f_Width;
-        if(THIS.hard_link.Obj.F_Grids){
+        x_fill +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width;
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
           double _9V=Cr_fill.Obj.F_Pen_width;
           try{
           Cr_fill.Obj.write.F_Pen_width=(1);
@@ -632,11 +632,11 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           Cr_fill.Obj.write.F_Pen_style=(0);
           long _9X=Cr_fill.Obj.F_Foreground;
           try{
-          Cr_fill.Obj.write.F_Foreground=(THIS.hard_link.Obj.F_Grid_color);
+          Cr_fill.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_fill1,C_Geometry.St_point.New().Obj);
           p_fill1.Obj.write.f_X=(x_fill) ;
           p_fill1.Obj.write.f_Y=(Y1) ;
-          pY_fill =(Y1+  THIS.hard_link.Obj.F_Line_height+C_AL4_form.M_Pixels(1));
+          pY_fill =(Y1+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_fill2,C_Geometry.St_point.New().Obj);
           p_fill2.Obj.write.f_X=(x_fill) ;
           p_fill2.Obj.write.f_Y=(pY_fill) ;
@@ -663,7 +663,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         }
         finally{Cr_fill.Obj.write.F_Brush=(_9N);}
       }
-      bool _9Y=THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r;
+      bool _9Y=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r;
       try{
       AL4_object.Object_assign_hard(ref Cr_text,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_text = 0;
@@ -672,14 +672,14 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_text1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_text2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_text = 0;
-      THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(false);
-      AL4_object.Object_assign_hard(ref Cr_text,THIS.hard_link.Obj.F_Canvas.Obj);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(false);
+      AL4_object.Object_assign_hard(ref Cr_text,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_text,THIS.Do.M_Visible_area().Obj);
       Visibl_text.Ref_dec_hard() ;
       x_text = -C_Geometry.M_Left(Visibl_text);
-      long _aa=0;long _ab=C_Sorting.M_Min1(THIS.hard_link.Obj.F_Current_row.Count-1,THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col);_ab++;for(i_text=_aa;i_text<_ab;i_text++){
+      long _aa=0;long _ab=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_ab++;for(i_text=_aa;i_text<_ab;i_text++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_Current_subitem=(i_text);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_text);
         byte _ac=Cr_text.Obj.F_Brush;
         try{
         long _ad=Cr_text.Obj.F_Background;
@@ -696,23 +696,23 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         AL4_object.Object_assign_hard(ref Drawi_text,THIS.Do.M_Visible_area().Obj);
         Drawi_text.Ref_dec_hard() ;
-        if(x_text+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_text)).Obj).f_Width>=0 && x_text<=((C_Geometry.St_rect)Drawi_text.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_text,Y1).Obj);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_text)).Obj).f_Width);
-          THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        if(x_text+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width>=0 && x_text<=((C_Geometry.St_rect)Drawi_text.Obj).f_Width){
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_text,Y1).Obj);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _aj=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _aj,Cr_text.Obj.F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_text.Obj.write.F_Clip,THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref Cr_text.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
           Cr_text.Obj.F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_text,Y1,i_text,false);
           }
           finally{AL4_object.Object_assign_hard(ref Cr_text.Obj.write.F_Clip,(_aj.Obj));}
         }
-        x_text +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i_text)).Obj).f_Width;
-        if(THIS.hard_link.Obj.F_Grids){
+        x_text +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width;
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
           double _ak=Cr_text.Obj.F_Pen_width;
           try{
           Cr_text.Obj.write.F_Pen_width=(1);
@@ -721,11 +721,11 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           Cr_text.Obj.write.F_Pen_style=(0);
           long _am=Cr_text.Obj.F_Foreground;
           try{
-          Cr_text.Obj.write.F_Foreground=(THIS.hard_link.Obj.F_Grid_color);
+          Cr_text.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_text1,C_Geometry.St_point.New().Obj);
           p_text1.Obj.write.f_X=(x_text) ;
           p_text1.Obj.write.f_Y=(Y1) ;
-          pY_text =(Y1+  THIS.hard_link.Obj.F_Line_height+C_AL4_form.M_Pixels(1));
+          pY_text =(Y1+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_text2,C_Geometry.St_point.New().Obj);
           p_text2.Obj.write.f_X=(x_text) ;
           p_text2.Obj.write.f_Y=(pY_text) ;
@@ -753,13 +753,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         finally{Cr_text.Obj.write.F_Brush=(_ac);}
       }
       }
-      finally{THIS.hard_link.Obj.F_Drawing.Obj.write.f_Erase_r=(_9Y);}
+      finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(_9Y);}
       }
       finally{Cr.Obj.write.F_Foreground=(_9H);}
       }
       finally{Cr.Obj.write.F_Background=(_9G);}
       }
-      finally{THIS.hard_link.Obj.F_Drawing.Obj.write.f_Item=(_9B);}
+      finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Item=(_9B);}
     }
     }
     catch(System.OutOfMemoryException e15){AL4_system.Any_exception(e15);
@@ -781,17 +781,17 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     long i =0;
     //body
-    long _ao=THIS.hard_link.Obj.F_Current_subitem;
+    long _ao=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
     try{
-    THIS.hard_link.Obj.write.F_Current_subitem=((X_subitem));
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=((X_subitem));
     THIS.Do.M_set_form_sender(THIS.hard_link);
-    THIS.hard_link.Obj.F_Form_.Obj.Do.M_Get_info();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
     THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
     }
-    finally{THIS.hard_link.Obj.write.F_Current_subitem=(_ao);}
-    long _ap=THIS.hard_link.Obj.F_Current_row.Count-1;long _aq=THIS.hard_link.Obj.F_Column.Count;_aq--;for(i=_ap;i>_aq;i--){
+    finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_ao);}
+    long _ap=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1;long _aq=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count;_aq--;for(i=_ap;i>_aq;i--){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      THIS.hard_link.Obj.F_Current_row.Delete((int)(i));
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(i));
       
     }
   }
@@ -809,29 +809,29 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long jj22 =0;
     //body
     try{
-    THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(X_Is_fill);
-    AL4_object.Object_assign_hard(ref cr,THIS.hard_link.Obj.F_Canvas.Obj);
+    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(X_Is_fill);
+    AL4_object.Object_assign_hard(ref cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
     AL4_object.Object_assign_hard(ref Visibl,THIS.Do.M_Visible_area().Obj);
     Visibl.Ref_dec_hard() ;
     x = -C_Geometry.M_Left(Visibl);
     if(X_Is_fill){
-      long _ar=THIS.hard_link.Obj.F_Current_subitem;
+      long _ar=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
       try{
-      THIS.hard_link.Obj.write.F_Current_subitem=(-1);
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      THIS.hard_link.Obj.F_Form_.Obj.Do.M_Get_info();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
-      finally{THIS.hard_link.Obj.write.F_Current_subitem=(_ar);}
-      long _as=THIS.hard_link.Obj.F_Current_row.Count-1;long _at=THIS.hard_link.Obj.F_Column.Count;_at--;for(jj22=_as;jj22>_at;jj22--){
+      finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_ar);}
+      long _as=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1;long _at=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count;_at--;for(jj22=_as;jj22>_at;jj22--){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      THIS.hard_link.Obj.F_Current_row.Delete((int)(jj22));
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(jj22));
       
       }
     }
-    long _au=0;long _av=C_Sorting.M_Min1(THIS.hard_link.Obj.F_Current_row.Count-1,THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col);_av++;for(i=_au;i<_av;i++){
+    long _au=0;long _av=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_av++;for(i=_au;i<_av;i++){
     if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      THIS.hard_link.Obj.write.F_Current_subitem=(i);
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i);
       byte _aw=cr.Obj.F_Brush;
       try{
       long _ax=cr.Obj.F_Background;
@@ -848,23 +848,23 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       try{
       AL4_object.Object_assign_hard(ref Drawi,THIS.Do.M_Visible_area().Obj);
       Drawi.Ref_dec_hard() ;
-      if(x+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width>=0 && x<=((C_Geometry.St_rect)Drawi.Obj).f_Width){
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x,X_Y).Obj);
-        THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-        THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width);
-        THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+      if(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width>=0 && x<=((C_Geometry.St_rect)Drawi.Obj).f_Width){
+        AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
+        AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x,X_Y).Obj);
+        ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+        ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
+        ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
         Ref_obj _b3=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
         AL4_object.Object_assign_hard(ref _b3,cr.Obj.F_Clip.Obj);
         try{
-        AL4_object.Object_assign_hard(ref cr.Obj.write.F_Clip,THIS.hard_link.Obj.F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
+        AL4_object.Object_assign_hard(ref cr.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
         cr.Obj.F_Clip.Ref_dec_hard() ;
         THIS.Do.M_draw_one_cell(x,X_Y,i,X_Is_fill);
         }
         finally{AL4_object.Object_assign_hard(ref cr.Obj.write.F_Clip,(_b3.Obj));}
       }
-      x +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width;
-      if(THIS.hard_link.Obj.F_Grids){
+      x +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
         double _b4=cr.Obj.F_Pen_width;
         try{
         cr.Obj.write.F_Pen_width=(1);
@@ -873,11 +873,11 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         cr.Obj.write.F_Pen_style=(0);
         long _b6=cr.Obj.F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=(THIS.hard_link.Obj.F_Grid_color);
+        cr.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
         AL4_object.Object_assign_hard(ref p1,C_Geometry.St_point.New().Obj);
         p1.Obj.write.f_X=(x) ;
         p1.Obj.write.f_Y=(X_Y) ;
-        Y2 =(X_Y+  THIS.hard_link.Obj.F_Line_height+C_AL4_form.M_Pixels(1));
+        Y2 =(X_Y+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
         AL4_object.Object_assign_hard(ref p2,C_Geometry.St_point.New().Obj);
         p2.Obj.write.f_X=(x) ;
         p2.Obj.write.f_Y=(Y2) ;
@@ -934,32 +934,32 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long jj =0;
     //body
     try{
-    AL4_object.Object_assign_hard(ref cr,THIS.hard_link.Obj.F_Canvas.Obj);
-    THIS.hard_link.Obj.F_Drawing.Obj.write.f_Column=(X_i);
-    THIS.hard_link.Obj.F_Drawing.Obj.write.f_Before=(THIS.hard_link.Obj.F_Drawing.Obj.f_Fill);
-    if(THIS.hard_link.Obj.F_Virtual && X_i==0){
-      long _b7=THIS.hard_link.Obj.F_Current_subitem;
+    AL4_object.Object_assign_hard(ref cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
+    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Column=(X_i);
+    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Before=(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill);
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Virtual && X_i==0){
+      long _b7=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
       try{
-      THIS.hard_link.Obj.write.F_Current_subitem=((X_i));
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=((X_i));
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      THIS.hard_link.Obj.F_Form_.Obj.Do.M_Get_info();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
-      finally{THIS.hard_link.Obj.write.F_Current_subitem=(_b7);}
-      long _b8=THIS.hard_link.Obj.F_Current_row.Count-1;long _b9=THIS.hard_link.Obj.F_Column.Count;_b9--;for(jj=_b8;jj>_b9;jj--){
+      finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_b7);}
+      long _b8=((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1;long _b9=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count;_b9--;for(jj=_b8;jj>_b9;jj--){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      THIS.hard_link.Obj.F_Current_row.Delete((int)(jj));
+      ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(jj));
       
       }
     }
-    bool _ba=THIS.hard_link.Obj.F_Drawing.Obj.f_Fill;
+    bool _ba=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill;
     try{
-    THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(X_Is_fill);
+    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(X_Is_fill);
     THIS.Do.M_call_paint_item();
     }
-    finally{THIS.hard_link.Obj.F_Drawing.Obj.write.f_Fill=(_ba);}
-    if(THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r){
-      De_select = X_Is_fill && THIS.hard_link.Obj.F_Drawing.Obj.f_Item==THIS.Do.M_Current() && THIS.hard_link.Obj.F_Selection.IndexOf(THIS.Do.M_Current())<0;
+    finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(_ba);}
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r){
+      De_select = X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Item==THIS.Do.M_Current() && ((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(THIS.Do.M_Current())<0;
       if(De_select){
         cr.Obj.write.F_Brush=(4);
         cr.Obj.write.F_Foreground=(AL4_system.ShiftRight((C_Canvas.M_System_color(20) & 16711422L)+16711422L,1) | (((AL4_system.ShiftRight(C_Canvas.M_System_color(20),24)+AL4_system.ShiftRight(4294967295L,24))<<23) & -16777216L));
@@ -968,25 +968,25 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     byte _bb=cr.Obj.F_Brush;
     try{
     cr.Obj.write.F_Brush=((1));
-    if(THIS.hard_link.Obj.F_Offset_shadow<0){
-      if(X_Is_fill && THIS.hard_link.Obj.F_Drawing.Obj.f_Fill && THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow<0){
+      if(X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r){
         long _bc=cr.Obj.F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=((THIS.hard_link.Obj.F_Shadow));
+        cr.Obj.write.F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         long _bd=cr.Obj.F_Background;
         try{
-        cr.Obj.write.F_Background=((THIS.hard_link.Obj.F_Shadow));
+        cr.Obj.write.F_Background=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         AL4_object.Object_assign_hard(ref r1,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r1.Obj.write.f_Loc,C_Geometry.M_Pt(X_x-THIS.hard_link.Obj.F_Offset_shadow,0).Obj);
+        AL4_object.Object_assign_hard(ref r1.Obj.write.f_Loc,C_Geometry.M_Pt(X_x-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0).Obj);
         r1.Obj.f_Loc.Ref_dec_hard() ;
-        r1.Obj.write.f_Width=(((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width+  THIS.hard_link.Obj.F_Offset_shadow*3);
-        r1.Obj.write.f_Height=((-THIS.hard_link.Obj.F_Offset_shadow));
+        r1.Obj.write.f_Width=(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width+  ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*3);
+        r1.Obj.write.f_Height=((-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow));
         cr.Obj.Do.M_Rect(r1);
         AL4_object.Object_assign_hard(ref r2,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r2.Obj.write.f_Loc,C_Geometry.M_Pt(X_x-THIS.hard_link.Obj.F_Offset_shadow,0).Obj);
+        AL4_object.Object_assign_hard(ref r2.Obj.write.f_Loc,C_Geometry.M_Pt(X_x-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0).Obj);
         r2.Obj.f_Loc.Ref_dec_hard() ;
-        r2.Obj.write.f_Width=((-THIS.hard_link.Obj.F_Offset_shadow));
-        r2.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height+  THIS.hard_link.Obj.F_Offset_shadow*2);
+        r2.Obj.write.f_Width=((-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow));
+        r2.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height+  ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*2);
         cr.Obj.Do.M_Rect(r2);
         }
         finally{cr.Obj.write.F_Background=(_bd);}
@@ -1001,7 +1001,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       Ref_obj Border=C_Geometry.St_rect.New();
       try{
       AL4_object.Object_assign_hard(ref Border,C_Geometry.St_rect.New().Obj);
-      if(THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r){
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r){
         byte _be=cr.Obj.F_Pen_style;
         try{
         cr.Obj.write.F_Pen_style=((1));
@@ -1011,68 +1011,68 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         AL4_object.Object_assign_hard(ref Border,C_Geometry.St_rect.New().Obj);
         AL4_object.Object_assign_hard(ref Border.Obj.write.f_Loc,C_Geometry.M_Pt(X_x,X_Y-1).Obj);
         Border.Obj.f_Loc.Ref_dec_hard() ;
-        Border.Obj.write.f_Width=(((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width);
-        Border.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height+2);
+        Border.Obj.write.f_Width=(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
+        Border.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height+2);
         cr.Obj.Do.M_Rect(Border);
         }
         finally{cr.Obj.write.F_Brush=(_bf);}
         }
         finally{cr.Obj.write.F_Pen_style=(_be);}
-        AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i))).Obj);
+        AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
         r.Ref_dec_hard() ;
-        if(((C_Geometry.St_rect)r.Obj).f_Width>  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width && THIS.hard_link.Obj.F_Gradient && THIS.hard_link.Obj.F_Drawing.Obj.f_Fill){
+        if(((C_Geometry.St_rect)r.Obj).f_Width>  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width && ((C_Paint_table)THIS.hard_link.Obj).F_Gradient && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill){
           THIS.Do.M_gradient_ending(X_x,X_i,X_Y);
         }
       }
       }
       finally{Border.Discard_struct();}
     }else {
-      if(((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Align==0){
-      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i))).Obj);
+      if(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Align==0){
+      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
       r.Ref_dec_hard() ;
-      if(! (C_Mathematics.M_Near(THIS.hard_link.Obj.F_Offset_shadow,0))){
+      if(! (C_Mathematics.M_Near(((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0))){
         long _bg=cr.Obj.F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=((THIS.hard_link.Obj.F_Shadow));
+        cr.Obj.write.F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         long _bj=1;long _bk=-1;_bk--;for(i=_bj;i>_bk;i--){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
           if(i!=0){
-            if(i==-1 && ! (THIS.hard_link.Obj.F_Shadow_both_sides)){
+            if(i==-1 && ! (((C_Paint_table)THIS.hard_link.Obj).F_Shadow_both_sides)){
               break;
             }
             if(i==-1){
               cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
             }
-            x3 = THIS.hard_link.Obj.F_Offset_shadow*i+X_x+2;
-            y3 = X_Y+THIS.hard_link.Obj.F_Offset_shadow*i+AL4_system.Safe_div(THIS.hard_link.Obj.F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
+            x3 = ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+X_x+2;
+            y3 = X_Y+((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
             AL4_object.Object_assign_hard(ref p1,C_Geometry.St_point.New().Obj);
             p1.Obj.write.f_X=(x3) ;
             p1.Obj.write.f_Y=(y3) ;
-            cr.Obj.Do.M_Text(p1,THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i)));
+            cr.Obj.Do.M_Text(p1,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
           }
         }
         }
         finally{cr.Obj.write.F_Foreground=(_bg);}
       }
       x2 = X_x+2;
-      y2 = X_Y+AL4_system.Safe_div(THIS.hard_link.Obj.F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
+      y2 = X_Y+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
       AL4_object.Object_assign_hard(ref p2,C_Geometry.St_point.New().Obj);
       p2.Obj.write.f_X=(x2) ;
       p2.Obj.write.f_Y=(y2) ;
-      cr.Obj.Do.M_Text(p2,THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i)));
-      if(THIS.hard_link.Obj.F_Drawing.Obj.f_Fill==X_Is_fill && THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r && X_i>=THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col && ! (De_select)){
+      cr.Obj.Do.M_Text(p2,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill==X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r && X_i>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col && ! (De_select)){
         long _bh=cr.Obj.F_Background;
         try{
-        if(THIS.hard_link.Obj.F_Drawing.Obj.f_Background_right!=0){
-          cr.Obj.write.F_Background=(THIS.hard_link.Obj.F_Drawing.Obj.f_Background_right);
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right!=0){
+          cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right);
         }
         long _bi=cr.Obj.F_Foreground;
         try{
         cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
         AL4_object.Object_assign_hard(ref r7,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r7.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
+        AL4_object.Object_assign_hard(ref r7.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
         r7.Obj.f_Loc.Ref_dec_hard() ;
-        r7.Obj.write.f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width);
-        r7.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        r7.Obj.write.f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
+        r7.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
         cr.Obj.Do.M_Rect(r7);
         }
         finally{cr.Obj.write.F_Foreground=(_bi);}
@@ -1080,61 +1080,61 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         finally{cr.Obj.write.F_Background=(_bh);}
       }
     }else {
-      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i))).Obj);
+      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
       r.Ref_dec_hard() ;
-      switch((int)(((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Align)){case(0):
+      switch((int)(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Align)){case(0):
         x = X_x+2;break;case(2):
-        x = X_x+((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width-((C_Geometry.St_rect)r.Obj).f_Width-2;break;case(1):
-        x = X_x+AL4_system.Safe_div(((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width-((C_Geometry.St_rect)r.Obj).f_Width,2);break;}
+        x = X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width-((C_Geometry.St_rect)r.Obj).f_Width-2;break;case(1):
+        x = X_x+AL4_system.Safe_div(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width-((C_Geometry.St_rect)r.Obj).f_Width,2);break;}
       if(x<X_x){
         x = X_x;
       }
-      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i))).Obj);
+      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
       r.Ref_dec_hard() ;
-      if(! (C_Mathematics.M_Near(THIS.hard_link.Obj.F_Offset_shadow,0))){
+      if(! (C_Mathematics.M_Near(((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0))){
         long _cj=cr.Obj.F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=((THIS.hard_link.Obj.F_Shadow));
+        cr.Obj.write.F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         long _bl=1;long _bm=-1;_bm--;for(i=_bl;i>_bm;i--){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
           if(i!=0){
-            if(i==-1 && ! (THIS.hard_link.Obj.F_Shadow_both_sides)){
+            if(i==-1 && ! (((C_Paint_table)THIS.hard_link.Obj).F_Shadow_both_sides)){
               break;
             }
             if(i==-1){
               cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
             }
-            x4 = THIS.hard_link.Obj.F_Offset_shadow*i+x+2;
-            y4 = X_Y+THIS.hard_link.Obj.F_Offset_shadow*i+AL4_system.Safe_div(THIS.hard_link.Obj.F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
+            x4 = ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+x+2;
+            y4 = X_Y+((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
             AL4_object.Object_assign_hard(ref p3,C_Geometry.St_point.New().Obj);
             p3.Obj.write.f_X=(x4) ;
             p3.Obj.write.f_Y=(y4) ;
-            cr.Obj.Do.M_Text(p3,THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i)));
+            cr.Obj.Do.M_Text(p3,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
           }
         }
         }
         finally{cr.Obj.write.F_Foreground=(_cj);}
       }
       x0 = x+2;
-      y1 = X_Y+AL4_system.Safe_div(THIS.hard_link.Obj.F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
+      y1 = X_Y+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
       AL4_object.Object_assign_hard(ref p4,C_Geometry.St_point.New().Obj);
       p4.Obj.write.f_X=(x0) ;
       p4.Obj.write.f_Y=(y1) ;
-      cr.Obj.Do.M_Text(p4,THIS.hard_link.Obj.F_Current_row.get_str((int)(X_i)));
+      cr.Obj.Do.M_Text(p4,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
       
-      if(THIS.hard_link.Obj.F_Drawing.Obj.f_Fill==X_Is_fill && THIS.hard_link.Obj.F_Drawing.Obj.f_Erase_r && X_i>=THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col && ! (De_select)){
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill==X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r && X_i>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col && ! (De_select)){
         long _ck=cr.Obj.F_Background;
         try{
-        if(THIS.hard_link.Obj.F_Drawing.Obj.f_Background_right!=0){
-          cr.Obj.write.F_Background=(THIS.hard_link.Obj.F_Drawing.Obj.f_Background_right);
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right!=0){
+          cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right);
         }
         long _cl=cr.Obj.F_Foreground;
         try{
         cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
         AL4_object.Object_assign_hard(ref r9,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r9.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
+        AL4_object.Object_assign_hard(ref r9.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
         r9.Obj.f_Loc.Ref_dec_hard() ;
-        r9.Obj.write.f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width);
-        r9.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height);
+        r9.Obj.write.f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
+        r9.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
         cr.Obj.Do.M_Rect(r9);
         }
         finally{cr.Obj.write.F_Foreground=(_cl);}
@@ -1155,21 +1155,21 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     Ref_obj r = C_Geometry.St_rect.New();
     //body
     try{
-    AL4_object.Object_assign_hard(ref cr,THIS.hard_link.Obj.F_Canvas.Obj);
+    AL4_object.Object_assign_hard(ref cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
     o = cr.Obj.F_Background;
     long _cm=cr.Obj.F_Background;
     try{
-    cr.Obj.write.F_Background=((C_Canvas.M_Mix(THIS.hard_link.Obj.F_Grid_color,o)));
+    cr.Obj.write.F_Background=((C_Canvas.M_Mix(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color,o)));
     long _cn=1;long _co=6;_co++;for(j1=_cn;j1<_co;j1++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
       long _cp=cr.Obj.F_Foreground;
       try{
       cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
       AL4_object.Object_assign_hard(ref r,C_Geometry.St_rect.New().Obj);
-      AL4_object.Object_assign_hard(ref r.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(X_i)).Obj).f_Width-j1*3,X_Y+C_AL4_form.M_Pixels(1)).Obj);
+      AL4_object.Object_assign_hard(ref r.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width-j1*3,X_Y+C_AL4_form.M_Pixels(1)).Obj);
       r.Obj.f_Loc.Ref_dec_hard() ;
       r.Obj.write.f_Width=(3);
-      r.Obj.write.f_Height=(THIS.hard_link.Obj.F_Line_height-C_AL4_form.M_Pixels(2));
+      r.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-C_AL4_form.M_Pixels(2));
       cr.Obj.Do.M_Rect(r);
       }
       finally{cr.Obj.write.F_Foreground=(_cp);}
@@ -1185,24 +1185,24 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     //body
     try{
-    if((THIS.hard_link.Obj.F_Selection.IndexOf(X_Row)>=0)==X_Do_select){
+    if((((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(X_Row)>=0)==X_Do_select){
       return;
     }
     if(X_Do_select){
-      if( ! (THIS.hard_link.Obj.F_Multiselect)){
-        int _cq=(int)(AL4_system.imin(THIS.hard_link.Obj.F_Selection.Count-1-1,THIS.hard_link.Obj.F_Selection.Count-1));
+      if( ! (((C_Paint_table)THIS.hard_link.Obj).F_Multiselect)){
+        int _cq=(int)(AL4_system.imin(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1-1,((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1));
         int _cr=0;_cr--;for(int n=_cq;n>_cr;n--){
-          THIS.hard_link.Obj.F_Selection.get_int(n);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(n);
           if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-          THIS.hard_link.Obj.F_Selection.Delete(n);
+          ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Delete(n);
         }
         
       }
       if(X_Row>=0){
-        THIS.hard_link.Obj.write.F_Selection.Add(X_Row);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(X_Row);
       }
     }else {
-      THIS.hard_link.Obj.F_Selection.Remove(X_Row);
+      ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(X_Row);
     }
     if(X_Row>=THIS.Do.M_Top_line() && X_Row<=THIS.Do.M_Top_line()+  THIS.Do.M_Lines_visible()){
       THIS.Do.M_Invalidate_all();
@@ -1213,7 +1213,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
   }
   //----------
   public virtual  void M_Reset_sel() {
-    THIS.hard_link.Obj.F_Selection.Clear();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
     THIS.Do.M_Set_current_line(-1);
   }
   //----------
@@ -1232,7 +1232,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long j9 =0;
     //body
     try{
-    if(THIS.Do.M_mouse_button()!=1 || ! (THIS.hard_link.Obj.F_Can_select)){
+    if(THIS.Do.M_mouse_button()!=1 || ! (((C_Paint_table)THIS.hard_link.Obj).F_Can_select)){
       base.M_mouse_down();
       return;
     }
@@ -1240,32 +1240,32 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     p.Ref_dec_hard() ;
     
     
-    THIS.hard_link.Obj.write.F_last_y = ((C_Geometry.St_point)p.Obj).f_Y;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_last_y = ((C_Geometry.St_point)p.Obj).f_Y;
     AL4_object.Object_assign_hard(ref p1,THIS.Do.M_mouse().Obj);
     p1.Ref_dec_hard() ;
     
     
-    AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_down_pos,THIS.Do.M_mouse().Obj);
-    THIS.hard_link.Obj.F_down_pos.Ref_dec_hard() ;
-    i = (long)System.Math.Truncate(AL4_system.Safe_div(((C_Geometry.St_point)p1.Obj).f_Y,THIS.hard_link.Obj.F_Line_height));
+    AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj.write).F_down_pos,THIS.Do.M_mouse().Obj);
+    ((C_Paint_table)THIS.hard_link.Obj).F_down_pos.Ref_dec_hard() ;
+    i = (long)System.Math.Truncate(AL4_system.Safe_div(((C_Geometry.St_point)p1.Obj).f_Y,((C_Paint_table)THIS.hard_link.Obj).F_Line_height));
     i2 = i+  THIS.Do.M_Top_line();
-    if(THIS.hard_link.Obj.F_Show_header){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
       i2--;
     }
-    THIS.hard_link.Obj.write.F_down_y = i2;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_down_y = i2;
     AL4_object.Object_assign_hard(ref p12,THIS.Do.M_mouse().Obj);
     p12.Ref_dec_hard() ;
     
     
-    THIS.hard_link.Obj.write.F_last_y = ((C_Geometry.St_point)p12.Obj).f_Y;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_last_y = ((C_Geometry.St_point)p12.Obj).f_Y;
     AL4_object.Object_assign_hard(ref p2,THIS.Do.M_mouse().Obj);
     p2.Ref_dec_hard() ;
     
     
-    THIS.hard_link.Obj.write.F_last_x = ((C_Geometry.St_point)p2.Obj).f_X;
-    if(i<=0 && THIS.hard_link.Obj.F_Resize_columns && THIS.hard_link.Obj.F_Show_header){
-      THIS.hard_link.Obj.write.F_want_resize_col = true;
-      THIS.hard_link.Obj.write.F_resizing_col = -1;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_last_x = ((C_Geometry.St_point)p2.Obj).f_X;
+    if(i<=0 && ((C_Paint_table)THIS.hard_link.Obj).F_Resize_columns && ((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_want_resize_col = true;
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_resizing_col = -1;
       base.M_mouse_down();
       return;
     }
@@ -1276,31 +1276,31 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     }
     //  click on blank space
     if(i2>=THIS.Do.M_Count()){
-      THIS.hard_link.Obj.F_Selection.Clear();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
       THIS.Do.M_Set_current_line(-1);
       base.M_mouse_down();
     }else {
       
-      if(THIS.hard_link.Obj.F_Multiselect && THIS.hard_link.Obj.F_Form_.Obj.F_Key.Obj.f_Ctrl && ! (THIS.hard_link.Obj.F_Form_.Obj.F_Key.Obj.f_Shift)){
-        if(THIS.hard_link.Obj.F_Selection.IndexOf(i2)>=0){
-          THIS.hard_link.Obj.F_Selection.Remove(i2);
-          THIS.hard_link.Obj.write.F_want_unsel = true;
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Ctrl && ! (((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Shift)){
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(i2)>=0){
+          ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(i2);
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_want_unsel = true;
         }else {
-          THIS.hard_link.Obj.write.F_Selection.Add(i2);
-          THIS.hard_link.Obj.write.F_want_sel = true;
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i2);
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_want_sel = true;
         }
       }else {
-        if(THIS.hard_link.Obj.F_Multiselect && THIS.hard_link.Obj.F_Form_.Obj.F_Key.Obj.f_Shift && ! (THIS.hard_link.Obj.F_Form_.Obj.F_Key.Obj.f_Ctrl)){
-          if(THIS.hard_link.Obj.F_Selection.Count==0){
-            THIS.hard_link.Obj.write.F_Selection.Add(i2);
-          }else if(THIS.hard_link.Obj.F_Selection.get_int(THIS.hard_link.Obj.F_Selection.Count-1)<i2){
-            long _cs=THIS.hard_link.Obj.F_Selection.get_int(THIS.hard_link.Obj.F_Selection.Count-1)+1;long _ct=i2;_ct++;for(jj=_cs;jj<_ct;jj++){
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Shift && ! (((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Ctrl)){
+          if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count==0){
+            ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i2);
+          }else if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1)<i2){
+            long _cs=((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1)+1;long _ct=i2;_ct++;for(jj=_cs;jj<_ct;jj++){
             if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
               THIS.Do.M_Select(jj,true);
             }
             
-          }else if(THIS.hard_link.Obj.F_Selection.get_int(THIS.hard_link.Obj.F_Selection.Count-1)>i2){
-            long _cu=THIS.hard_link.Obj.F_Selection.get_int(THIS.hard_link.Obj.F_Selection.Count-1)-1;long _cv=i2;_cv--;for(jj2=_cu;jj2>_cv;jj2--){
+          }else if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1)>i2){
+            long _cu=((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1)-1;long _cv=i2;_cv--;for(jj2=_cu;jj2>_cv;jj2--){
             if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
               THIS.Do.M_Select(jj2,true);
             }
@@ -1308,25 +1308,25 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           }else {base.M_mouse_down();
             return;}
         }else {
-          THIS.hard_link.Obj.F_Selection.Clear();
-          THIS.hard_link.Obj.write.F_Selection.Add(i2);
-          THIS.hard_link.Obj.write.F_want_sel = true;
+          ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i2);
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_want_sel = true;
         }
       }
-      int _cw=THIS.hard_link.Obj.F_Selection.Count;for(int k=0;k<_cw;k++){
-        j9 =(THIS.hard_link.Obj.F_Selection.get_int(k));if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
+      int _cw=((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count;for(int k=0;k<_cw;k++){
+        j9 =(((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(k));if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         his.Add(j9);
       }
       THIS.Do.M_Set_cur_line(i2,false);
-      THIS.hard_link.Obj.F_Selection.Clear();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
       int _cx=his.Count;for(int k=0;k<_cx;k++){
         j9 =(his.get_int(k));if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_Selection.Add(j9);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(j9);
       }
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      THIS.hard_link.Obj.F_Form_.Obj.write.F_count_sel_change = THIS.hard_link.Obj.F_Form_.Obj.F_count_sel_change+1;
-      THIS.hard_link.Obj.F_Form_.Obj.Do.M_selection_change();
-      THIS.hard_link.Obj.F_Form_.Obj.Do.M_Any_change();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       THIS.Do.M_Invalidate_all();
     }
@@ -1346,10 +1346,10 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     //body
     try{
-    THIS.hard_link.Obj.write.F_resizing_col = -1;
-    THIS.hard_link.Obj.write.F_want_resize_col = false;
-    THIS.hard_link.Obj.write.F_want_sel = false;
-    THIS.hard_link.Obj.write.F_want_unsel = false;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_resizing_col = -1;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_want_resize_col = false;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_want_sel = false;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_want_unsel = false;
     THIS.Do.M_Invalidate_all();
     }
     catch(TooDeepRecursionException e20){AL4_system.Any_exception(e20);
@@ -1361,10 +1361,10 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     //body
     try{
-    THIS.hard_link.Obj.write.F_resizing_col = -1;
-    THIS.hard_link.Obj.write.F_want_resize_col = false;
-    THIS.hard_link.Obj.write.F_want_sel = false;
-    THIS.hard_link.Obj.write.F_want_unsel = false;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_resizing_col = -1;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_want_resize_col = false;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_want_sel = false;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_want_unsel = false;
     }
     catch(TooDeepRecursionException e21){AL4_system.Any_exception(e21);
     if(AL4_system.Recursion_counter>1){throw;}else{return;}}finally{AL4_system.Recursion_counter --;}
@@ -1393,59 +1393,59 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     p.Ref_dec_hard() ;
     
     
-    if(THIS.hard_link.Obj.F_Multiselect && C_Mathematics.M_abs(((C_Geometry.St_point)p.Obj).f_Y-THIS.hard_link.Obj.F_last_y)>AL4_system.Safe_div(THIS.hard_link.Obj.F_Line_height,2)){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && C_Mathematics.M_abs(((C_Geometry.St_point)p.Obj).f_Y-((C_Paint_table)THIS.hard_link.Obj).F_last_y)>AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height,2)){
       AL4_object.Object_assign_hard(ref p1,THIS.Do.M_mouse().Obj);
       p1.Ref_dec_hard() ;
       
       
-      i = (long)System.Math.Truncate(AL4_system.Safe_div(C_Mathematics.M_abs(((C_Geometry.St_point)p1.Obj).f_Y-THIS.hard_link.Obj.F_last_y),AL4_system.Safe_div(THIS.hard_link.Obj.F_Line_height,2)));
+      i = (long)System.Math.Truncate(AL4_system.Safe_div(C_Mathematics.M_abs(((C_Geometry.St_point)p1.Obj).f_Y-((C_Paint_table)THIS.hard_link.Obj).F_last_y),AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height,2)));
       AL4_object.Object_assign_hard(ref p2,THIS.Do.M_mouse().Obj);
       p2.Ref_dec_hard() ;
       
       
-      y =AL4_system.Safe_div(((C_Geometry.St_point)p2.Obj).f_Y-THIS.hard_link.Obj.F_last_y,i);
+      y =AL4_system.Safe_div(((C_Geometry.St_point)p2.Obj).f_Y-((C_Paint_table)THIS.hard_link.Obj).F_last_y,i);
       long _cy=1;long _cz=i;_cz++;for(i2=_cy;i2<_cz;i2++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        THIS.hard_link.Obj.write.F_last_y = THIS.hard_link.Obj.F_last_y+y;
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_last_y = ((C_Paint_table)THIS.hard_link.Obj).F_last_y+y;
         AL4_object.Object_assign_hard(ref p3,THIS.Do.M_mouse().Obj);
         p3.Ref_dec_hard() ;
         
         
         AL4_object.Object_assign_hard(ref p4,C_Geometry.St_point.New().Obj);
         p4.Obj.write.f_X=(((C_Geometry.St_point)p3.Obj).f_X) ;
-        p4.Obj.write.f_Y=(THIS.hard_link.Obj.F_last_y) ;
+        p4.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
         THIS.Do.M_do_mouse_move(p4);
       }
       
     }else {
-      if(THIS.hard_link.Obj.F_down_y<0){
+      if(((C_Paint_table)THIS.hard_link.Obj).F_down_y<0){
         AL4_object.Object_assign_hard(ref p5,THIS.Do.M_mouse().Obj);
         p5.Ref_dec_hard() ;
         
         
-        i = (long)System.Math.Truncate(AL4_system.Safe_div(C_Mathematics.M_abs(((C_Geometry.St_point)p5.Obj).f_X-THIS.hard_link.Obj.F_last_x),5));
+        i = (long)System.Math.Truncate(AL4_system.Safe_div(C_Mathematics.M_abs(((C_Geometry.St_point)p5.Obj).f_X-((C_Paint_table)THIS.hard_link.Obj).F_last_x),5));
         AL4_object.Object_assign_hard(ref p6,THIS.Do.M_mouse().Obj);
         p6.Ref_dec_hard() ;
         
         
-        y =AL4_system.Safe_div(((C_Geometry.St_point)p6.Obj).f_X-THIS.hard_link.Obj.F_last_x,i);
+        y =AL4_system.Safe_div(((C_Geometry.St_point)p6.Obj).f_X-((C_Paint_table)THIS.hard_link.Obj).F_last_x,i);
         AL4_object.Object_assign_hard(ref p7,C_Geometry.St_point.New().Obj);
-        p7.Obj.write.f_X=(THIS.hard_link.Obj.F_last_x) ;
-        p7.Obj.write.f_Y=(THIS.hard_link.Obj.F_last_y) ;
+        p7.Obj.write.f_X=(((C_Paint_table)THIS.hard_link.Obj).F_last_x) ;
+        p7.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
         THIS.Do.M_do_mouse_move(p7);
         long _cA=1;long _cB=i;_cB++;for(i2=_cA;i2<_cB;i2++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-          THIS.hard_link.Obj.write.F_last_x = THIS.hard_link.Obj.F_last_x+y;
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_last_x = ((C_Paint_table)THIS.hard_link.Obj).F_last_x+y;
           AL4_object.Object_assign_hard(ref p8,C_Geometry.St_point.New().Obj);
-          p8.Obj.write.f_X=(THIS.hard_link.Obj.F_last_x) ;
-          p8.Obj.write.f_Y=(THIS.hard_link.Obj.F_last_y) ;
+          p8.Obj.write.f_X=(((C_Paint_table)THIS.hard_link.Obj).F_last_x) ;
+          p8.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
           THIS.Do.M_do_mouse_move(p8);
         }
         AL4_object.Object_assign_hard(ref p9,THIS.Do.M_mouse().Obj);
         p9.Ref_dec_hard() ;
         
         
-        THIS.hard_link.Obj.write.F_last_x = ((C_Geometry.St_point)p9.Obj).f_X;
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_last_x = ((C_Geometry.St_point)p9.Obj).f_X;
         return;
       }else {
         
@@ -1460,7 +1460,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     p3.Ref_dec_hard() ;
     
     
-    THIS.hard_link.Obj.write.F_last_y = ((C_Geometry.St_point)p3.Obj).f_Y;
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_last_y = ((C_Geometry.St_point)p3.Obj).f_Y;
     }
     catch(TooDeepRecursionException e22){AL4_system.Any_exception(e22);
     if(AL4_system.Recursion_counter>1){throw;}else{}}finally{AL4_system.Recursion_counter --;p.Discard_struct();p1.Discard_struct();
@@ -1488,87 +1488,87 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     
     
     x = ((C_Geometry.St_point)p.Obj).f_X;
-    i = (long)System.Math.Truncate(AL4_system.Safe_div(((C_Geometry.St_point)p.Obj).f_Y,THIS.hard_link.Obj.F_Line_height));
+    i = (long)System.Math.Truncate(AL4_system.Safe_div(((C_Geometry.St_point)p.Obj).f_Y,((C_Paint_table)THIS.hard_link.Obj).F_Line_height));
     j = i+  THIS.Do.M_Top_line();
-    if(THIS.hard_link.Obj.F_Show_header){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
       j--;
     }
-    if(THIS.hard_link.Obj.F_Resize_columns && THIS.hard_link.Obj.F_Show_header && j<0){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Resize_columns && ((C_Paint_table)THIS.hard_link.Obj).F_Show_header && j<0){
       AL4_object.Object_assign_hard(ref Visibl,THIS.Do.M_Visible_area().Obj);
       Visibl.Ref_dec_hard() ;
       W = -C_Geometry.M_Left(Visibl);
-      long _cC=0;long _cD=THIS.hard_link.Obj.F_Column.Count-1;_cD++;for(jj=_cC;jj<_cD;jj++){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        W +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(jj)).Obj).f_Width;
+      long _cC=0;long _cD=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1;_cD++;for(jj=_cC;jj<_cD;jj++){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
+        W +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(jj)).Obj).f_Width;
         if(C_Mathematics.M_abs(W-x)<4){
           notTopBottom=true;
-          if(THIS.hard_link.Obj.F_cursor_we){
+          if(((C_Paint_table)THIS.hard_link.Obj).F_cursor_we){
             break;
           }
           THIS.Do.M_Set_cursor(9);
-          THIS.hard_link.Obj.write.F_cursor_we = true;
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_cursor_we = true;
           break;
         }
       }
     }
-    if( ! (notTopBottom) && THIS.hard_link.Obj.F_cursor_we){
-      THIS.hard_link.Obj.write.F_cursor_we = false;
+    if( ! (notTopBottom) && ((C_Paint_table)THIS.hard_link.Obj).F_cursor_we){
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_cursor_we = false;
       THIS.Do.M_Set_cursor(0);
     }
     if(j>=0 && j<THIS.Do.M_Count()){
-      if(THIS.hard_link.Obj.F_want_unsel){
-        if(THIS.hard_link.Obj.F_Selection.IndexOf(j)>=0){
-          THIS.hard_link.Obj.F_Selection.Remove(j);
+      if(((C_Paint_table)THIS.hard_link.Obj).F_want_unsel){
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(j)>=0){
+          ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(j);
           THIS.Do.M_set_form_sender(THIS.hard_link);
-          THIS.hard_link.Obj.F_Form_.Obj.write.F_count_sel_change = THIS.hard_link.Obj.F_Form_.Obj.F_count_sel_change+1;
-          THIS.hard_link.Obj.F_Form_.Obj.Do.M_selection_change();
-          THIS.hard_link.Obj.F_Form_.Obj.Do.M_Any_change();
+          ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
+          ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
+          ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
           THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
         }
         THIS.Do.M_Invalidate_all();
         return;
       }
-      if(THIS.hard_link.Obj.F_want_sel){
-        if( ! (THIS.hard_link.Obj.F_Multiselect)){
-          THIS.hard_link.Obj.F_Selection.Clear();
+      if(((C_Paint_table)THIS.hard_link.Obj).F_want_sel){
+        if( ! (((C_Paint_table)THIS.hard_link.Obj).F_Multiselect)){
+          ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
         }
-        if(THIS.hard_link.Obj.F_Selection.IndexOf(j)<0){
-          THIS.hard_link.Obj.write.F_Selection.Add(j);
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(j)<0){
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(j);
         }
         THIS.Do.M_set_form_sender(THIS.hard_link);
-        THIS.hard_link.Obj.F_Form_.Obj.write.F_count_sel_change = THIS.hard_link.Obj.F_Form_.Obj.F_count_sel_change+1;
-        THIS.hard_link.Obj.F_Form_.Obj.Do.M_selection_change();
-        THIS.hard_link.Obj.F_Form_.Obj.Do.M_Any_change();
+        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
+        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
+        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
         THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
         THIS.Do.M_Invalidate_all();
         return;
       }
     }
-    if(THIS.hard_link.Obj.F_want_resize_col){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_want_resize_col){
       AL4_object.Object_assign_hard(ref Visibl1,THIS.Do.M_Visible_area().Obj);
       Visibl1.Ref_dec_hard() ;
       W = -C_Geometry.M_Left(Visibl1);
-      long _cE=0;long _cF=THIS.hard_link.Obj.F_Column.Count-1;_cF++;for(jj=_cE;jj<_cF;jj++){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-        W +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(jj)).Obj).f_Width;
+      long _cE=0;long _cF=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1;_cF++;for(jj=_cE;jj<_cF;jj++){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
+        W +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(jj)).Obj).f_Width;
         if(C_Mathematics.M_abs(W-x)<=3){
-          THIS.hard_link.Obj.write.F_resizing_col = jj;
-          THIS.hard_link.Obj.write.F_want_resize_col = false;
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_resizing_col = jj;
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_want_resize_col = false;
         }
       }
     }
-    if(THIS.hard_link.Obj.F_resizing_col<0){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_resizing_col<0){
       return;
     }
     AL4_object.Object_assign_hard(ref Visibl2,THIS.Do.M_Visible_area().Obj);
     Visibl2.Ref_dec_hard() ;
     W = -C_Geometry.M_Left(Visibl2);
-    long _cG=0;long _cH=THIS.hard_link.Obj.F_Column.Count-1;_cH++;for(jj=_cG;jj<_cH;jj++){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      if(jj==THIS.hard_link.Obj.F_resizing_col){
-        ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(jj)).Obj.write).f_Width = C_Sorting.M_Maximum_of_two_values(x-W,0);
+    long _cG=0;long _cH=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1;_cH++;for(jj=_cG;jj<_cH;jj++){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
+      if(jj==((C_Paint_table)THIS.hard_link.Obj).F_resizing_col){
+        ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(jj)).Obj.write).f_Width = C_Sorting.M_Maximum_of_two_values(x-W,0);
         THIS.Do.M_adjust_view_area();
         THIS.Do.M_Invalidate_all();
         return;
       }
-      W += ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(jj)).Obj).f_Width;
+      W += ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(jj)).Obj).f_Width;
     }
     }
     catch(System.OutOfMemoryException e24){AL4_system.Any_exception(e24);
@@ -1581,10 +1581,10 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long Result =0;
     //body
     try{
-    if(THIS.hard_link.Obj.F_Line_height<=0){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Line_height<=0){
       return Result;
     }
-    if(!THIS.hard_link.Obj.F_Show_header){
+    if(!((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
       Result = base.M_Lines_visible();
       return Result;
     }
@@ -1602,7 +1602,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //body
     try{
     Result = base.M_Current();
-    if(THIS.hard_link.Obj.F_Show_header){Result -= 1;}
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){Result -= 1;}
     return Result;
     }
     catch(TooDeepRecursionException e26){AL4_system.Any_exception(e26);
@@ -1617,19 +1617,19 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     if(X_New_line==THIS.Do.M_Current())
       return;
     THIS.Do.M_Invalidate_all();
-    if(!THIS.hard_link.Obj.F_Show_header){
+    if(!((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
       base.M_Set_current_line((X_New_line));
       return;
     }
     base.M_Set_current_line(X_New_line+1);
-    if(THIS.hard_link.Obj.F_Selection.IndexOf(X_New_line)>=0){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(X_New_line)>=0){
       return;
     }
-    THIS.hard_link.Obj.F_Selection.Clear();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
     if(X_New_line<0){
       return;
     }
-    THIS.hard_link.Obj.write.F_Selection.Add(X_New_line);
+    ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(X_New_line);
     }
     catch(System.OutOfMemoryException e27){AL4_system.Any_exception(e27);
     if(AL4_system.Recursion_counter>1){throw;}else{return;}}
@@ -1651,7 +1651,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //body
     try{
     Result = base.M_Position_current_line();
-    if(THIS.hard_link.Obj.F_Show_header){Result += THIS.hard_link.Obj.F_Line_height;}
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header){Result += ((C_Paint_table)THIS.hard_link.Obj).F_Line_height;}
     return Result;
     }
     catch(TooDeepRecursionException e29){AL4_system.Any_exception(e29);
@@ -1675,13 +1675,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //local variables
     long Result =0;
     //body
-    Result = (long)System.Math.Truncate(AL4_system.Safe_div(X_Y,THIS.hard_link.Obj.F_Line_height));
-    if(THIS.hard_link.Obj.F_Show_header && Result==0){
+    Result = (long)System.Math.Truncate(AL4_system.Safe_div(X_Y,((C_Paint_table)THIS.hard_link.Obj).F_Line_height));
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header && Result==0){
       Result = -1;
       return Result;
     }
     Result +=  THIS.Do.M_Top_line();
-    if(THIS.hard_link.Obj.F_Show_header && Result>=0){
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header && Result>=0){
       Result -= 1;
     }
     return Result;
@@ -1694,9 +1694,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long i =0;
     //body
     W = 0;
-    long _cI=0;long _cJ=THIS.hard_link.Obj.F_Column.Count-1-THIS.hard_link.Obj.F_Hidden_col;_cJ++;for(i=_cI;i<_cJ;i++){
+    long _cI=0;long _cJ=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col;_cJ++;for(i=_cI;i<_cJ;i++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      W +=  ((C_Paint_table.St_column)THIS.hard_link.Obj.F_Column.get_obj((int)(i)).Obj).f_Width;
+      W +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
       if(W>X_X){
         Result = i;
         return Result;
@@ -1719,12 +1719,12 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     if(THIS.Do.M_Count()<=0){
       return;
     }
-    if(!THIS.hard_link.Obj.F_Show_header){
+    if(!((C_Paint_table)THIS.hard_link.Obj).F_Show_header){
       base.M_Handle_key(X_Key);
       return;
     }
-    orig = THIS.hard_link.Obj.F_Selection.get_int(0);
-    if(THIS.hard_link.Obj.F_Selection.Count==0){orig = -1;}
+    orig = ((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(0);
+    if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count==0){orig = -1;}
     Shift = ((C_Form.St_key_info)X_Key.Obj).f_Shift;
     Ctrl = ((C_Form.St_key_info)X_Key.Obj).f_Ctrl;
     if(orig<0){
@@ -1769,37 +1769,37 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       return;
     }
     if(Shift){
-      THIS.hard_link.Obj.F_Selection.Clear();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
       if(THIS.Do.M_Current()>=orig){
         long _cK=orig;long _cL=THIS.Do.M_Current();_cL++;for(i=_cK;i<_cL;i++){
           if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-          THIS.hard_link.Obj.write.F_Selection.Add(i);
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i);
         }
         
       }else {
-        THIS.hard_link.Obj.write.F_Selection.Add(orig);
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(orig);
         long _cN=THIS.Do.M_Current();long _cM=orig-1;_cM--;for(i=_cN;i>_cM;i--){
           if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-          THIS.hard_link.Obj.write.F_Selection.Add(i);
+          ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i);
         }
         
       }
     }else if(Ctrl){
-      if(THIS.hard_link.Obj.F_Selection.IndexOf(THIS.Do.M_Current())>=0){
-        THIS.hard_link.Obj.F_Selection.Remove(THIS.Do.M_Current());
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(THIS.Do.M_Current())>=0){
+        ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(THIS.Do.M_Current());
       }else {
-        THIS.hard_link.Obj.write.F_Selection.Add(THIS.Do.M_Current());
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(THIS.Do.M_Current());
       }
     }else {
-      THIS.hard_link.Obj.F_Selection.Clear();
+      ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Clear();
       if(THIS.Do.M_Current()>=0){
-        THIS.hard_link.Obj.write.F_Selection.Add(THIS.Do.M_Current());
+        ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(THIS.Do.M_Current());
       }
     }
     THIS.Do.M_set_form_sender(THIS.hard_link);
-    THIS.hard_link.Obj.F_Form_.Obj.write.F_count_sel_change = THIS.hard_link.Obj.F_Form_.Obj.F_count_sel_change+1;
-    THIS.hard_link.Obj.F_Form_.Obj.Do.M_selection_change();
-    THIS.hard_link.Obj.F_Form_.Obj.Do.M_Any_change();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
+    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
+    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
     THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
     if(THIS.Do.M_Current()<THIS.Do.M_Top_line()){
       THIS.Do.M_Set_top_line(THIS.Do.M_Current()-1);

@@ -17,41 +17,41 @@ return R;
 }
 
 public override void CONSTRUCT(){base.CONSTRUCT();AL4.Ref_obj Local_screen = C_Screen.NoneObj_C_Screen.hard_link;Double Local_font_size =0;String Local_font_face ="";try{
-{Boolean Local_prev_in_construct =THIS.hard_link.Obj.F_in_construct ;try
-{THIS.hard_link.Obj.write.F_in_construct=true;
+{Boolean Local_prev_in_construct =((C_Form)THIS.hard_link.Obj).F_in_construct ;try
+{((C_Form)THIS.hard_link.Obj.write).F_in_construct=true;
 AL4.AL4_object.Object_assign_hard(ref Local_screen, C_Screen.NoneObj_C_Screen.hard_link.Obj );
 Local_font_size=0;
 Local_font_face="";
-THIS.hard_link.Obj.write.F_Handle=0;
-AL4.AL4_object.Object_assign_hard(ref Local_screen, THIS.hard_link.Obj.F_Screen_.Obj );
+((C_Form)THIS.hard_link.Obj.write).F_Handle=0;
+AL4.AL4_object.Object_assign_hard(ref Local_screen, ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj );
 if(Local_screen.Obj.F_Default_font_size>0)
 Local_font_size=Local_screen.Obj.F_Default_font_size;
 if(!"".Equals(Local_screen.Obj.F_Default_font_face))
 Local_font_face=Local_screen.Obj.F_Default_font_face;
-THIS.hard_link.Obj.write.F_Handle=C_AL4_form.M_do_Form_create(THIS.hard_link,Local_font_face,Local_font_size);
-THIS.hard_link.Obj.F_Screen_.Obj.F_All_forms.Remove(THIS.hard_link);
-THIS.hard_link.Obj.F_Screen_.Obj.write.F_All_forms.Add(THIS.hard_link);}
-finally{THIS.hard_link.Obj.write.F_in_construct=Local_prev_in_construct ;}
+((C_Form)THIS.hard_link.Obj.write).F_Handle=C_AL4_form.M_do_Form_create(THIS.hard_link,Local_font_face,Local_font_size);
+((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_All_forms.Remove(THIS.hard_link);
+((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_All_forms.Add(THIS.hard_link);}
+finally{((C_Form)THIS.hard_link.Obj.write).F_in_construct=Local_prev_in_construct ;}
 }
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;return;}
 finally{Local_screen.Ref_dec_hard();}
 }
 
 public override void DESTRUCT(){Int64 Local_handle =0;try{
-THIS.hard_link.Obj.write.F_any_change_handling=true;
-AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Default_button, C_Button.NoneObj_C_Button.hard_link.Obj );
-AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Cancel_button, C_Button.NoneObj_C_Button.hard_link.Obj );
-AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, C_Control.NoneObj_C_Control.hard_link.Obj );
-THIS.hard_link.Obj.F_grayable.Clear();
-THIS.hard_link.Obj.F_can_hide.Clear();
-THIS.hard_link.Obj.F_aliases.Clear();
-THIS.hard_link.Obj.F_columns.Clear();
-THIS.hard_link.Obj.F_Child.Clear();
-if(THIS.hard_link.Obj.F_Handle!=0)
-{Local_handle=THIS.hard_link.Obj.F_Handle;
-THIS.hard_link.Obj.write.F_Handle=0;
+((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=true;
+AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Default_button, C_Button.NoneObj_C_Button.hard_link.Obj );
+AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Cancel_button, C_Button.NoneObj_C_Button.hard_link.Obj );
+AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, C_Control.NoneObj_C_Control.hard_link.Obj );
+((C_Form)THIS.hard_link.Obj).F_grayable.Clear();
+((C_Form)THIS.hard_link.Obj).F_can_hide.Clear();
+((C_Form)THIS.hard_link.Obj).F_aliases.Clear();
+((C_Form)THIS.hard_link.Obj).F_columns.Clear();
+((C_Form)THIS.hard_link.Obj).F_Child.Clear();
+if(((C_Form)THIS.hard_link.Obj).F_Handle!=0)
+{Local_handle=((C_Form)THIS.hard_link.Obj).F_Handle;
+((C_Form)THIS.hard_link.Obj.write).F_Handle=0;
 C_AL4_form.M_Destroy_form(Local_handle);}
-THIS.hard_link.Obj.F_Screen_.Obj.Do.M_Form_destroyed(THIS.hard_link);
+((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Form_destroyed(THIS.hard_link);
 }finally{THIS.F_Child.Clear();
 AL4.AL4_object.Object_assign_weak(ref THIS.F_Screen_, C_Screen.NoneObj_C_Screen);
 THIS.F_local_form_bounds.Discard_struct();
@@ -77,31 +77,31 @@ base.DESTRUCT();}
 }
 
 public virtual void M_Close(){
-if(!AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_current_modal_dialog_))
+if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_current_modal_dialog_))
 return;
-C_AL4_form.M_Form_close(THIS.hard_link.Obj.F_Handle);THIS.hard_link.Obj.write.F_Closed=true;
+C_AL4_form.M_Form_close(((C_Form)THIS.hard_link.Obj).F_Handle);((C_Form)THIS.hard_link.Obj.write).F_Closed=true;
 }
 
 public virtual Int64 M_Window_handle(){Int64 R=0;
-R=C_AL4_form.M_Get_window_handle(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Get_window_handle(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual void M_Show_application_button(Boolean X_Value){
-C_AL4_form.M_Set_form_application_button(THIS.hard_link.Obj.F_Handle,X_Value);
+C_AL4_form.M_Set_form_application_button(((C_Form)THIS.hard_link.Obj).F_Handle,X_Value);
 }
 
 public virtual void M_Set_caption(String X_V){
-if(THIS.hard_link.Obj.F_Handle==0) return;
-THIS.hard_link.Obj.write.F_local_caption=X_V;C_AL4_form.M_Set_form_caption(THIS.hard_link,X_V); 
+if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return;
+((C_Form)THIS.hard_link.Obj.write).F_local_caption=X_V;C_AL4_form.M_Set_form_caption(THIS.hard_link,X_V); 
 }
 
 public virtual void M_Set_no_borders(Boolean X_No_b){
-THIS.hard_link.Obj.write.F_No_borders=X_No_b;C_AL4_form.M_Set_form_columns_no_borders(THIS.hard_link.Obj.F_Handle,X_No_b); 
+((C_Form)THIS.hard_link.Obj.write).F_No_borders=X_No_b;C_AL4_form.M_Set_form_columns_no_borders(((C_Form)THIS.hard_link.Obj).F_Handle,X_No_b); 
 }
 
 public virtual void M_Set_colors(Int64 X_Fore_color,Int64 X_Back_color){
-THIS.hard_link.Obj.write.F_Custom_colors = true; THIS.hard_link.Obj.write.F_Custom_foreground = X_Fore_color; THIS.hard_link.Obj.write.F_Custom_background = X_Back_color;C_AL4_form.M_Set_form_colors(THIS.hard_link.Obj.F_Handle,X_Fore_color,X_Back_color); 
+((C_Form)THIS.hard_link.Obj.write).F_Custom_colors = true; ((C_Form)THIS.hard_link.Obj.write).F_Custom_foreground = X_Fore_color; ((C_Form)THIS.hard_link.Obj.write).F_Custom_background = X_Back_color;C_AL4_form.M_Set_form_colors(((C_Form)THIS.hard_link.Obj).F_Handle,X_Fore_color,X_Back_color); 
 }
 
 public virtual AL4.Ref_obj M_Bounds(){AL4.Ref_obj R=C_Geometry.St_rect.New();
@@ -111,8 +111,8 @@ return R;
 }
 
 public virtual Double M_Left(){Double R=0;
-R=0;if(THIS.hard_link.Obj.F_Handle==0) return R;
-R=C_AL4_form.M_Get_form_left(THIS.hard_link.Obj.F_Handle);
+R=0;if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return R;
+R=C_AL4_form.M_Get_form_left(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
@@ -121,8 +121,8 @@ THIS.Do.M_Set_position(X_L,THIS.Do.M_Top(),2);
 }
 
 public virtual Double M_Top(){Double R=0;
-R=0;if(THIS.hard_link.Obj.F_Handle==0) return R;
-R=C_AL4_form.M_Get_form_top(THIS.hard_link.Obj.F_Handle);
+R=0;if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return R;
+R=C_AL4_form.M_Get_form_top(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
@@ -131,17 +131,17 @@ THIS.Do.M_Set_position(THIS.Do.M_Left(),X_T,2);
 }
 
 public virtual void M_Set_position(Double X_L,Double X_T,Byte X_Options){AL4.Ref_obj Local_obj = C_Geometry.St_rect.New();Int64 Local_best_monitor = 0;Double Local_best_area = 0;Int64 Local_monitor =0;AL4.Ref_obj Local_r_mon = C_Geometry.St_rect.New();Double Local_area = 0;Double Local_x = 0;Double Local_y = 0;try{
-if(THIS.hard_link.Obj.F_Handle==0) return;
+if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return;
 if(X_Options==2)
-{C_AL4_form.M_Set_form_position(THIS.hard_link.Obj.F_Handle,X_L,X_T);
+{C_AL4_form.M_Set_form_position(((C_Form)THIS.hard_link.Obj).F_Handle,X_L,X_T);
 return;}
-C_AL4_form.M_List_screen_monitors(THIS.hard_link.Obj.F_Handle);
+C_AL4_form.M_List_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 AL4.AL4_object.Object_assign_hard(ref Local_obj, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_obj.Obj.write.f_Loc, C_Geometry.M_Pt(X_L,X_T).Obj ); Local_obj.Obj.f_Loc.Ref_dec_hard();
 Local_obj.Obj.write.f_Width = THIS.Do.M_Width();
 Local_obj.Obj.write.f_Height = THIS.Do.M_Height();break;}
-Local_best_monitor = 0;Local_best_area = 0;Int64 Local_count=C_AL4_form.M_Count_screen_monitors(THIS.hard_link.Obj.F_Handle);
+Local_best_monitor = 0;Local_best_area = 0;Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=0;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_AL4_form.M_Get_screen_monitor(THIS.hard_link.Obj.F_Handle,Local_monitor).Obj );Local_r_mon.Ref_dec_hard();
+AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_AL4_form.M_Get_screen_monitor(((C_Form)THIS.hard_link.Obj).F_Handle,Local_monitor).Obj );Local_r_mon.Ref_dec_hard();
 if(C_Geometry.M_Intersect(Local_r_mon,Local_obj))
 {if(C_Geometry.M_Left(Local_r_mon)<C_Geometry.M_Left(Local_obj))
 {Local_r_mon.Obj.write.f_Width-=C_Geometry.M_Left(Local_obj)-C_Geometry.M_Left(Local_r_mon);
@@ -175,55 +175,55 @@ if(Local_x+THIS.Do.M_Width()>C_Geometry.M_Right(Local_r_mon))
 Local_x=C_Sorting.M_Maximum_of_two_values(C_Geometry.M_Right(Local_r_mon)-THIS.Do.M_Width(),C_Geometry.M_Left(Local_r_mon));
 if(Local_y+THIS.Do.M_Height()>C_Geometry.M_Bottom(Local_r_mon))
 Local_y=C_Sorting.M_Maximum_of_two_values(C_Geometry.M_Bottom(Local_r_mon)-THIS.Do.M_Height(),C_Geometry.M_Top(Local_r_mon));}
-C_AL4_form.M_Set_form_position(THIS.hard_link.Obj.F_Handle,Local_x,Local_y);
+C_AL4_form.M_Set_form_position(((C_Form)THIS.hard_link.Obj).F_Handle,Local_x,Local_y);
 }finally{Local_obj.Discard_struct();Local_r_mon.Discard_struct();}
 }
 
 public virtual Double M_Width(){Double R=0;
 R=0;
-R=C_AL4_form.M_Get_form_width(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Get_form_width(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual void M_Set_width(Double X_W){
-THIS.hard_link.Obj.write.F_want_width=X_W;
+((C_Form)THIS.hard_link.Obj.write).F_want_width=X_W;
 THIS.Do.M_Set_size(X_W,THIS.Do.M_Height(),2); 
 }
 
 public virtual Double M_Height(){Double R=0;
 R=0;
-R=C_AL4_form.M_Get_form_height(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Get_form_height(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual void M_Set_height(Double X_H){
-THIS.hard_link.Obj.write.F_want_height=X_H;
+((C_Form)THIS.hard_link.Obj.write).F_want_height=X_H;
 THIS.Do.M_Set_size(THIS.Do.M_Width(),X_H,2);
 }
 
 public virtual void M_Set_size(Double X_New_width,Double X_New_height,Byte X_Options){Double Local_w =0;Double Local_h =0;AL4.Ref_obj Local_r = C_Geometry.St_rect.New();Double Local_left =0;Double Local_top =0;Double Local_right =0;Double Local_bottom =0;Int64 Local_monitor =0;AL4.Ref_obj Local_total = C_Geometry.St_rect.New();AL4.Ref_obj Local_p = C_Geometry.St_point.New();Double Local_x =0;Double Local_y =0;Double Local_xp =0;Double Local_yp =0;try{
-if(THIS.hard_link.Obj.F_Handle==0) return;
+if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return;
 Local_w =X_New_width;
 if(Local_w<=0)
-Local_w=C_AL4_form.M_Get_form_width(THIS.hard_link.Obj.F_Handle);
+Local_w=C_AL4_form.M_Get_form_width(((C_Form)THIS.hard_link.Obj).F_Handle);
 Local_h =X_New_height;
 if(Local_h<=0)
-Local_h=C_AL4_form.M_Get_form_height(THIS.hard_link.Obj.F_Handle);
+Local_h=C_AL4_form.M_Get_form_height(((C_Form)THIS.hard_link.Obj).F_Handle);
 if(X_Options==2)
 {if(X_New_width>0)
-THIS.hard_link.Obj.write.F_want_width=Local_w;
+((C_Form)THIS.hard_link.Obj.write).F_want_width=Local_w;
 if(X_New_height>0)
-THIS.hard_link.Obj.write.F_want_height=Local_h;
-C_AL4_form.M_Set_form_size(THIS.hard_link.Obj.F_Handle,Local_w,Local_h);
+((C_Form)THIS.hard_link.Obj.write).F_want_height=Local_h;
+C_AL4_form.M_Set_form_size(((C_Form)THIS.hard_link.Obj).F_Handle,Local_w,Local_h);
 return;}
-C_AL4_form.M_List_screen_monitors(THIS.hard_link.Obj.F_Handle);
+C_AL4_form.M_List_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 if(X_Options==1)
-{AL4.AL4_object.Object_assign_hard(ref Local_r, C_AL4_form.M_Get_screen_monitor(THIS.hard_link.Obj.F_Handle,0).Obj );Local_r.Ref_dec_hard();
+{AL4.AL4_object.Object_assign_hard(ref Local_r, C_AL4_form.M_Get_screen_monitor(((C_Form)THIS.hard_link.Obj).F_Handle,0).Obj );Local_r.Ref_dec_hard();
 Local_left=Local_r.Obj.f_Loc.Obj.f_X+1;
 Local_top=Local_r.Obj.f_Loc.Obj.f_Y+1;
 Local_right=C_Geometry.M_Right(Local_r)-1;
 Local_bottom=C_Geometry.M_Bottom(Local_r)-1;
-Int64 Local_count=C_AL4_form.M_Count_screen_monitors(THIS.hard_link.Obj.F_Handle);
+Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=1;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
 AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_r.Obj.write.f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); Local_r.Obj.f_Loc.Ref_dec_hard();
 Local_r.Obj.write.f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
@@ -239,7 +239,7 @@ Local_bottom=Local_r.Obj.f_Loc.Obj.f_Y+Local_r.Obj.f_Height;}
 AL4.AL4_object.Object_assign_hard(ref Local_total, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_total.Obj.write.f_Loc, C_Geometry.M_Pt(Local_left,Local_top).Obj ); Local_total.Obj.f_Loc.Ref_dec_hard();
 Local_total.Obj.write.f_Width = Local_right-Local_left;
 Local_total.Obj.write.f_Height = Local_bottom-Local_top;break;}
-if(C_AL4_form.M_Count_screen_monitors(THIS.hard_link.Obj.F_Handle)>0)
+if(C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle)>0)
 {if(Local_w>Local_total.Obj.f_Width)
 Local_w=Local_total.Obj.f_Width;
 if(Local_h>Local_total.Obj.f_Height)
@@ -248,7 +248,7 @@ if(THIS.Do.M_Left()<Local_total.Obj.f_Loc.Obj.f_X)
 THIS.Do.M_Set_position(Local_total.Obj.f_Loc.Obj.f_X,THIS.Do.M_Top(),2);
 if(THIS.Do.M_Top()<Local_total.Obj.f_Loc.Obj.f_Y)
 THIS.Do.M_Set_position(THIS.Do.M_Left(),Local_total.Obj.f_Loc.Obj.f_Y,2);}}
-else{Int64 Local_count=C_AL4_form.M_Count_screen_monitors(THIS.hard_link.Obj.F_Handle);
+else{Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=0;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
 AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_r.Obj.write.f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); Local_r.Obj.f_Loc.Ref_dec_hard();
 Local_r.Obj.write.f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
@@ -269,40 +269,40 @@ if(THIS.Do.M_Top()+Local_h+1>C_Geometry.M_Bottom(Local_r))
 {Local_y=C_Geometry.M_Bottom(Local_r)-Local_h;
 THIS.Do.M_Set_position(THIS.Do.M_Left(),Local_y,2);}
 break;}}}
-THIS.hard_link.Obj.write.F_want_width=Local_w;
-THIS.hard_link.Obj.write.F_want_height=Local_h;
-C_AL4_form.M_Set_form_size(THIS.hard_link.Obj.F_Handle,Local_w,Local_h);
+((C_Form)THIS.hard_link.Obj.write).F_want_width=Local_w;
+((C_Form)THIS.hard_link.Obj.write).F_want_height=Local_h;
+C_AL4_form.M_Set_form_size(((C_Form)THIS.hard_link.Obj).F_Handle,Local_w,Local_h);
 }finally{Local_r.Discard_struct();Local_total.Discard_struct();Local_p.Discard_struct();}
 }
 
 public virtual void M_Set_size_min(Double X_Width,Double X_Height){
-THIS.hard_link.Obj.write.F_min_w=C_Sorting.M_Minimum_of_two_values(X_Width,C_AL4_form.M_Pixels(640));
-THIS.hard_link.Obj.write.F_min_h=C_Sorting.M_Minimum_of_two_values(X_Height,C_AL4_form.M_Pixels(480));
-C_AL4_form.M_Set_form_minimal_size(THIS.hard_link.Obj.F_Handle,THIS.hard_link.Obj.F_min_w,THIS.hard_link.Obj.F_min_h);
+((C_Form)THIS.hard_link.Obj.write).F_min_w=C_Sorting.M_Minimum_of_two_values(X_Width,C_AL4_form.M_Pixels(640));
+((C_Form)THIS.hard_link.Obj.write).F_min_h=C_Sorting.M_Minimum_of_two_values(X_Height,C_AL4_form.M_Pixels(480));
+C_AL4_form.M_Set_form_minimal_size(((C_Form)THIS.hard_link.Obj).F_Handle,((C_Form)THIS.hard_link.Obj).F_min_w,((C_Form)THIS.hard_link.Obj).F_min_h);
 }
 
 public virtual Double M_Client_width(){Double R=0;
 R=0;
-R=C_AL4_form.M_Form_client_size(THIS.hard_link.Obj.F_Handle,"W");
+R=C_AL4_form.M_Form_client_size(((C_Form)THIS.hard_link.Obj).F_Handle,"W");
 return R;
 }
 
 public virtual Double M_Client_height(){Double R=0;
 R=0;
-R=C_AL4_form.M_Form_client_size(THIS.hard_link.Obj.F_Handle,"H");
+R=C_AL4_form.M_Form_client_size(((C_Form)THIS.hard_link.Obj).F_Handle,"H");
 return R;
 }
 
 public virtual AL4.Ref_obj M_Client_pos(){AL4.Ref_obj R=C_Geometry.St_point.New();
 Double Local_x =0;Double Local_y =0;
-Local_x=C_AL4_form.M_Form_client_pos(THIS.hard_link.Obj.F_Handle,"X");
-Local_y=C_AL4_form.M_Form_client_pos(THIS.hard_link.Obj.F_Handle,"Y");
+Local_x=C_AL4_form.M_Form_client_pos(((C_Form)THIS.hard_link.Obj).F_Handle,"X");
+Local_y=C_AL4_form.M_Form_client_pos(((C_Form)THIS.hard_link.Obj).F_Handle,"Y");
  AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.St_point.New().Obj ); R.Obj.write.f_X=Local_x;R.Obj.write.f_Y=Local_y;
 return R;
 }
 
 public virtual void M_Set_client_size(Double X_W,Double X_H,Byte X_Options){Double Local_fw =0;Double Local_fh =0;Double Local_cw =0;Double Local_ch =0;
-if(C_AL4_form.M_Set_form_client_size(THIS.hard_link.Obj.F_Handle,X_W,X_H))
+if(C_AL4_form.M_Set_form_client_size(((C_Form)THIS.hard_link.Obj).F_Handle,X_W,X_H))
 return;
 Local_fw =THIS.Do.M_Width();
 Local_fh =THIS.Do.M_Height();
@@ -318,7 +318,7 @@ return R;
 }
 
 public virtual AL4.Ref_obj M_sender(){AL4.Ref_obj R=C_Control.NoneObj_C_Control.hard_link;
-AL4.AL4_object.Object_assign_hard(ref R, THIS.hard_link.Obj.F_sender_.Obj );
+AL4.AL4_object.Object_assign_hard(ref R, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );
 return R;
 }
 
@@ -326,14 +326,14 @@ public virtual String M_sender_alias(){String R="";
 R="";
 R=THIS.Do.M_sender().Obj.F_Alias;
 if("".Equals(THIS.Do.M_sender().Obj.F_Alias))
-R=THIS.hard_link.Obj.F_menu_alias;
+R=((C_Form)THIS.hard_link.Obj).F_menu_alias;
 return R;
 }
 
 public virtual String M_menu_or_sender_alias(){String R="";
 R="";
-if(!"".Equals(THIS.hard_link.Obj.F_menu_alias))
-{R=THIS.hard_link.Obj.F_menu_alias;
+if(!"".Equals(((C_Form)THIS.hard_link.Obj).F_menu_alias))
+{R=((C_Form)THIS.hard_link.Obj).F_menu_alias;
 return R;}
 R=THIS.Do.M_sender().Obj.F_Alias;
 return R;
@@ -344,31 +344,31 @@ public virtual void M_activated(){}
 public virtual void M_deactivated(){}
 
 public virtual Boolean M_Visible(){Boolean R=false;
-R=C_AL4_form.M_Form_visible(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Form_visible(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual Boolean M_Hidden(){Boolean R=false;
-R=C_AL4_form.M_Form_hidden(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Form_hidden(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual void M_Show(){
-if(THIS.hard_link.Obj.F_Handle==0) return;
-THIS.hard_link.Obj.write.F_is_closed = false;C_AL4_form.M_Show_hide(THIS.hard_link.Obj.F_Handle,true); 
+if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return;
+((C_Form)THIS.hard_link.Obj.write).F_is_closed = false;C_AL4_form.M_Show_hide(((C_Form)THIS.hard_link.Obj).F_Handle,true); 
 }
 
 public virtual void M_Hide(){
-if(THIS.hard_link.Obj.F_Handle==0) return;
-C_AL4_form.M_Show_hide(THIS.hard_link.Obj.F_Handle,false);
+if(((C_Form)THIS.hard_link.Obj).F_Handle==0) return;
+C_AL4_form.M_Show_hide(((C_Form)THIS.hard_link.Obj).F_Handle,false);
 }
 
 public virtual void M_shown(){Int64 Local_column =0;
-for(int Local_count=THIS.hard_link.Obj.F_columns.Count,Local_k=0;Local_k<Local_count;Local_k++){Local_column = (Int64)THIS.hard_link.Obj.F_columns.get_int(Local_k);if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();C_Form.M_Do_adjust_controls(THIS.hard_link,Local_column);}
-if(THIS.hard_link.Obj.F_want_width>0 || THIS.hard_link.Obj.F_want_height>0)
-{THIS.Do.M_Set_size(THIS.hard_link.Obj.F_want_width,THIS.hard_link.Obj.F_want_height,2);
-THIS.hard_link.Obj.write.F_want_width=0;
-THIS.hard_link.Obj.write.F_want_height=0;}
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_columns.Count,Local_k=0;Local_k<Local_count;Local_k++){Local_column = (Int64)((C_Form)THIS.hard_link.Obj).F_columns.get_int(Local_k);if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();C_Form.M_Do_adjust_controls(THIS.hard_link,Local_column);}
+if(((C_Form)THIS.hard_link.Obj).F_want_width>0 || ((C_Form)THIS.hard_link.Obj).F_want_height>0)
+{THIS.Do.M_Set_size(((C_Form)THIS.hard_link.Obj).F_want_width,((C_Form)THIS.hard_link.Obj).F_want_height,2);
+((C_Form)THIS.hard_link.Obj.write).F_want_width=0;
+((C_Form)THIS.hard_link.Obj.write).F_want_height=0;}
 THIS.Do.M_Any_change();
 }
 
@@ -378,59 +378,59 @@ return R;
 }
 
 public virtual void M_closed(){
-THIS.hard_link.Obj.write.F_is_closed = true;THIS.hard_link.Obj.F_Screen_.Obj.Do.M_Form_destroyed(THIS.hard_link); 
+((C_Form)THIS.hard_link.Obj.write).F_is_closed = true;((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Form_destroyed(THIS.hard_link); 
 }
 
 public virtual void M_message(String X_Text){
-THIS.hard_link.Obj.F_Screen_.Obj.Do.M_Message(THIS.hard_link,X_Text);
+((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Message(THIS.hard_link,X_Text);
 }
 
 public virtual Boolean M_ask(String X_A){Boolean R=false;
-R=THIS.hard_link.Obj.F_Screen_.Obj.Do.M_Ask(THIS.hard_link,X_A);
+R=((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Ask(THIS.hard_link,X_A);
 return R;
 }
 
 public virtual void M_menu_item(){}
 
 public virtual void M_popup_menu(String X_Menu){String Local_l_menu ="" ;
-if(!AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_current_modal_dialog_))
+if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_current_modal_dialog_))
 return;
 Local_l_menu=C_String_functions.M_Trim(X_Menu);
 if("".Equals(Local_l_menu))
 return;
-THIS.hard_link.Obj.F_Screen_.Obj.Do.M_Menu_popup(THIS.hard_link,Local_l_menu);
+((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Menu_popup(THIS.hard_link,Local_l_menu);
 }
 
 public virtual Byte M_Column_layout(String X_Alias){List<AL4.ArrayAny> Strs_list_t=AL4.ArrayAny.allocate_list_temps();Byte R=0;Int64 Local_index =0;try{
-Local_index=AL4.FixAStr.new_FixAStr(Strs_list_t,THIS.hard_link.Obj.F_aliases,0,THIS.hard_link.Obj.F_aliases.Count-1).IndexOf(X_Alias);
+Local_index=AL4.FixAStr.new_FixAStr(Strs_list_t,((C_Form)THIS.hard_link.Obj).F_aliases,0,((C_Form)THIS.hard_link.Obj).F_aliases.Count-1).IndexOf(X_Alias);
 if(Local_index>=0)
-R=C_AL4_form.M_Get_column_layout(THIS.hard_link.Obj.F_columns.get_int((int)Local_index));
+R=C_AL4_form.M_Get_column_layout(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_index));
 return R;}finally{AL4.ArrayAny.release_temp_lists(Strs_list_t);}
 }
 
 public virtual Int64 M_Columns_count(){Int64 R=0;
 R=0;
-R=THIS.hard_link.Obj.F_columns.Count;
+R=((C_Form)THIS.hard_link.Obj).F_columns.Count;
 return R;
 }
 
 public virtual String M_Column_alias(Int64 X_Index){String R="";
 R="";
-R=THIS.hard_link.Obj.F_aliases.get_str((int)X_Index);
+R=((C_Form)THIS.hard_link.Obj).F_aliases.get_str((int)X_Index);
 return R;
 }
 
 public virtual void M_new_column(String X_Alias,Byte X_Layout,AL4.Ref_obj X_Sizes){Int64 Local_nested_in =0;Int64 Local_handle =0;try{
 if(!"".Equals(X_Sizes.Obj.f_Nested_in))
-Local_nested_in=THIS.hard_link.Obj.F_columns.get_int(THIS.hard_link.Obj.F_aliases.IndexOf(X_Sizes.Obj.f_Nested_in));
-Local_handle=C_AL4_form.M_Create_column(THIS.hard_link.Obj.F_Handle,X_Layout,X_Sizes.Obj.f_Width,X_Sizes.Obj.f_Label,Local_nested_in);
-THIS.hard_link.Obj.write.F_columns.Add(Local_handle);
-THIS.hard_link.Obj.write.F_aliases.Add(X_Alias);
-THIS.hard_link.Obj.write.F_aligns.Add(X_Sizes.Obj.f_Align_right);
+Local_nested_in=((C_Form)THIS.hard_link.Obj).F_columns.get_int(((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Sizes.Obj.f_Nested_in));
+Local_handle=C_AL4_form.M_Create_column(((C_Form)THIS.hard_link.Obj).F_Handle,X_Layout,X_Sizes.Obj.f_Width,X_Sizes.Obj.f_Label,Local_nested_in);
+((C_Form)THIS.hard_link.Obj.write).F_columns.Add(Local_handle);
+((C_Form)THIS.hard_link.Obj.write).F_aliases.Add(X_Alias);
+((C_Form)THIS.hard_link.Obj.write).F_aligns.Add(X_Sizes.Obj.f_Align_right);
 C_AL4_form.M_Set_column_alias(Local_handle,X_Alias);
 if(X_Sizes.Obj.f_Disable_scroll)
 C_AL4_form.M_Disable_column_scroll(Local_handle);
-THIS.hard_link.Obj.write.F_Current_column=X_Alias;
+((C_Form)THIS.hard_link.Obj.write).F_Current_column=X_Alias;
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;return;}
 }
 
@@ -440,42 +440,42 @@ AL4.AL4_object.Object_assign_hard(ref Local_ss_size, C_Form.St_sizes_col.NoneObj
 
 public virtual Int64 M_Column_handle(String X_Alias){Int64 R=0;
 R=0;Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Alias);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Alias);
 if(Local_i<0)
 {R=-1;
 return R;}
-R=THIS.hard_link.Obj.F_columns.get_int((int)Local_i);
+R=((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i);
 return R;
 }
 
 public virtual void M_Set_current_column(String X_Alias){Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Alias);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Alias);
 if(Local_i<0)
 return;
-THIS.hard_link.Obj.write.F_Current_column=X_Alias;
-if(THIS.hard_link.Obj.F_Handle==0)
+((C_Form)THIS.hard_link.Obj.write).F_Current_column=X_Alias;
+if(((C_Form)THIS.hard_link.Obj).F_Handle==0)
 return;
-C_AL4_form.M_Set_form_current_column_handle(THIS.hard_link.Obj.F_Handle,THIS.hard_link.Obj.F_columns.get_int((int)Local_i));
+C_AL4_form.M_Set_form_current_column_handle(((C_Form)THIS.hard_link.Obj).F_Handle,((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i));
 }
 
 public virtual Byte M_Column_controls_layout(String X_Alias){Byte R=0;
 R=0;Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Alias);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Alias);
 if(Local_i<0)
 return R;
-R=C_AL4_form.M_Get_form_column_controls_layout(THIS.hard_link.Obj.F_columns.get_int((int)Local_i));
+R=C_AL4_form.M_Get_form_column_controls_layout(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i));
 return R;
 }
 
 public virtual void M_Set_column_controls_layout(Byte X_CL){Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(THIS.hard_link.Obj.F_Current_column);
-C_AL4_form.M_Set_form_column_controls_layout(THIS.hard_link.Obj.F_columns.get_int((int)Local_i),X_CL);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(((C_Form)THIS.hard_link.Obj).F_Current_column);
+C_AL4_form.M_Set_form_column_controls_layout(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i),X_CL);
 }
 
 public virtual Boolean M_Column_uses_margins(String X_Alias){Boolean R=false;
 Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Alias);
-R=C_AL4_form.M_Get_form_column_uses_margins(THIS.hard_link.Obj.F_columns.get_int((int)Local_i));
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Alias);
+R=C_AL4_form.M_Get_form_column_uses_margins(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i));
 return R;
 }
 
@@ -485,34 +485,34 @@ return R;
 
 public virtual Double M_Column_width(String X_Col){Double R=0;
 R=0;Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Col);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Col);
 if(Local_i<0)
 return R;
-R=C_AL4_form.M_Get_column_width(THIS.hard_link.Obj.F_columns.get_int((int)Local_i));
+R=C_AL4_form.M_Get_column_width(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i));
 return R;
 }
 
 public virtual void M_Set_column_width_by_alias(String X_Col,Double X_New_width){Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Col);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Col);
 if(Local_i<0)
 return;
-C_AL4_form.M_Set_form_column_width(THIS.hard_link.Obj.F_columns.get_int((int)Local_i),X_New_width);
+C_AL4_form.M_Set_form_column_width(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i),X_New_width);
 }
 
 public virtual Double M_Column_height(String X_Col){Double R=0;
 R=0;Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Col);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Col);
 if(Local_i<0)
 return R;
-R=C_AL4_form.M_Get_column_height(THIS.hard_link.Obj.F_columns.get_int((int)Local_i));
+R=C_AL4_form.M_Get_column_height(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i));
 return R;
 }
 
 public virtual void M_Set_column_height_by_alias(String X_Col,Double X_New_height){Int64 Local_i =0;
-Local_i=THIS.hard_link.Obj.F_aliases.IndexOf(X_Col);
+Local_i=((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Col);
 if(Local_i<0)
 return;
-C_AL4_form.M_Set_form_column_height(THIS.hard_link.Obj.F_columns.get_int((int)Local_i),X_New_height);
+C_AL4_form.M_Set_form_column_height(((C_Form)THIS.hard_link.Obj).F_columns.get_int((int)Local_i),X_New_height);
 }
 
 public virtual AL4.Ref_obj M_Get_active(){AL4.Ref_obj R=C_Control.NoneObj_C_Control.hard_link;
@@ -523,7 +523,7 @@ return R;
 public virtual void M_Set_active(AL4.Ref_obj X_C){
 if(AL4.AL4_system.Is_none(X_C))
 return;
-C_AL4_form.M_Activate_control(THIS.hard_link.Obj.F_Handle,X_C.Obj.F_Handle);X_C.Obj.Do.M_activated();THIS.Do.M_Any_change(); 
+C_AL4_form.M_Activate_control(((C_Form)THIS.hard_link.Obj).F_Handle,X_C.Obj.F_Handle);X_C.Obj.Do.M_activated();THIS.Do.M_Any_change(); 
 }
 
 public virtual void M_click(){}
@@ -553,35 +553,35 @@ return R;
 }
 
 public virtual void M_Set_default(AL4.Ref_obj X_Def){
-if(!AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_Default_button)){
-THIS.hard_link.Obj.F_Default_button.Obj.Do.M_Set_font_style(C_String_functions.M_Replace(THIS.hard_link.Obj.F_Default_button.Obj.Do.M_Get_font_style(),"B",""));}
-C_AL4_form.M_Set_form_default_button(THIS.hard_link.Obj.F_Handle,X_Def.Obj.F_Handle);AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Default_button, X_Def.Obj ); if(!AL4.AL4_system.Is_none(X_Def))X_Def.Obj.Do.M_Set_font_style(X_Def.Obj.Do.M_Get_font_style()+"B");
+if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Default_button)){
+((C_Form)THIS.hard_link.Obj).F_Default_button.Obj.Do.M_Set_font_style(C_String_functions.M_Replace(((C_Form)THIS.hard_link.Obj).F_Default_button.Obj.Do.M_Get_font_style(),"B",""));}
+C_AL4_form.M_Set_form_default_button(((C_Form)THIS.hard_link.Obj).F_Handle,X_Def.Obj.F_Handle);AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Default_button, X_Def.Obj ); if(!AL4.AL4_system.Is_none(X_Def))X_Def.Obj.Do.M_Set_font_style(X_Def.Obj.Do.M_Get_font_style()+"B");
 }
 
-public virtual void M_Set_cancel(AL4.Ref_obj X_Canc){AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.write.F_Cancel_button, X_Canc.Obj ); C_AL4_form.M_Set_form_cancel_button(THIS.hard_link.Obj.F_Handle,X_Canc.Obj.F_Handle); 
+public virtual void M_Set_cancel(AL4.Ref_obj X_Canc){AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Cancel_button, X_Canc.Obj ); C_AL4_form.M_Set_form_cancel_button(((C_Form)THIS.hard_link.Obj).F_Handle,X_Canc.Obj.F_Handle); 
 }
 
 public virtual AL4.Ref_obj M_Get_popup_point(){AL4.Ref_obj R=C_Geometry.St_point.New();
- AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.M_Pt(C_AL4_form.M_get_form_popup_point1(THIS.hard_link.Obj.F_Handle,true),C_AL4_form.M_get_form_popup_point1(THIS.hard_link.Obj.F_Handle,false)).Obj ); R.Ref_dec_hard();
+ AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.M_Pt(C_AL4_form.M_get_form_popup_point1(((C_Form)THIS.hard_link.Obj).F_Handle,true),C_AL4_form.M_get_form_popup_point1(((C_Form)THIS.hard_link.Obj).F_Handle,false)).Obj ); R.Ref_dec_hard();
 return R;
 }
 
 public virtual Byte M_mouse_button(){Byte R=0;
 R=0;
-R=C_AL4_form.M_Form_mouse_button(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Form_mouse_button(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual AL4.Ref_obj M_mouse(){AL4.Ref_obj R=C_Geometry.St_point.New();
- AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.M_Pt(C_AL4_form.M_get_mouse_point(THIS.hard_link.Obj.F_Handle,true),C_AL4_form.M_get_mouse_point(THIS.hard_link.Obj.F_Handle,false)).Obj ); R.Ref_dec_hard();
+ AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.M_Pt(C_AL4_form.M_get_mouse_point(((C_Form)THIS.hard_link.Obj).F_Handle,true),C_AL4_form.M_get_mouse_point(((C_Form)THIS.hard_link.Obj).F_Handle,false)).Obj ); R.Ref_dec_hard();
 return R;
 }
 
 public virtual Double M_vertical_wheel(){Double R=0;
 R=0;
-if(C_Mathematics.M_Near(THIS.hard_link.Obj.F_r_vertical_wheel,0))
-R=C_AL4_form.M_Form_vertical_wheel(THIS.hard_link.Obj.F_Handle);
-else{R=THIS.hard_link.Obj.F_r_vertical_wheel;
+if(C_Mathematics.M_Near(((C_Form)THIS.hard_link.Obj).F_r_vertical_wheel,0))
+R=C_AL4_form.M_Form_vertical_wheel(((C_Form)THIS.hard_link.Obj).F_Handle);
+else{R=((C_Form)THIS.hard_link.Obj).F_r_vertical_wheel;
 }
 return R;
 }
@@ -609,35 +609,35 @@ public virtual void M_resize(){}
 
 public virtual void M_value_change(){}
 
-public virtual void M_Notify_value_change(AL4.Ref_obj X_C){AL4.Ref_obj Local_prev_sender = C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, THIS.hard_link.Obj.F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, X_C.Obj );THIS.Do.M_value_change();}finally{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_prev_sender.Obj );}THIS.Do.M_Any_change(); 
+public virtual void M_Notify_value_change(AL4.Ref_obj X_C){AL4.Ref_obj Local_prev_sender = C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, X_C.Obj );THIS.Do.M_value_change();}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}THIS.Do.M_Any_change(); 
 }
 
 public virtual void M_selection_change(){}
 
 public virtual Boolean M_In_any_change(){Boolean R=false;
-R=THIS.hard_link.Obj.F_any_change_handling;
+R=((C_Form)THIS.hard_link.Obj).F_any_change_handling;
 return R;
 }
 
 public virtual void M_Any_change(){Boolean Local_visible =false ;Boolean Local_want_visible =false ;Boolean Local_want_hide =false ;Boolean Local_need_show_disable =false ;Boolean Local_need_adjust_1 =false ;Int64 Local_color_c =0;AL4.Ref_obj Local_c =C_Control.NoneObj_C_Control.hard_link ;try{
-if(THIS.hard_link.Obj.F_suspended_count>0)
-{THIS.hard_link.Obj.write.F_any_change_while_suspended=true;
+if(((C_Form)THIS.hard_link.Obj).F_suspended_count>0)
+{((C_Form)THIS.hard_link.Obj.write).F_any_change_while_suspended=true;
 return;}
-if(THIS.hard_link.Obj.F_in_construct || THIS.hard_link.Obj.F_Handle==0)
+if(((C_Form)THIS.hard_link.Obj).F_in_construct || ((C_Form)THIS.hard_link.Obj).F_Handle==0)
 return;
-if(THIS.hard_link.Obj.F_level_event>1)
-{THIS.hard_link.Obj.write.F_need_any_change=true;
+if(((C_Form)THIS.hard_link.Obj).F_level_event>1)
+{((C_Form)THIS.hard_link.Obj.write).F_need_any_change=true;
 return;}
-if(THIS.hard_link.Obj.F_any_change_handling)
+if(((C_Form)THIS.hard_link.Obj).F_any_change_handling)
 return;
-if(THIS.hard_link.Obj.F_suspended_count==0)
+if(((C_Form)THIS.hard_link.Obj).F_suspended_count==0)
 {THIS.Do.M_Suspend_layout();
 try{Local_need_show_disable=true;
-{String Local_prev_menu =THIS.hard_link.Obj.F_menu_alias ;try
-{THIS.hard_link.Obj.write.F_menu_alias="";
-{Boolean Local_prev_any_change_handling =THIS.hard_link.Obj.F_any_change_handling ;try
-{THIS.hard_link.Obj.write.F_any_change_handling=true;
-for(int Local_count=THIS.hard_link.Obj.F_columns.Count,Local_k=0;Local_k<Local_count;Local_k++){Local_color_c = (Int64)THIS.hard_link.Obj.F_columns.get_int(Local_k);if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();Local_visible=C_AL4_form.M_Get_column_visible(Local_color_c);Local_want_visible=!THIS.Do.M_column_hidden(THIS.hard_link.Obj.F_aliases.get_str(Local_k));
+{String Local_prev_menu =((C_Form)THIS.hard_link.Obj).F_menu_alias ;try
+{((C_Form)THIS.hard_link.Obj.write).F_menu_alias="";
+{Boolean Local_prev_any_change_handling =((C_Form)THIS.hard_link.Obj).F_any_change_handling ;try
+{((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=true;
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_columns.Count,Local_k=0;Local_k<Local_count;Local_k++){Local_color_c = (Int64)((C_Form)THIS.hard_link.Obj).F_columns.get_int(Local_k);if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();Local_visible=C_AL4_form.M_Get_column_visible(Local_color_c);Local_want_visible=!THIS.Do.M_column_hidden(((C_Form)THIS.hard_link.Obj).F_aliases.get_str(Local_k));
 if(C_AL4_form.M_Get_column_layout(Local_color_c)==0)
 if(Local_want_visible)
 if(Local_need_show_disable)
@@ -645,30 +645,30 @@ Local_need_show_disable=false;else
 Local_want_visible=false;if(Local_visible!=Local_want_visible)
 {C_AL4_form.M_Set_column_visible(Local_color_c,Local_want_visible);
 Local_need_adjust_1=Local_need_adjust_1||!(Local_visible==Local_want_visible);}}
-for(int Local_count=THIS.hard_link.Obj.F_grayable.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, THIS.hard_link.Obj.F_grayable.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, THIS.hard_link.Obj.F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_c.Obj );Local_c.Obj.Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_prev_sender.Obj );}}}
-for(int Local_count=THIS.hard_link.Obj.F_can_hide.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, THIS.hard_link.Obj.F_can_hide.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, THIS.hard_link.Obj.F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_c.Obj );Local_want_hide=false;Local_c.Obj.Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_prev_sender.Obj );}}}
-C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Handle);}
-finally{THIS.hard_link.Obj.write.F_any_change_handling=Local_prev_any_change_handling ;}
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_grayable.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_grayable.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_c.Obj.Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_can_hide.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_can_hide.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_want_hide=false;Local_c.Obj.Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);}
+finally{((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=Local_prev_any_change_handling ;}
 }}
-finally{THIS.hard_link.Obj.write.F_menu_alias=Local_prev_menu ;}
+finally{((C_Form)THIS.hard_link.Obj.write).F_menu_alias=Local_prev_menu ;}
 }
 if(Local_need_adjust_1)
-{Boolean Local_prev_adjust_horizontal_c_2 =THIS.hard_link.Obj.F_adjust_horizontal_controls ;try
-{THIS.hard_link.Obj.write.F_adjust_horizontal_controls=true;
-C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Handle);}
-finally{THIS.hard_link.Obj.write.F_adjust_horizontal_controls=Local_prev_adjust_horizontal_c_2 ;}
+{Boolean Local_prev_adjust_horizontal_c_2 =((C_Form)THIS.hard_link.Obj).F_adjust_horizontal_controls ;try
+{((C_Form)THIS.hard_link.Obj.write).F_adjust_horizontal_controls=true;
+C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);}
+finally{((C_Form)THIS.hard_link.Obj.write).F_adjust_horizontal_controls=Local_prev_adjust_horizontal_c_2 ;}
 }
 }finally{THIS.Do.M_resume_layout();}
 return;
 }
 Local_need_show_disable=true;
-{String Local_prev_menu_3 =THIS.hard_link.Obj.F_menu_alias ;try
-{THIS.hard_link.Obj.write.F_menu_alias="";
-{Boolean Local_prev_any_change_handling_4 =THIS.hard_link.Obj.F_any_change_handling ;try
-{THIS.hard_link.Obj.write.F_any_change_handling=true;
-for(int Local_count=THIS.hard_link.Obj.F_columns.Count,Local_k=0;Local_k<Local_count;Local_k++){Local_color_c = (Int64)THIS.hard_link.Obj.F_columns.get_int(Local_k);if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();Local_visible=C_AL4_form.M_Get_column_visible(Local_color_c);Local_want_visible=!THIS.Do.M_column_hidden(THIS.hard_link.Obj.F_aliases.get_str(Local_k));
+{String Local_prev_menu_3 =((C_Form)THIS.hard_link.Obj).F_menu_alias ;try
+{((C_Form)THIS.hard_link.Obj.write).F_menu_alias="";
+{Boolean Local_prev_any_change_handling_4 =((C_Form)THIS.hard_link.Obj).F_any_change_handling ;try
+{((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=true;
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_columns.Count,Local_k=0;Local_k<Local_count;Local_k++){Local_color_c = (Int64)((C_Form)THIS.hard_link.Obj).F_columns.get_int(Local_k);if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();Local_visible=C_AL4_form.M_Get_column_visible(Local_color_c);Local_want_visible=!THIS.Do.M_column_hidden(((C_Form)THIS.hard_link.Obj).F_aliases.get_str(Local_k));
 if(C_AL4_form.M_Get_column_layout(Local_color_c)==0)
 if(Local_want_visible)
 if(Local_need_show_disable)
@@ -676,27 +676,27 @@ Local_need_show_disable=false;else
 Local_want_visible=false;if(Local_visible!=Local_want_visible)
 {C_AL4_form.M_Set_column_visible(Local_color_c,Local_want_visible);
 Local_need_adjust_1=Local_need_adjust_1||!(Local_visible==Local_want_visible);}}
-for(int Local_count=THIS.hard_link.Obj.F_grayable.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, THIS.hard_link.Obj.F_grayable.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, THIS.hard_link.Obj.F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_c.Obj );Local_c.Obj.Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_prev_sender.Obj );}}}
-for(int Local_count=THIS.hard_link.Obj.F_can_hide.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, THIS.hard_link.Obj.F_can_hide.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, THIS.hard_link.Obj.F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_c.Obj );Local_want_hide=false;Local_c.Obj.Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_prev_sender.Obj );}}}
-C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Handle);}
-finally{THIS.hard_link.Obj.write.F_any_change_handling=Local_prev_any_change_handling_4 ;}
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_grayable.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_grayable.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_c.Obj.Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+for(int Local_count=((C_Form)THIS.hard_link.Obj).F_can_hide.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_can_hide.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_want_hide=false;Local_c.Obj.Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);}
+finally{((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=Local_prev_any_change_handling_4 ;}
 }}
-finally{THIS.hard_link.Obj.write.F_menu_alias=Local_prev_menu_3 ;}
+finally{((C_Form)THIS.hard_link.Obj.write).F_menu_alias=Local_prev_menu_3 ;}
 }
 if(Local_need_adjust_1)
-{Boolean Local_prev_adjust_horizontal_c_1 =THIS.hard_link.Obj.F_adjust_horizontal_controls ;try
-{THIS.hard_link.Obj.write.F_adjust_horizontal_controls=true;
-C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Handle);}
-finally{THIS.hard_link.Obj.write.F_adjust_horizontal_controls=Local_prev_adjust_horizontal_c_1 ;}
+{Boolean Local_prev_adjust_horizontal_c_1 =((C_Form)THIS.hard_link.Obj).F_adjust_horizontal_controls ;try
+{((C_Form)THIS.hard_link.Obj.write).F_adjust_horizontal_controls=true;
+C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);}
+finally{((C_Form)THIS.hard_link.Obj.write).F_adjust_horizontal_controls=Local_prev_adjust_horizontal_c_1 ;}
 }
 }finally{Local_c.Ref_dec_hard();}
 }
 
-public virtual void M_do_suspend_layout(){THIS.hard_link.Obj.write.F_suspended_count=THIS.hard_link.Obj.F_suspended_count+1;
-if(THIS.hard_link.Obj.F_suspended_count==1){
-C_AL4_form.M_Form_suspend_layout(THIS.hard_link.Obj.F_Handle);
+public virtual void M_do_suspend_layout(){((C_Form)THIS.hard_link.Obj.write).F_suspended_count=((C_Form)THIS.hard_link.Obj).F_suspended_count+1;
+if(((C_Form)THIS.hard_link.Obj).F_suspended_count==1){
+C_AL4_form.M_Form_suspend_layout(((C_Form)THIS.hard_link.Obj).F_Handle);
 }
 }
 
@@ -706,19 +706,19 @@ public virtual void M_Suspend_layout(){THIS.Do.M_do_suspend_layout();
 public virtual void M_resume_layout(){THIS.Do.M_do_resume_layout();
 }
 
-public virtual void M_do_resume_layout(){THIS.hard_link.Obj.write.F_suspended_count=THIS.hard_link.Obj.F_suspended_count-1;
-if(THIS.hard_link.Obj.F_suspended_count==0)
-{C_AL4_form.M_Form_resume_layout(THIS.hard_link.Obj.F_Handle);
-if(THIS.hard_link.Obj.F_any_change_while_suspended)
-{THIS.hard_link.Obj.write.F_any_change_while_suspended=false;
-Int64 Local_prev_suspended_count =THIS.hard_link.Obj.F_suspended_count ;try
-{THIS.hard_link.Obj.write.F_suspended_count=-1;
-C_AL4_form.M_Form_suspend_layout(THIS.hard_link.Obj.F_Handle);
+public virtual void M_do_resume_layout(){((C_Form)THIS.hard_link.Obj.write).F_suspended_count=((C_Form)THIS.hard_link.Obj).F_suspended_count-1;
+if(((C_Form)THIS.hard_link.Obj).F_suspended_count==0)
+{C_AL4_form.M_Form_resume_layout(((C_Form)THIS.hard_link.Obj).F_Handle);
+if(((C_Form)THIS.hard_link.Obj).F_any_change_while_suspended)
+{((C_Form)THIS.hard_link.Obj.write).F_any_change_while_suspended=false;
+Int64 Local_prev_suspended_count =((C_Form)THIS.hard_link.Obj).F_suspended_count ;try
+{((C_Form)THIS.hard_link.Obj.write).F_suspended_count=-1;
+C_AL4_form.M_Form_suspend_layout(((C_Form)THIS.hard_link.Obj).F_Handle);
 THIS.Do.M_Any_change();
-C_AL4_form.M_Form_resume_layout(THIS.hard_link.Obj.F_Handle);
+C_AL4_form.M_Form_resume_layout(((C_Form)THIS.hard_link.Obj).F_Handle);
 }
-finally{THIS.hard_link.Obj.write.F_suspended_count=Local_prev_suspended_count ;}
-C_AL4_form.M_Adjust_columns(THIS.hard_link.Obj.F_Handle);
+finally{((C_Form)THIS.hard_link.Obj.write).F_suspended_count=Local_prev_suspended_count ;}
+C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);
 }
 }
 }
@@ -735,56 +735,56 @@ return R;
 public virtual void M_scrolled(){}
 
 public virtual AL4.Ref_obj M_Long_operation(){AL4.Ref_obj R=C_Long_operation.NoneObj_C_Long_operation.hard_link;
-if(AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_Screen_.Obj.F_long_operation_internal)){
-AL4.AL4_object.Object_assign_hard(ref THIS.hard_link.Obj.F_Screen_.Obj.write.F_long_operation_internal, C_AL4_form.M_do_long_operation(THIS.hard_link,THIS.hard_link.Obj.F_Screen_.Obj.F_long_operation_internal).Obj ); THIS.hard_link.Obj.F_Screen_.Obj.F_long_operation_internal.Ref_dec_hard();}
-AL4.AL4_object.Object_assign_hard(ref R, THIS.hard_link.Obj.F_Screen_.Obj.F_long_operation_internal.Obj );
+if(AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal)){
+AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_long_operation_internal, C_AL4_form.M_do_long_operation(THIS.hard_link,((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal).Obj ); ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal.Ref_dec_hard();}
+AL4.AL4_object.Object_assign_hard(ref R, ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal.Obj );
 return R;
 }
 
 public virtual void M_operation_started(Byte X_Kind,AL4.Ref_obj X_Sender){String Local_replace ="" ;Int64 Local_i =0;AL4.Ref_obj Local_for =C_Form.St_event_q.New();try{
-Local_replace=AL4.AL4_system.Single_symbol(THIS.hard_link.Obj.F_how_to_handle,X_Kind);
+Local_replace=AL4.AL4_system.Single_symbol(((C_Form)THIS.hard_link.Obj).F_how_to_handle,X_Kind);
 if(Local_replace.Length<=0 || "ik".IndexOf(Local_replace)<0)
-{if(THIS.hard_link.Obj.F_level_event>0)
-{Int64 Local_count=THIS.hard_link.Obj.F_handling_events.Count;
+{if(((C_Form)THIS.hard_link.Obj).F_level_event>0)
+{Int64 Local_count=((C_Form)THIS.hard_link.Obj).F_handling_events.Count;
 for(Local_i=0;Local_i<Local_count;Local_i++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-if(THIS.hard_link.Obj.F_handling_events.get_obj((int)Local_i).Obj.f_Kind_e==X_Kind && THIS.hard_link.Obj.F_handling_events.get_obj((int)Local_i).Obj.f_Sender_.Obj == X_Sender.Obj)
+if(((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Kind_e==X_Kind && ((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Sender_.Obj == X_Sender.Obj)
 return;}
-for(Local_i=THIS.hard_link.Obj.F_queue_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-if(THIS.hard_link.Obj.F_queue_events.get_obj((int)Local_i).Obj.f_Kind_e==X_Kind && THIS.hard_link.Obj.F_queue_events.get_obj((int)Local_i).Obj.f_Sender_.Obj == X_Sender.Obj)
+for(Local_i=((C_Form)THIS.hard_link.Obj).F_queue_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+if(((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj.f_Kind_e==X_Kind && ((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj.f_Sender_.Obj == X_Sender.Obj)
 {if(Local_replace.Equals("s"))
 return;
-THIS.hard_link.Obj.write.F_queue_events.Del_struc((int)Local_i);}}
+((C_Form)THIS.hard_link.Obj.write).F_queue_events.Del_struc((int)Local_i);}}
 AL4.AL4_object.Object_assign_hard(ref Local_for, C_Form.St_event_q.New().Obj );for(;;){Local_for.Obj.write.f_Kind_e = X_Kind;
 AL4.AL4_object.Object_assign_weak(ref Local_for.Obj.write.f_Sender_, X_Sender.Obj );break;}
-THIS.hard_link.Obj.write.F_queue_events.Add(((AL4.Structure_any)(object)Local_for.Obj).Clone());
+((C_Form)THIS.hard_link.Obj.write).F_queue_events.Add(((AL4.Structure_any)(object)Local_for.Obj).Clone());
 return;}}
-THIS.hard_link.Obj.write.F_level_event=THIS.hard_link.Obj.F_level_event+2;
-THIS.hard_link.Obj.write.F_stack_senders.Add(THIS.hard_link.Obj.F_sender_);
-THIS.hard_link.Obj.write.F_stack_kinds.Add(THIS.hard_link.Obj.F_Current_event);
-THIS.hard_link.Obj.write.F_Current_event=X_Kind;
-AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, AL4.AL4_system.As_obj(X_Sender,C_Control.NoneObj_C_Control.hard_link).Obj );
-if(!THIS.hard_link.Obj.F_Can_stop_long_operation)
+((C_Form)THIS.hard_link.Obj.write).F_level_event=((C_Form)THIS.hard_link.Obj).F_level_event+2;
+((C_Form)THIS.hard_link.Obj.write).F_stack_senders.Add(((C_Form)THIS.hard_link.Obj).F_sender_);
+((C_Form)THIS.hard_link.Obj.write).F_stack_kinds.Add(((C_Form)THIS.hard_link.Obj).F_Current_event);
+((C_Form)THIS.hard_link.Obj.write).F_Current_event=X_Kind;
+AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, AL4.AL4_system.As_obj(X_Sender,C_Control.NoneObj_C_Control.hard_link).Obj );
+if(!((C_Form)THIS.hard_link.Obj).F_Can_stop_long_operation)
 {C_Screen.M_Last_time_set();
 return;}
-if(THIS.hard_link.Obj.F_In_long_operation<=0 || THIS.hard_link.Obj.F_Screen_.Obj.F_Form_operation_.Obj != THIS.hard_link.Obj)
-{if(AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_Screen_.Obj.F_Form_operation_))
-{if(THIS.hard_link.Obj.F_In_long_operation==0)
-{THIS.hard_link.Obj.write.F_Alias_current_event=THIS.Do.M_sender().Obj.F_Alias;
+if(((C_Form)THIS.hard_link.Obj).F_In_long_operation<=0 || ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Form_operation_.Obj != THIS.hard_link.Obj)
+{if(AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Form_operation_))
+{if(((C_Form)THIS.hard_link.Obj).F_In_long_operation==0)
+{((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=THIS.Do.M_sender().Obj.F_Alias;
 if("".Equals(THIS.Do.M_sender().Obj.F_Alias))
-THIS.hard_link.Obj.write.F_Alias_current_event=THIS.hard_link.Obj.F_menu_alias;}
-AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.F_Screen_.Obj.write.F_Form_operation_, THIS.hard_link.Obj );}}
-THIS.hard_link.Obj.write.F_In_long_operation=THIS.hard_link.Obj.F_In_long_operation+1;
+((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=((C_Form)THIS.hard_link.Obj).F_menu_alias;}
+AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_Form_operation_, THIS.hard_link.Obj );}}
+((C_Form)THIS.hard_link.Obj.write).F_In_long_operation=((C_Form)THIS.hard_link.Obj).F_In_long_operation+1;
 C_Screen.M_Last_time_set();
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;return;}
 finally{Local_for.Discard_struct();}
 }
 
 public virtual void M_operation_ended(Byte X_Kind){Int64 Local_i =0;try{
-for(Local_i=THIS.hard_link.Obj.F_queue_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-THIS.hard_link.Obj.write.F_handling_events.Add(((AL4.Structure_any)(object)((AL4.Structure_any)(object)THIS.hard_link.Obj.F_queue_events.get_obj((int)Local_i).Obj).Clone().Obj).Clone());}
-THIS.hard_link.Obj.write.F_queue_events.Clear();
-for(Local_i=THIS.hard_link.Obj.F_handling_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, THIS.hard_link.Obj.F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, AL4.AL4_system.As_obj(THIS.hard_link.Obj.F_handling_events.get_obj((int)Local_i).Obj.f_Sender_,C_Control.NoneObj_C_Control.hard_link).Obj );switch(THIS.hard_link.Obj.F_handling_events.get_obj((int)Local_i).Obj.f_Kind_e){case 0:THIS.Do.M_click();break;
+for(Local_i=((C_Form)THIS.hard_link.Obj).F_queue_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+((C_Form)THIS.hard_link.Obj.write).F_handling_events.Add(((AL4.Structure_any)(object)((AL4.Structure_any)(object)((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj).Clone().Obj).Clone());}
+((C_Form)THIS.hard_link.Obj.write).F_queue_events.Clear();
+for(Local_i=((C_Form)THIS.hard_link.Obj).F_handling_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, AL4.AL4_system.As_obj(((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Sender_,C_Control.NoneObj_C_Control.hard_link).Obj );switch(((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Kind_e){case 0:THIS.Do.M_click();break;
 case 3:THIS.Do.M_activated();break;
 case 5:THIS.Do.M_value_change();break;
 case 6:THIS.Do.M_selection_change();break;
@@ -797,44 +797,44 @@ case 12:THIS.Do.M_mouse_up();break;
 case 13:THIS.Do.M_mouse_double_click();break;
 case 18:THIS.Do.M_timer();break;
 case 20:THIS.Do.M_menu_item();break;
-}}finally{AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, Local_prev_sender.Obj );}	}
-THIS.hard_link.Obj.F_handling_events.Del_struc((int)Local_i);}
-THIS.hard_link.Obj.write.F_level_event=THIS.hard_link.Obj.F_level_event-2;
-if(THIS.hard_link.Obj.F_level_event<0)
-THIS.hard_link.Obj.write.F_level_event=0;
-if(THIS.hard_link.Obj.F_need_any_change)
-{THIS.hard_link.Obj.write.F_need_any_change=false;
+}}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}	}
+((C_Form)THIS.hard_link.Obj).F_handling_events.Del_struc((int)Local_i);}
+((C_Form)THIS.hard_link.Obj.write).F_level_event=((C_Form)THIS.hard_link.Obj).F_level_event-2;
+if(((C_Form)THIS.hard_link.Obj).F_level_event<0)
+((C_Form)THIS.hard_link.Obj.write).F_level_event=0;
+if(((C_Form)THIS.hard_link.Obj).F_need_any_change)
+{((C_Form)THIS.hard_link.Obj.write).F_need_any_change=false;
 C_AL4_form.M_Call_any_change(THIS.hard_link);}
-AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_sender_, THIS.hard_link.Obj.F_stack_senders.get_obj(THIS.hard_link.Obj.F_stack_senders.Count-1).Obj );
-THIS.hard_link.Obj.write.F_stack_senders.Delete(THIS.hard_link.Obj.F_stack_senders.Count-1);
-THIS.hard_link.Obj.write.F_Current_event=THIS.hard_link.Obj.F_stack_kinds.get_byte(THIS.hard_link.Obj.F_stack_kinds.Count-1);
-THIS.hard_link.Obj.write.F_stack_kinds.Delete(THIS.hard_link.Obj.F_stack_kinds.Count-1);
-if(!THIS.hard_link.Obj.F_Can_stop_long_operation)
+AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, ((C_Form)THIS.hard_link.Obj).F_stack_senders.get_obj(((C_Form)THIS.hard_link.Obj).F_stack_senders.Count-1).Obj );
+((C_Form)THIS.hard_link.Obj.write).F_stack_senders.Delete(((C_Form)THIS.hard_link.Obj).F_stack_senders.Count-1);
+((C_Form)THIS.hard_link.Obj.write).F_Current_event=((C_Form)THIS.hard_link.Obj).F_stack_kinds.get_byte(((C_Form)THIS.hard_link.Obj).F_stack_kinds.Count-1);
+((C_Form)THIS.hard_link.Obj.write).F_stack_kinds.Delete(((C_Form)THIS.hard_link.Obj).F_stack_kinds.Count-1);
+if(!((C_Form)THIS.hard_link.Obj).F_Can_stop_long_operation)
 return;
-THIS.hard_link.Obj.write.F_In_long_operation=THIS.hard_link.Obj.F_In_long_operation-1;
-if(THIS.hard_link.Obj.F_In_long_operation==0)
-{if(!AL4.AL4_system.Is_none(THIS.hard_link.Obj.F_Screen_.Obj.F_long_operation_internal))
-THIS.hard_link.Obj.F_Screen_.Obj.F_long_operation_internal.Obj.Do.M_Indicate(false);
-if(THIS.hard_link.Obj.F_Screen_.Obj.F_Form_operation_.Obj == THIS.hard_link.Obj)
-AL4.AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.F_Screen_.Obj.write.F_Form_operation_, C_Form.NoneObj_C_Form.hard_link.Obj );
-C_AL4_form.M_Set_form_enabled(THIS.hard_link.Obj.F_Handle,true);}
+((C_Form)THIS.hard_link.Obj.write).F_In_long_operation=((C_Form)THIS.hard_link.Obj).F_In_long_operation-1;
+if(((C_Form)THIS.hard_link.Obj).F_In_long_operation==0)
+{if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal))
+((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal.Obj.Do.M_Indicate(false);
+if(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Form_operation_.Obj == THIS.hard_link.Obj)
+AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_Form_operation_, C_Form.NoneObj_C_Form.hard_link.Obj );
+C_AL4_form.M_Set_form_enabled(((C_Form)THIS.hard_link.Obj).F_Handle,true);}
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;}
 }
 
 public virtual void M_timer_deactivated(AL4.Ref_obj X_T){
-if(THIS.hard_link.Obj.F_Current_event==18){
-THIS.hard_link.Obj.write.F_level_event=THIS.hard_link.Obj.F_level_event+AL4.AL4_system.Safe_rest(THIS.hard_link.Obj.F_level_event,2)-1;}
+if(((C_Form)THIS.hard_link.Obj).F_Current_event==18){
+((C_Form)THIS.hard_link.Obj.write).F_level_event=((C_Form)THIS.hard_link.Obj).F_level_event+AL4.AL4_system.Safe_rest(((C_Form)THIS.hard_link.Obj).F_level_event,2)-1;}
 }
 
 public virtual void M_enable(Boolean X_E){
-C_AL4_form.M_Set_form_enabled(THIS.hard_link.Obj.F_Handle,X_E);
+C_AL4_form.M_Set_form_enabled(((C_Form)THIS.hard_link.Obj).F_Handle,X_E);
 }
 
 public virtual void M_Save_bounds(String X_App,String X_Section,String X_What){String Local_what ="";AL4.Ref_obj Local_c = C_Config.NoneObj_C_Config.hard_link;try{
 if(THIS.Do.M_State()==1)
 return;
 if("A".Length<=0 || X_What.IndexOf("A")<0)
-{if(THIS.hard_link.Obj.F_in_construct || !THIS.hard_link.Obj.F_loaded_bounds || !THIS.Do.M_Visible())
+{if(((C_Form)THIS.hard_link.Obj).F_in_construct || !((C_Form)THIS.hard_link.Obj).F_loaded_bounds || !THIS.Do.M_Visible())
 {return;}
 }
 Local_what=C_String_functions.M_Upper(X_What);
@@ -885,17 +885,17 @@ THIS.Do.M_Set_height(Local_c.Obj.Do.M_Real("Height"));}
 if("L".Length>0 && Local_used_what.IndexOf("L")>=0 && Local_c.Obj.Do.M_Present("Left") && "T".Length>0 && Local_used_what.IndexOf("T")>=0 && Local_c.Obj.Do.M_Present("Top"))
 {THIS.Do.M_Set_position(Local_c.Obj.Do.M_Real("Left"),Local_c.Obj.Do.M_Real("Top"),0);}
 }
-THIS.hard_link.Obj.write.F_loaded_bounds=true;
+((C_Form)THIS.hard_link.Obj.write).F_loaded_bounds=true;
 }finally{Local_c.Ref_dec_hard();}
 }
 
 public virtual Byte M_State(){Byte R=0;
-R=C_AL4_form.M_Get_form_state(THIS.hard_link.Obj.F_Handle);
+R=C_AL4_form.M_Get_form_state(((C_Form)THIS.hard_link.Obj).F_Handle);
 return R;
 }
 
 public virtual void M_Set_state(Byte X_Value){
-C_AL4_form.M_Set_form_state(THIS.hard_link.Obj.F_Handle,X_Value);
+C_AL4_form.M_Set_form_state(((C_Form)THIS.hard_link.Obj).F_Handle,X_Value);
 }
 
 public virtual void M_ready(String X_Result_to_set){}
@@ -911,14 +911,14 @@ return R;
 }
 
 public virtual void M_Invalidate(){
-C_AL4_form.M_Invalidate_form(THIS.hard_link.Obj.F_Handle);
+C_AL4_form.M_Invalidate_form(((C_Form)THIS.hard_link.Obj).F_Handle);
 
 }
 
 public virtual void M_decorate_ask_message_dialog(AL4.Ref_obj X_d){}
 
 public virtual Boolean M_Is_main_form(){Boolean R=false;
-R=THIS.hard_link.Obj.F_Screen_.Obj.F_Main_form_.Obj==THIS.hard_link.Obj;
+R=((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Main_form_.Obj==THIS.hard_link.Obj;
 return R;
 }
 

@@ -45,7 +45,7 @@ namespace EvviTor
            {
            try
            {
-           if (THIS.hard_link.Obj.F_Screen_.Obj.F_Main_form_.Obj == THIS.hard_link.Obj) base.M_Show();
+           if (((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj.F_Main_form_.Obj == THIS.hard_link.Obj) base.M_Show();
            }
            catch (TooDeepRecursionException x)
            {
@@ -63,9 +63,9 @@ namespace EvviTor
         {
            Ref_obj R = C_Form.NoneObj_C_Form.hard_link;
            Int64 i = 0;
-		AL4_object.Object_assign_hard(ref R, THIS.hard_link.Obj.F_parent_form_.Obj);
+		AL4_object.Object_assign_hard(ref R, ((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj);
 		{
-                         Int64 C_for_start_59 = 0; Int64 C_for_end_59 = THIS.hard_link.Obj.F_Screen_.Obj.F_All_forms.Count + 1; 
+                         Int64 C_for_start_59 = 0; Int64 C_for_end_59 = ((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj.F_All_forms.Count + 1; 
 		for (i = C_for_start_59; i < C_for_end_59; i++)
 		{
                           if (--AL4_system.global_activity_counter < 0) AL4_system.check_long_operation(); 
@@ -87,11 +87,11 @@ namespace EvviTor
            Ref_obj self_rct = C_Geometry.St_rect.New();
            try
            {
-           if (THIS.hard_link.Obj.F_Handle == 0 || X_Parent.Obj.F_Closed) { return R; }
-           THIS.hard_link.Obj.write.F_Ready = false;
-           THIS.hard_link.Obj.write.F_Answer = "";
-           AL4_object.Object_assign_weak(ref THIS.hard_link.Obj.write.F_parent_form_, X_Parent.Obj);
-           THIS.hard_link.Obj.write.F_is_closed = false;
+           if (((C_Dialog)THIS.hard_link.Obj).F_Handle == 0 || X_Parent.Obj.F_Closed) { return R; }
+           ((C_Dialog)THIS.hard_link.Obj.write).F_Ready = false;
+           ((C_Dialog)THIS.hard_link.Obj.write).F_Answer = "";
+           AL4_object.Object_assign_weak(ref ((C_Dialog)THIS.hard_link.Obj.write).F_parent_form_, X_Parent.Obj);
+           ((C_Dialog)THIS.hard_link.Obj.write).F_is_closed = false;
            if (! AL4_system.Is_none(X_Parent.Obj.F_current_modal_dialog_) && X_Parent.Obj.F_current_modal_dialog_.Obj != THIS.hard_link.Obj) 
             AL4_system.As_obj(X_Parent.Obj.F_current_modal_dialog_, C_Dialog.NoneObj_C_Dialog.hard_link).Obj.Do.M_ready("");
            Ref_obj tmp_3_modal = C_Form.NoneObj_C_Form.hard_link;
@@ -99,7 +99,7 @@ namespace EvviTor
            try
            {
            AL4_object.Object_assign_weak(ref X_Parent.Obj.write.F_current_modal_dialog_, THIS.hard_link.Obj);
-           if (THIS.hard_link.Obj.F_Center)
+           if (((C_Dialog)THIS.hard_link.Obj).F_Center)
            {
            AL4_object.Object_assign_hard(ref parent_rct, X_Parent.Obj.Do.M_Bounds().Obj);
            parent_rct.Ref_dec_hard();
@@ -117,17 +117,17 @@ namespace EvviTor
            AL4_object.Object_assign_hard(ref sender_, X_Parent.Obj.F_sender_.Obj);
            try
            {
-           Int64 s_count = THIS.hard_link.Obj.F_suspended_count;
+           Int64 s_count = ((C_Dialog)THIS.hard_link.Obj).F_suspended_count;
            try
            {
-           THIS.hard_link.Obj.write.F_suspended_count = 0;
+           ((C_Dialog)THIS.hard_link.Obj.write).F_suspended_count = 0;
            THIS.Do.M_Any_change();
            C_AL4_form.M_Show_form_modal(THIS.hard_link, X_Parent);
-           R = THIS.hard_link.Obj.F_Answer;
+           R = ((C_Dialog)THIS.hard_link.Obj).F_Answer;
            }
            finally
            {
-           THIS.hard_link.Obj.write.F_suspended_count = s_count;
+           ((C_Dialog)THIS.hard_link.Obj.write).F_suspended_count = s_count;
            }
            }
            finally
@@ -163,16 +163,16 @@ namespace EvviTor
            {
            try
            {
-           if (THIS.hard_link.Obj.F_Ready) { return; }
-           THIS.hard_link.Obj.write.F_Answer = X_Result_to_set;
-           THIS.hard_link.Obj.write.F_Ready = true;
-           if (THIS.hard_link.Obj.F_parent_form_.Obj.F_current_modal_dialog_.Obj == THIS.hard_link.Obj) AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.F_parent_form_.Obj.write).F_current_modal_dialog_, C_Form.NoneObj_C_Form.hard_link.Obj);
+           if (((C_Dialog)THIS.hard_link.Obj).F_Ready) { return; }
+           ((C_Dialog)THIS.hard_link.Obj.write).F_Answer = X_Result_to_set;
+           ((C_Dialog)THIS.hard_link.Obj.write).F_Ready = true;
+           if (((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj.F_current_modal_dialog_.Obj == THIS.hard_link.Obj) AL4_object.Object_assign_weak(ref ((C_Form)((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj.write).F_current_modal_dialog_, C_Form.NoneObj_C_Form.hard_link.Obj);
            THIS.Do.M_Long_operation().Obj.Do.M_Hide();
-           C_AL4_form.M_Set_modal_result(THIS.hard_link.Obj.F_Handle, THIS.hard_link.Obj.F_Answer);
-           if (THIS.hard_link.Obj.F_Screen_.Obj.F_Main_form_.Obj == THIS.hard_link.Obj) 
+           C_AL4_form.M_Set_modal_result(((C_Dialog)THIS.hard_link.Obj).F_Handle, ((C_Dialog)THIS.hard_link.Obj).F_Answer);
+           if (((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj.F_Main_form_.Obj == THIS.hard_link.Obj) 
             {
-              C_AL4_form.M_Form_close(THIS.hard_link.Obj.F_Handle);
-              THIS.hard_link.Obj.write.F_Closed = true;
+              C_AL4_form.M_Form_close(((C_Dialog)THIS.hard_link.Obj).F_Handle);
+              ((C_Dialog)THIS.hard_link.Obj.write).F_Closed = true;
             }
            }
            catch (TooDeepRecursionException x)
@@ -195,7 +195,7 @@ namespace EvviTor
            {
            try
            {
-           THIS.Do.M_ready(THIS.hard_link.Obj.F_Answer);
+           THIS.Do.M_ready(((C_Dialog)THIS.hard_link.Obj).F_Answer);
            base.M_closed();
            }
            catch (TooDeepRecursionException x)
@@ -218,7 +218,7 @@ namespace EvviTor
            {
            try
            {
-           THIS.Do.M_ready(THIS.hard_link.Obj.F_Answer);
+           THIS.Do.M_ready(((C_Dialog)THIS.hard_link.Obj).F_Answer);
            base.M_Hide();
            }
            catch (TooDeepRecursionException x)
