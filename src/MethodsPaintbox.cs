@@ -40,7 +40,7 @@ public override void M_create_control()
             X_scroll = X_scroll + "F";
         wnd = 0;
         ((C_Paintbox)THIS.hard_link.Obj.write).F_Handle = 0;
-        wnd = ((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj.F_Handle;
+        wnd = ((C_Form)((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj).F_Handle;
         ((C_Paintbox)THIS.hard_link.Obj.write).F_Handle = C_AL4_drawing.M_do_Create_paint_box(wnd, THIS.hard_link, ("V".Length > 0) && (!(X_scroll.IndexOf("V") < 0)), ("H".Length > 0) && (!(X_scroll.IndexOf("H") < 0)), ("F".Length > 0) && (!(X_scroll.IndexOf("F") < 0)), true);
         if("Android".Length > 0)
         {
@@ -342,19 +342,19 @@ public virtual void M_before_paint()
         }
         if(!AL4.AL4_system.Is_none(((C_Paintbox)THIS.hard_link.Obj).F_buffer))
         {
-            if(((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Width < C_AL4_form.M_Points(THIS.Do.M_Width()) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Width > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(THIS.Do.M_Width()) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_w), 100) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Height < C_AL4_form.M_Points(THIS.Do.M_Height()) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Height > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(THIS.Do.M_Height()) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_h), 100))
+            if(((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Width < C_AL4_form.M_Points(THIS.Do.M_Width()) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Width > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(THIS.Do.M_Width()) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_w), 100) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Height < C_AL4_form.M_Points(THIS.Do.M_Height()) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Height > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(THIS.Do.M_Height()) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_h), 100))
                 AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj.write).F_buffer, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
         }
         visibwidth = THIS.Do.M_Visible_size("H");
         visibheight = THIS.Do.M_Visible_size("V");
         if(!AL4.AL4_system.Is_none(((C_Paintbox)THIS.hard_link.Obj).F_buffer))
         {
-            if(((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Width != C_AL4_form.M_Points(visibwidth) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Height != C_AL4_form.M_Points(visibheight))
+            if(((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Width != C_AL4_form.M_Points(visibwidth) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Height != C_AL4_form.M_Points(visibheight))
             {
                 visibwidth = THIS.Do.M_Visible_size("H");
                 visibheight = THIS.Do.M_Visible_size("V");
             }
-            if(((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Width < C_AL4_form.M_Points(visibwidth) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Width > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(visibwidth) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_w), 100) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Height < C_AL4_form.M_Points(visibheight) || ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Height > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(visibheight) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_h), 100))
+            if(((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Width < C_AL4_form.M_Points(visibwidth) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Width > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(visibwidth) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_w), 100) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Height < C_AL4_form.M_Points(visibheight) || ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Height > AL4.AL4_system.Safe_div_int(C_AL4_form.M_Points(visibheight) * (100 + ((C_Paintbox)THIS.hard_link.Obj).F_Buffer_oversize_h), 100))
                 AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj.write).F_buffer, C_Bitmap.NoneObj_C_Bitmap.hard_link.Obj);
         }
         if(AL4.AL4_system.Is_none(((C_Paintbox)THIS.hard_link.Obj).F_buffer))
@@ -373,32 +373,32 @@ public virtual void M_before_paint()
             ((C_Geometry.St_rect)((C_Paintbox)THIS.hard_link.Obj).F_invalid_rect.Obj.write).f_Height = ((C_Geometry.St_rect)Y_in.Obj).f_Height;
         }
         else
-            if(((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj.Do.M_paint_skip())
+            if(((C_Form)((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj).Do.M_paint_skip())
             ((C_Paintbox)THIS.hard_link.Obj.write).F_need_repaint = false;
-        AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj.write).F_Canvas, ((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.Do.M_Canvas().Obj);
+        AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj.write).F_Canvas, ((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).Do.M_Canvas().Obj);
         ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Ref_dec_hard();
         if(((C_Paintbox)THIS.hard_link.Obj).F_need_repaint)
         {
             if(((C_Paintbox)THIS.hard_link.Obj).F_Custom_background)
             {
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Background = ((C_Paintbox)THIS.hard_link.Obj).F_Background;
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Erase();
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background = ((C_Paintbox)THIS.hard_link.Obj).F_Background;
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Erase();
                 X_no_canvas = true;
             }
             else
-                if(((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors)
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Background = ((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_background;
+                if(((C_Form)((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors)
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background = ((C_Form)((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_background;
             else
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Background = C_AL4_drawing.M_Get_system_color(4);
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background = C_AL4_drawing.M_Get_system_color(4);
             if(!X_no_canvas)
             {
                 if(X_rebuffered && C_AL4_drawing.M_Need_erase_paintbox_1())
-                    ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Erase();
+                    ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Erase();
             }
             if(((C_Geometry.St_rect)((C_Paintbox)THIS.hard_link.Obj).F_clip_next.Obj).f_Width > 0 && ((C_Geometry.St_rect)((C_Paintbox)THIS.hard_link.Obj).F_clip_next.Obj).f_Height > 0)
             {
-                AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Clip, ((AL4.Structure_any)((C_Paintbox)THIS.hard_link.Obj).F_clip_next.Obj).Clone().Obj);
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.F_Clip.Ref_dec_hard();
+                AL4.AL4_object.Object_assign_hard(ref ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Clip, ((AL4.Structure_any)((C_Paintbox)THIS.hard_link.Obj).F_clip_next.Obj).Clone().Obj);
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Clip.Ref_dec_hard();
             }
         }
         ((C_Paintbox)THIS.hard_link.Obj.write).F_in_paint = true;
@@ -418,57 +418,57 @@ public virtual void M_after_paint()
     long X_ba;
     ((C_Paintbox)THIS.hard_link.Obj.write).F_in_paint = false;
     ((C_Paintbox)THIS.hard_link.Obj.write).F_need_repaint = false;
-    ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Reset_transform();
+    ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Reset_transform();
     if(((C_Paintbox)THIS.hard_link.Obj).F_Pan_content)
     {
-        X_u = ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.F_Units;
+        X_u = ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Units;
         try
         {
-            ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Units = 0;
-            X_b = ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.F_Brush;
+            ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Units = 0;
+            X_b = ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Brush;
             try
             {
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Brush = 0;
-                X_thick = ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.F_Pen_width;
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Brush = 0;
+                X_thick = ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Pen_width;
                 try
                 {
-                    ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Pen_width = 1;
-                    X_fr = ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.F_Foreground;
+                    ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Pen_width = 1;
+                    X_fr = ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Foreground;
                     try
                     {
-                        ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Foreground = 0xFF000000L;
-                        X_ba = ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.F_Background;
+                        ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground = 0xFF000000L;
+                        X_ba = ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).F_Background;
                         try
                         {
-                            ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Background = 0xFFFFFFFFL;
+                            ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background = 0xFFFFFFFFL;
                             THIS.Do.M_draw_indicators();
                         }
                         finally
                         {
-                            ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Background = X_ba;
+                            ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Background = X_ba;
                         }
                     }
                     finally
                     {
-                        ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Foreground = X_fr;
+                        ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Foreground = X_fr;
                     }
                 }
                 finally
                 {
-                    ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Pen_width = X_thick;
+                    ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Pen_width = X_thick;
                 }
             }
             finally
             {
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Brush = X_b;
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Brush = X_b;
             }
         }
         finally
         {
-            ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Units = X_u;
+            ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Units = X_u;
         }
     }
-    AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write.F_Clip, C_Geometry.St_rect.New().Obj);
+    AL4.AL4_object.Object_assign_hard(ref ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.write).F_Clip, C_Geometry.St_rect.New().Obj);
     AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj.write).F_Canvas, C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
     ((C_Paintbox)THIS.hard_link.Obj.write).F_Invalidated = false;
     AL4.AL4_object.Object_assign_hard(ref ((C_Paintbox)THIS.hard_link.Obj.write).F_invalid_rect, C_Geometry.St_rect.New().Obj);
@@ -484,7 +484,7 @@ public override double M_Width()
         Result = base.M_Width();
         if(((C_Paintbox)THIS.hard_link.Obj).F_in_paint)
         {
-            Result = C_AL4_form.M_Pixels(((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Width);
+            Result = C_AL4_form.M_Pixels(((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Width);
         }
         return Result;
     }
@@ -512,7 +512,7 @@ public override double M_Height()
         Result = base.M_Height();
         if(((C_Paintbox)THIS.hard_link.Obj).F_in_paint)
         {
-            Result = C_AL4_form.M_Pixels(((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj.F_Height);
+            Result = C_AL4_form.M_Pixels(((C_Bitmap)((C_Paintbox)THIS.hard_link.Obj).F_buffer.Obj).F_Height);
         }
         return Result;
     }
@@ -582,7 +582,7 @@ public virtual void M_draw_indicators()
                 ((C_Geometry.St_rect)ind.Obj).f_Loc.Ref_dec_hard();
                 ((C_Geometry.St_rect)ind.Obj.write).f_Width = X_wind;
                 ((C_Geometry.St_rect)ind.Obj.write).f_Height = 3;
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Rect(ind);
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Rect(ind);
             }
             AL4.AL4_object.Object_assign_hard(ref a_bott, THIS.Do.M_Visible_area().Obj);
             a_bott.Ref_dec_hard();
@@ -604,7 +604,7 @@ public virtual void M_draw_indicators()
                 ((C_Geometry.St_rect)ind.Obj).f_Loc.Ref_dec_hard();
                 ((C_Geometry.St_rect)ind.Obj.write).f_Width = X_wind;
                 ((C_Geometry.St_rect)ind.Obj.write).f_Height = 3;
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Rect(ind);
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Rect(ind);
             }
         }
         AL4.AL4_object.Object_assign_hard(ref a_rite, THIS.Do.M_Visible_area().Obj);
@@ -629,7 +629,7 @@ public virtual void M_draw_indicators()
                 ((C_Geometry.St_rect)ind.Obj).f_Loc.Ref_dec_hard();
                 ((C_Geometry.St_rect)ind.Obj.write).f_Width = 3;
                 ((C_Geometry.St_rect)ind.Obj.write).f_Height = X_wind;
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Rect(ind);
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Rect(ind);
             }
             AL4.AL4_object.Object_assign_hard(ref a_lef, THIS.Do.M_Visible_area().Obj);
             a_lef.Ref_dec_hard();
@@ -651,7 +651,7 @@ public virtual void M_draw_indicators()
                 ((C_Geometry.St_rect)ind.Obj).f_Loc.Ref_dec_hard();
                 ((C_Geometry.St_rect)ind.Obj.write).f_Width = 3;
                 ((C_Geometry.St_rect)ind.Obj.write).f_Height = X_wind;
-                ((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj.Do.M_Rect(ind);
+                ((C_Canvas)((C_Paintbox)THIS.hard_link.Obj).F_Canvas.Obj).Do.M_Rect(ind);
             }
         }
     }
@@ -783,7 +783,7 @@ public override void M_mouse_move()
     deltaY = 0;
     try
     {
-        if(((C_Paintbox)THIS.hard_link.Obj).F_Invalidated && C_AL4_form.M_Form_mouse_button(((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj.F_Handle) != 0)
+        if(((C_Paintbox)THIS.hard_link.Obj).F_Invalidated && C_AL4_form.M_Form_mouse_button(((C_Form)((C_Paintbox)THIS.hard_link.Obj).F_Form_.Obj).F_Handle) != 0)
         {
             ((C_Paintbox)THIS.hard_link.Obj.write).F_stop_handling = true;
             return;

@@ -192,13 +192,13 @@ namespace EvviTor
           now1 = EvviTor.C_Date_time.M_get_Now(); // 1127
           
           AL4_object.Object_assign_hard(ref now_start, C_Date_time.St_date_time.New().Obj);
-          now_start.Obj.write.f_dt = now1; // 1130
+          ((C_Date_time.St_date_time)now_start.Obj.write).f_dt = now1; // 1130
           
 
           now2 = EvviTor.C_Date_time.M_get_Now(); // 1136
           
           AL4_object.Object_assign_hard(ref now_end, C_Date_time.St_date_time.New().Obj);
-          now_end.Obj.write.f_dt = now2; // 1137
+          ((C_Date_time.St_date_time)now_end.Obj.write).f_dt = now2; // 1137
           
 
           if(0<=EvviTor.C_Date_time.M_Seconds_diff(now_start, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_resize_time) && EvviTor.C_Date_time.M_Seconds_diff(now_end, ((C_Main_plasma_tides)THIS.hard_link.Obj).F_resize_time)<=2) // 1139
@@ -211,19 +211,19 @@ namespace EvviTor
             
 
             double old_VxF_val; // 1153
-            old_VxF_val = ((EvviTor.C_Canvas)canv.Obj).F_Font.Obj.F_Size; // 1153
+            old_VxF_val = ((C_Font)((EvviTor.C_Canvas)canv.Obj).F_Font.Obj).F_Size; // 1153
             try
               {
-              ((EvviTor.C_Font)canv.Obj.F_Font.Obj.write).F_Size = 14; // 1154
+              ((EvviTor.C_Font)((C_Canvas)canv.Obj).F_Font.Obj.write).F_Size = 14; // 1154
               
 
               AL4_object.Object_assign_hard(ref shadow_pos, C_Geometry.St_point.New().Obj); // 1154
               
 
-              shadow_pos.Obj.write.f_X = 4; // 1157
+              ((C_Geometry.St_point)shadow_pos.Obj.write).f_X = 4; // 1157
               
 
-              shadow_pos.Obj.write.f_Y = 4; // 1157
+              ((C_Geometry.St_point)shadow_pos.Obj.write).f_Y = 4; // 1157
               
 
               ((EvviTor.C_Canvas)canv.Obj).Do.M_Text(shadow_pos, size_text); // 1159
@@ -235,17 +235,17 @@ namespace EvviTor
               AL4_object.Object_assign_hard(ref text_pos, C_Geometry.St_point.New().Obj); // 1164
               
 
-              text_pos.Obj.write.f_X = 2; // 1167
+              ((C_Geometry.St_point)text_pos.Obj.write).f_X = 2; // 1167
               
 
-              text_pos.Obj.write.f_Y = 2; // 1167
+              ((C_Geometry.St_point)text_pos.Obj.write).f_Y = 2; // 1167
               
 
               ((EvviTor.C_Canvas)canv.Obj).Do.M_Text(text_pos, size_text); // 1169
               }
             finally
               {
-              ((EvviTor.C_Font)canv.Obj.F_Font.Obj.write).F_Size = old_VxF_val;
+              ((EvviTor.C_Font)((C_Canvas)canv.Obj).F_Font.Obj.write).F_Size = old_VxF_val;
               }
             }
           break;
@@ -294,7 +294,7 @@ namespace EvviTor
 
         if("*"==(X_Filt.get_str((int)i))) // 1272
           {
-          X_Filt.set_str((int)i, ((EvviTor.C_Combo)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Satellite_num.Obj).Do.M_Text()); // 1275
+          X_Filt.set_str((int)i, ((EvviTor.C_Combo)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Satellite_num.Obj).Do.M_Text()); // 1275
           
 
           }
@@ -444,7 +444,7 @@ namespace EvviTor
         {
         
         names.Delete_range(0, 2147483647);
-        THIS.Do.M_Get_filters(names, ((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Filter_sat.Obj).Do.M_Text()); // 1339
+        THIS.Do.M_Get_filters(names, ((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Filter_sat.Obj).Do.M_Text()); // 1339
         }
 
       min_side = EvviTor.C_Sorting.M_Minimum_of_two_values(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), ((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width()); // 1342
@@ -461,7 +461,7 @@ namespace EvviTor
 
       view_size = side;
 
-      box_width = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Box_width.Obj).Do.M_Text()); // 1352
+      box_width = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text()); // 1352
       
 
       F_bright_by_speed = ((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Bright_by_plasma_speed; // 1354
@@ -773,7 +773,7 @@ namespace EvviTor
               period_rel = AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, 100000); // 1519
               
 
-              mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Mass_BH.Obj).Do.M_Text()); // 1520
+              mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Mass_BH.Obj).Do.M_Text()); // 1520
               
 
               mass = AL4_system.Safe_div(mass*1.98847E+30, 1.98847E+36); // 1521
@@ -1262,10 +1262,10 @@ namespace EvviTor
                                 AL4_object.Object_assign_hard(ref glow_end, C_Geometry.St_point.New().Obj); // 1751
                                 
 
-                                glow_end.Obj.write.f_X = pos_x; // 1753
+                                ((C_Geometry.St_point)glow_end.Obj.write).f_X = pos_x; // 1753
                                 
 
-                                glow_end.Obj.write.f_Y = pos_y; // 1753
+                                ((C_Geometry.St_point)glow_end.Obj.write).f_Y = pos_y; // 1753
                                 
 
                                 ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(glow_end, cen); // 1754
@@ -1281,10 +1281,10 @@ namespace EvviTor
                             AL4_object.Object_assign_hard(ref line_end, C_Geometry.St_point.New().Obj); // 1758
                             
 
-                            line_end.Obj.write.f_X = pos_x; // 1761
+                            ((C_Geometry.St_point)line_end.Obj.write).f_X = pos_x; // 1761
                             
 
-                            line_end.Obj.write.f_Y = pos_y; // 1761
+                            ((C_Geometry.St_point)line_end.Obj.write).f_Y = pos_y; // 1761
                             
 
                             ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(line_end, cen); // 1762
@@ -1313,10 +1313,10 @@ namespace EvviTor
                               AL4_object.Object_assign_hard(ref outline_end, C_Geometry.St_point.New().Obj); // 1772
                               
 
-                              outline_end.Obj.write.f_X = pos_x; // 1775
+                              ((C_Geometry.St_point)outline_end.Obj.write).f_X = pos_x; // 1775
                               
 
-                              outline_end.Obj.write.f_Y = pos_y; // 1775
+                              ((C_Geometry.St_point)outline_end.Obj.write).f_Y = pos_y; // 1775
                               
 
                               ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(outline_end, cen); // 1776
@@ -1333,10 +1333,10 @@ namespace EvviTor
                             AL4_object.Object_assign_hard(ref inner_end, C_Geometry.St_point.New().Obj); // 1781
                             
 
-                            inner_end.Obj.write.f_X = pos_x; // 1784
+                            ((C_Geometry.St_point)inner_end.Obj.write).f_X = pos_x; // 1784
                             
 
-                            inner_end.Obj.write.f_Y = pos_y; // 1784
+                            ((C_Geometry.St_point)inner_end.Obj.write).f_Y = pos_y; // 1784
                             
 
                             ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(inner_end, cen); // 1785
@@ -1352,10 +1352,10 @@ namespace EvviTor
                           AL4_object.Object_assign_hard(ref plain_end, C_Geometry.St_point.New().Obj); // 1788
                           
 
-                          plain_end.Obj.write.f_X = pos_x; // 1790
+                          ((C_Geometry.St_point)plain_end.Obj.write).f_X = pos_x; // 1790
                           
 
-                          plain_end.Obj.write.f_Y = pos_y; // 1790
+                          ((C_Geometry.St_point)plain_end.Obj.write).f_Y = pos_y; // 1790
                           
 
                           ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(plain_end, cen); // 1791
@@ -1383,10 +1383,10 @@ namespace EvviTor
                       AL4_object.Object_assign_hard(ref cen, C_Geometry.St_point.New().Obj); // 1793
                       
 
-                      cen.Obj.write.f_X = pos_x; // 1795
+                      ((C_Geometry.St_point)cen.Obj.write).f_X = pos_x; // 1795
                       
 
-                      cen.Obj.write.f_Y = pos_y; // 1795
+                      ((C_Geometry.St_point)cen.Obj.write).f_Y = pos_y; // 1795
                     
 
                       point_index++; // 1797
@@ -1483,7 +1483,7 @@ namespace EvviTor
             period_rel = AL4_system.Safe_div(((EvviTor.C_Satellite_param.St_satellite_param)((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_All_satellites.get_obj((int)j).Obj).f_Period, 100000); // 1857
             
 
-            mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Mass_BH.Obj).Do.M_Text()); // 1858
+            mass = EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Mass_BH.Obj).Do.M_Text()); // 1858
             
 
             mass = AL4_system.Safe_div(mass*1.98847E+30, 1.98847E+36); // 1859
@@ -1492,7 +1492,7 @@ namespace EvviTor
             orbit_scale = EvviTor.C_Mathematics.M_Pow(EvviTor.C_Main_plasma_tides.M_qq(period_rel)*mass, AL4_system.Safe_div(1, 3)); // 1860
             
 
-            orbit_scale = AL4_system.Safe_div(orbit_scale*width, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Box_width.Obj).Do.M_Text()))*1000; // 1861
+            orbit_scale = AL4_system.Safe_div(orbit_scale*width, EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Box_width.Obj).Do.M_Text()))*1000; // 1861
             
 
             F_prev_drawn = false; // 1866
@@ -1542,10 +1542,10 @@ namespace EvviTor
                 AL4_object.Object_assign_hard(ref seg_end, C_Geometry.St_point.New().Obj);
                 
 
-                seg_end.Obj.write.f_X = pos_x;
+                ((C_Geometry.St_point)seg_end.Obj.write).f_X = pos_x;
                 
 
-                seg_end.Obj.write.f_Y = pos_y;
+                ((C_Geometry.St_point)seg_end.Obj.write).f_Y = pos_y;
                 
 
                 ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(seg_end, cen);
@@ -1577,10 +1577,10 @@ namespace EvviTor
               AL4_object.Object_assign_hard(ref cen, C_Geometry.St_point.New().Obj); // 1924
               
 
-              cen.Obj.write.f_X = pos_x;
+              ((C_Geometry.St_point)cen.Obj.write).f_X = pos_x;
               
 
-              cen.Obj.write.f_Y = pos_y;
+              ((C_Geometry.St_point)cen.Obj.write).f_Y = pos_y;
               
 
               F_prev_drawn = true; // 1924
@@ -1604,21 +1604,21 @@ namespace EvviTor
             if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y<((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Top()+AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height(), 4) || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_rotate_proj) // 1941
               {
               
-              str = AL4_system.Localize_str[(1+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Rotate_proj.Obj).Do.M_Text(); // 1943
+              str = AL4_system.Localize_str[(1+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_proj.Obj).Do.M_Text(); // 1943
               
 
               }
             else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_Y>((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Top()+((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Height()*0.75 || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_start) // 1947
               {
               
-              str = AL4_system.Localize_str[(2+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Starting_angle.Obj).Do.M_Text(); // 1949
+              str = AL4_system.Localize_str[(2+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Starting_angle.Obj).Do.M_Text(); // 1949
               
 
               }
             else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X>((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Left()+((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width()*0.75 || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_incl) // 1953
               {
               
-              str = C_String_functions.M_Replace_all(AL4_system.Localize_str[(3+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)],"+","\r\n")+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Inclination.Obj).Do.M_Text(); // 1956
+              str = C_String_functions.M_Replace_all(AL4_system.Localize_str[(3+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)],"+","\r\n")+'\r'+'\n'+((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Inclination.Obj).Do.M_Text(); // 1956
               
 
               ((EvviTor.C_Geometry.St_point)text_pos.Obj.write).f_X = ((EvviTor.C_Geometry.St_point)text_pos.Obj).f_X-100; // 1957
@@ -1626,7 +1626,7 @@ namespace EvviTor
             else if(!F_sh && ((EvviTor.C_Geometry.St_point)Bound.Obj).f_X<((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Left()+AL4_system.Safe_div(((EvviTor.C_Paintbox)((C_Main_plasma_tides)THIS.hard_link.Obj).F_PBox.Obj).Do.M_Width(), 4) || ((C_Main_plasma_tides)THIS.hard_link.Obj).F_change_excen) // 1960
               {
               
-              str = AL4_system.Localize_str[(4+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Excentricity.Obj).Do.M_Text(); // 1962
+              str = AL4_system.Localize_str[(4+EvviTor.C_Main_plasma_tides.First_localize_item_C_Main_plasma_tides)]+'\r'+'\n'+((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Excentricity.Obj).Do.M_Text(); // 1962
               
 
               }
@@ -1637,10 +1637,10 @@ namespace EvviTor
                 
                 AL4_object.Object_assign_hard(ref ((C_Main_plasma_tides)THIS.hard_link.Obj.write).F_last_mouse_shift, C_Geometry.St_point.New().Obj); // 1968
                 
-                ((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj.write.f_X = 0; // 1968
+                ((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj.write).f_X = 0; // 1968
                 
 
-                ((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj.write.f_Y = 0; // 1968
+                ((C_Geometry.St_point)((C_Main_plasma_tides)THIS.hard_link.Obj).F_last_mouse_shift.Obj.write).f_Y = 0; // 1968
                 }
               
 
@@ -1653,10 +1653,10 @@ namespace EvviTor
               AL4_object.Object_assign_hard(ref center_pt, C_Geometry.St_point.New().Obj); // 1971
               
 
-              center_pt.Obj.write.f_X = pos_x; // 1974
+              ((C_Geometry.St_point)center_pt.Obj.write).f_X = pos_x; // 1974
               
 
-              center_pt.Obj.write.f_Y = pos_y; // 1974
+              ((C_Geometry.St_point)center_pt.Obj.write).f_Y = pos_y; // 1974
               
 
               ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(center_pt, Bound); // 1975
@@ -1757,10 +1757,10 @@ namespace EvviTor
               AL4_object.Object_assign_hard(ref st, C_Geometry.St_point.New().Obj); // 2023
               
 
-              st.Obj.write.f_X = st_x; // 2026
+              ((C_Geometry.St_point)st.Obj.write).f_X = st_x; // 2026
               
 
-              st.Obj.write.f_Y = st_y; // 2026
+              ((C_Geometry.St_point)st.Obj.write).f_Y = st_y; // 2026
               
 
               ed_x = pos_x+((EvviTor.C_Vector)Vect.Obj).Do.M_(0); // 2028
@@ -1772,10 +1772,10 @@ namespace EvviTor
               AL4_object.Object_assign_hard(ref ed, C_Geometry.St_point.New().Obj); // 2029
               
 
-              ed.Obj.write.f_X = ed_x; // 2032
+              ((C_Geometry.St_point)ed.Obj.write).f_X = ed_x; // 2032
               
 
-              ed.Obj.write.f_Y = ed_y; // 2032
+              ((C_Geometry.St_point)ed.Obj.write).f_Y = ed_y; // 2032
               
 
               ((EvviTor.C_Canvas)X_C.Obj).Do.M_Line(st, ed); // 2034
@@ -1874,10 +1874,10 @@ namespace EvviTor
       if(((EvviTor.C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_rotate_spirals) // 2104
         {
         
-        angle+=AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Rotate_image.Obj).Do.M_Text())*EvviTor.C_Mathematics.M_pi(),180); // 2106
+        angle+=AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Rotate_image.Obj).Do.M_Text())*EvviTor.C_Mathematics.M_pi(),180); // 2106
         
 
-        rad_scale_image = AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj.F_Scale_image.Obj).Do.M_Text()), 100); // 2107
+        rad_scale_image = AL4_system.Safe_div(EvviTor.C_Mathematics.M_Real(((EvviTor.C_Edit)((C_Satellite_param)((C_Main_plasma_tides)THIS.hard_link.Obj).F_Satellite_param.Obj).F_Scale_image.Obj).Do.M_Text()), 100); // 2107
         }
 
       AL4_object.Object_assign_hard(ref X, C_Vector.M_Vector_3(EvviTor.C_Mathematics.M_cos(angle)*rad_scale_image, EvviTor.C_Mathematics.M_sin(angle)*rad_scale_image, 0).Obj); // 2111

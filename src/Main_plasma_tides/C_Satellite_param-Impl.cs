@@ -29,10 +29,10 @@ try {
 if("LABELHINT1".Equals(THIS.Do.M_sender_alias()))
 {
 AL4_object.Object_assign_hard(ref /*LW6730a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, C_Edit.NoneObj_C_Edit.hard_link.Obj);
-V_y = THIS.Do.M_hint_a(((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj.Do.M_Current(), true);
+V_y = THIS.Do.M_hint_a(((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Current(), true);
 AL4_object.Object_assign_hard(ref V_label_x, THIS.Do.M_mouse().Obj);
 V_label_x.Ref_dec_hard();
-if (((C_Geometry.St_point)V_label_x.Obj).f_X < AL4_system.Safe_div(((C_Satellite_param)THIS.hard_link.Obj).F_LabelHint1.Obj.Do.M_Width(),2))
+if (((C_Geometry.St_point)V_label_x.Obj).f_X < AL4_system.Safe_div(((C_Memo)((C_Satellite_param)THIS.hard_link.Obj).F_LabelHint1.Obj).Do.M_Width(),2))
 V_y = AL4_system.Substring(V_y, 0,V_y.IndexOf("q")-1);  else
 V_y = C_String_functions.M_After(V_y, "L.Y. ");  
 C_Clipboard.M_Text_to_clipboard(V_y);
@@ -72,13 +72,13 @@ break;
 switch(index_3){
 case 0:
 AL4_object.Object_assign_hard(ref /*LW6956a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Box_width.Obj);
-/*LW6957a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),2);
-/*LW6958a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2;
+/*LW6957a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),2);
+/*LW6958a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2;
 break;
 case 1:
 AL4_object.Object_assign_hard(ref /*LW7032a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Period_rot.Obj);
-/*LW7033a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),2);
-/*LW7034a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2;
+/*LW7033a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),2);
+/*LW7034a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2;
 break;
 case 2:
 AL4_object.Object_assign_hard(ref /*LW7120a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Excentricity.Obj);
@@ -87,8 +87,8 @@ AL4_object.Object_assign_hard(ref /*LW7120a*/((C_Satellite_param)THIS.hard_link.
 break;
 case 3:
 AL4_object.Object_assign_hard(ref /*LW7194a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Mass_BH.Obj);
-/*LW7195a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),2);
-/*LW7196a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2;
+/*LW7195a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),2);
+/*LW7196a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2;
 break;
 case 4:
 AL4_object.Object_assign_hard(ref /*LW7268a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Cone_angle.Obj);
@@ -132,20 +132,20 @@ AL4_object.Object_assign_hard(ref /*LW7776a*/((C_Satellite_param)THIS.hard_link.
 break;
 case 12:
 AL4_object.Object_assign_hard(ref /*LW7852a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Activity_time.Obj);
-/*LW7853a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),2);
-/*LW7854a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2;
+/*LW7853a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),2);
+/*LW7854a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2;
 break;
 case 13:
 AL4_object.Object_assign_hard(ref /*LW7930a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_First_activity.Obj);
-/*LW7931a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),5);
-/*LW7932a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())+(double)(10000.0);
-/*LW7933a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Sorting.M_Maximum_of_two_values(((C_Satellite_param)THIS.hard_link.Obj).F_range_to,C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_Activity_time.Obj.Do.M_Text()),C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2));
+/*LW7931a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),5);
+/*LW7932a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())+(double)(10000.0);
+/*LW7933a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Sorting.M_Maximum_of_two_values(((C_Satellite_param)THIS.hard_link.Obj).F_range_to,C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Activity_time.Obj).Do.M_Text()),C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2));
 break;
 case 14:
 AL4_object.Object_assign_hard(ref /*LW8038a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Last_activity.Obj);
-/*LW8039a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),5);
-/*LW8040a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())+(double)(10000.0);
-/*LW8041a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Sorting.M_Maximum_of_two_values(((C_Satellite_param)THIS.hard_link.Obj).F_range_to,C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_Activity_time.Obj.Do.M_Text()),C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2));
+/*LW8039a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),5);
+/*LW8040a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())+(double)(10000.0);
+/*LW8041a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Sorting.M_Maximum_of_two_values(((C_Satellite_param)THIS.hard_link.Obj).F_range_to,C_Sorting.M_Minimum_of_two_values(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Activity_time.Obj).Do.M_Text()),C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2));
 break;
 case 15:
 AL4_object.Object_assign_hard(ref /*LW8146a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Rotate_image.Obj);
@@ -154,24 +154,24 @@ AL4_object.Object_assign_hard(ref /*LW8146a*/((C_Satellite_param)THIS.hard_link.
 break;
 case 16:
 AL4_object.Object_assign_hard(ref /*LW8216a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_editing, ((C_Satellite_param)THIS.hard_link.Obj).F_Scale_image.Obj);
-/*LW8217a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),2);
-/*LW8218a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())*2;
+/*LW8217a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),2);
+/*LW8218a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())*2;
 break;
 case 17:
 /*LW8302a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_Enable_filtering = !((C_Satellite_param)THIS.hard_link.Obj).F_Enable_filtering;
-/*LW8304a*/((C_Satellite_param)THIS.hard_link.Obj).F_Timer_activate_filter.Obj.Do.M_Set_active(true);
+/*LW8304a*/((C_Timer)((C_Satellite_param)THIS.hard_link.Obj).F_Timer_activate_filter.Obj).Do.M_Set_active(true);
 /*LW8306a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_need_invalidate = true;
 return;
 default:AL4_object.Object_assign_hard(ref /*LW8312a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_dragging, C_Label.NoneObj_C_Label.hard_link.Obj);
 return;
 }
-/*LW8313a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_value_start = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text());
-/*#C_Main_plasma_tides main.F_Stack_undo.Add(main-All_satellites().Clone.Clone)*/ ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj.write).F_Stack_undo.Add(((Structure_any)((Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj.Do.M_Current()).Obj).Clone().Obj).Clone());
+/*LW8313a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_value_start = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text());
+/*#C_Main_plasma_tides main.F_Stack_undo.Add(main-All_satellites().Clone.Clone)*/ ((C_Main_plasma_tides)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj.write).F_Stack_undo.Add(((Structure_any)((Structure_any)((C_Satellite_param)THIS.hard_link.Obj).F_All_satellites.get_obj((int)((C_Combo)((C_Satellite_param)THIS.hard_link.Obj).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone().Obj).Clone());
 }
-if(((C_Satellite_param)THIS.hard_link.Obj).F_Key.Obj.f_Shift)
+if(((C_Form.St_key_info)((C_Satellite_param)THIS.hard_link.Obj).F_Key.Obj).f_Shift)
 {
-/*LW8353a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())-AL4_system.Safe_div(C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())-((C_Satellite_param)THIS.hard_link.Obj).F_range_fr,5);
-/*LW8355a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text())+AL4_system.Safe_div(((C_Satellite_param)THIS.hard_link.Obj).F_range_to-C_Mathematics.M_Real(((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Text()),5);
+/*LW8353a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_fr = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())-AL4_system.Safe_div(C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())-((C_Satellite_param)THIS.hard_link.Obj).F_range_fr,5);
+/*LW8355a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_range_to = C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text())+AL4_system.Safe_div(((C_Satellite_param)THIS.hard_link.Obj).F_range_to-C_Mathematics.M_Real(((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Text()),5);
 }
 }
 catch(System.OutOfMemoryException e) {AL4_system.Any_exception(e); if(AL4_system.Recursion_counter>1) throw; else return;}
@@ -215,7 +215,7 @@ if (((C_Geometry.St_point)V_x_0.Obj).f_X < ((C_Geometry.St_point)((C_Satellite_p
 {
 AL4_object.Object_assign_hard(ref V_x_3, THIS.Do.M_mouse().Obj);
 V_x_3.Ref_dec_hard();
-AL4_object.Object_assign_hard(ref V_r_0, ((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj.Do.M_Bounds().Obj);
+AL4_object.Object_assign_hard(ref V_r_0, ((C_Label)((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj).Do.M_Bounds().Obj);
 V_r_0.Ref_dec_hard();
 V_n = C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_value_start)-AL4_system.Safe_div((C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_value_start)-C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_range_fr))*(((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X-((C_Geometry.St_point)V_x_3.Obj).f_X),((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X-C_Geometry.M_Left(V_r_0));
 }
@@ -223,7 +223,7 @@ V_n = C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_value_start)
 {
 AL4_object.Object_assign_hard(ref V_x_4, THIS.Do.M_mouse().Obj);
 V_x_4.Ref_dec_hard();
-AL4_object.Object_assign_hard(ref V_r_1, ((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj.Do.M_Bounds().Obj);
+AL4_object.Object_assign_hard(ref V_r_1, ((C_Label)((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj).Do.M_Bounds().Obj);
 V_r_1.Ref_dec_hard();
 V_n = C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_value_start)+AL4_system.Safe_div((C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_range_to)-C_Mathematics.M_abs(((C_Satellite_param)THIS.hard_link.Obj).F_value_start))*(((C_Geometry.St_point)V_x_4.Obj).f_X-((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X),C_Geometry.M_Right(V_r_1)-((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X);
 }
@@ -246,7 +246,7 @@ V_y_0 = (double)360.0;  else if(V_b2 && C_Mathematics.M_Near(V_y_0,(double)(-180
 V_y_0 = (double)(180.0);  
 AL4_object.Object_assign_hard(ref V_x_6, THIS.Do.M_mouse().Obj);
 V_x_6.Ref_dec_hard();
-AL4_object.Object_assign_hard(ref V_r_2, ((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj.Do.M_Bounds().Obj);
+AL4_object.Object_assign_hard(ref V_r_2, ((C_Label)((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj).Do.M_Bounds().Obj);
 V_r_2.Ref_dec_hard();
 V_n = V_y_0-AL4_system.Safe_div((V_y_0-((C_Satellite_param)THIS.hard_link.Obj).F_range_fr)*(((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X-((C_Geometry.St_point)V_x_6.Obj).f_X),((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X-C_Geometry.M_Left(V_r_2));
 }
@@ -257,7 +257,7 @@ V_y_0 = (double)0.0;  else if(V_b2 && C_Mathematics.M_Near(V_y_0,(double)(180.0)
 V_y_0 = (double)(-180.0);  
 AL4_object.Object_assign_hard(ref V_x_7, THIS.Do.M_mouse().Obj);
 V_x_7.Ref_dec_hard();
-AL4_object.Object_assign_hard(ref V_r_3, ((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj.Do.M_Bounds().Obj);
+AL4_object.Object_assign_hard(ref V_r_3, ((C_Label)((C_Satellite_param)THIS.hard_link.Obj).F_dragging.Obj).Do.M_Bounds().Obj);
 V_r_3.Ref_dec_hard();
 V_n = V_y_0+AL4_system.Safe_div((((C_Satellite_param)THIS.hard_link.Obj).F_range_to-V_y_0)*(((C_Geometry.St_point)V_x_7.Obj).f_X-((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X),C_Geometry.M_Right(V_r_3)-((C_Geometry.St_point)((C_Satellite_param)THIS.hard_link.Obj).F_mouse_pos0.Obj).f_X);
 }
@@ -268,14 +268,14 @@ V_n = ((C_Satellite_param)THIS.hard_link.Obj).F_range_to;
 AL4_object.Object_assign_hard(ref V_p, ((C_Satellite_param)THIS.hard_link.Obj).F_sender_.Obj);
 try {
 AL4_object.Object_assign_weak(ref /*C_Control* LV8814a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_sender_, ((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj);
-if(!((C_Satellite_param)THIS.hard_link.Obj).F_Key.Obj.f_Shift)
+if(!((C_Form.St_key_info)((C_Satellite_param)THIS.hard_link.Obj).F_Key.Obj).f_Shift)
 {
 if((object)((C_Satellite_param)THIS.hard_link.Obj).F_Final_plasma_speed.Obj==(object)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj || (object)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj==(object)((C_Satellite_param)THIS.hard_link.Obj).F_Plasma_speed.Obj)
 V_n = AL4_system.Safe_div((long)Math.Truncate(V_n*(double)100.0),(double)100.0);  else if((object)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj==(object)((C_Satellite_param)THIS.hard_link.Obj).F_Excentricity.Obj)
 V_n = AL4_system.Safe_div((long)Math.Truncate(V_n*(double)10000.0),(double)10000.0);  else
 V_n = (long)Math.Truncate(V_n);  
 }
-((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj.Do.M_Set_text(AL4_system.Str(V_n));
+((C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_editing.Obj).Do.M_Set_text(AL4_system.Str(V_n));
 }
 finally
 {

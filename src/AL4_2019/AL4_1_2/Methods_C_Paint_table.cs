@@ -89,12 +89,12 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     if (((C_Paint_table)THIS.hard_link.Obj).F_Column.Count==0) {
       // add new column
       AL4_object.Object_assign_hard(ref new_sti,C_Paint_table.St_column.New().Obj);
-      ((C_Paint_table)THIS.hard_link.Obj.write).F_Column.Add(new_sti.Obj.Clone());
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Column.Add(((C_Paint_table.St_column)new_sti.Obj).Clone());
     }
     if (X_Item==THIS.Do.M_Count()) {
       // add new row
       AL4_object.Object_assign_hard(ref new_str,C_Paint_table.St_table_row.New().Obj);
-      ((C_Paint_table)THIS.hard_link.Obj.write).F_Items.Add(new_str.Obj.Clone());
+      ((C_Paint_table)THIS.hard_link.Obj.write).F_Items.Add(((C_Paint_table.St_table_row)new_str.Obj).Clone());
     }
     if (X_Subitem>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count){
       return;
@@ -233,33 +233,33 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     base.M_before_paint();
     
     AL4_object.Object_assign_hard(ref Cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
-    Cr.Obj.Do.M_Reset_transform();
-    if(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors){
-      Cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_background);
+    ((C_Canvas)Cr.Obj).Do.M_Reset_transform();
+    if(((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors){
+      ((C_Canvas)Cr.Obj.write).F_Background=(((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_background);
     }else {
-      Cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Background);
+      ((C_Canvas)Cr.Obj.write).F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Background);
     }
-    long _89=Cr.Obj.F_Foreground;
+    long _89=((C_Canvas)Cr.Obj).F_Foreground;
     try{
-    Cr.Obj.write.F_Foreground=(Cr.Obj.F_Background);
+    ((C_Canvas)Cr.Obj.write).F_Foreground=(((C_Canvas)Cr.Obj).F_Background);
     AL4_object.Object_assign_hard(ref Inv,THIS.Do.M_Invalid_rect().Obj);
     Inv.Ref_dec_hard() ;
-    Cr.Obj.Do.M_Rect(Inv);
+    ((C_Canvas)Cr.Obj).Do.M_Rect(Inv);
     }
-    finally{Cr.Obj.write.F_Foreground=(_89);}
-    if(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors){
-      Cr.Obj.write.F_Foreground=(4294967295);
+    finally{((C_Canvas)Cr.Obj.write).F_Foreground=(_89);}
+    if(((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors){
+      ((C_Canvas)Cr.Obj.write).F_Foreground=(4294967295);
     }else {
-      Cr.Obj.write.F_Foreground=(C_Canvas.M_System_color(21));
+      ((C_Canvas)Cr.Obj.write).F_Foreground=(C_Canvas.M_System_color(21));
     }
-    Cr.Obj.F_Font.Obj.write.F_Face=(THIS.Do.M_Get_font_face());
-    Cr.Obj.F_Font.Obj.write.F_Size=(THIS.Do.M_Get_font_size());
-    Cr.Obj.F_Font.Obj.write.F_Bold=("B".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("B")<0));
-    Cr.Obj.F_Font.Obj.write.F_Italic=("I".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("I")<0));
+    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Face=(THIS.Do.M_Get_font_face());
+    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Size=(THIS.Do.M_Get_font_size());
+    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Bold=("B".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("B")<0));
+    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Italic=("I".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("I")<0));
     AL4_object.Object_assign_hard(ref Invalid,THIS.Do.M_Invalid_rect().Obj);
     Invalid.Ref_dec_hard() ;
     if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header && C_Geometry.M_Top(Invalid)<((C_Paint_table)THIS.hard_link.Obj).F_Line_height){
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Item=(-1);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Item=(-1);
       AL4_object.Object_assign_hard(ref Visibl,THIS.Do.M_Visible_area().Obj);
       Visibl.Ref_dec_hard() ;
       x = -C_Geometry.M_Left(Visibl);
@@ -269,7 +269,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_row.Add((((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Caption));
         x +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
       }
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(false);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Erase_r=(false);
       AL4_object.Object_assign_hard(ref Cr_hfill,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_hfill = 0;
       AL4_object.Object_assign_hard(ref Visibl_hfill,C_Geometry.St_rect.NoneObj_St_rect.hard_link.Obj);
@@ -277,7 +277,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_hfill1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_hfill2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_hfill = 0;
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(true);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(true);
       AL4_object.Object_assign_hard(ref Cr_hfill,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_hfill,THIS.Do.M_Visible_area().Obj);
       Visibl_hfill.Ref_dec_hard() ;
@@ -286,7 +286,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       try{
       ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
       finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_8c);}
@@ -297,81 +297,81 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       long _8f=0;long _90=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_90++;for(i_hfill=_8f;i_hfill<_90;i_hfill++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_hfill);
-        byte _91=Cr_hfill.Obj.F_Brush;
+        byte _91=((C_Canvas)Cr_hfill.Obj).F_Brush;
         try{
-        long _92=Cr_hfill.Obj.F_Background;
+        long _92=((C_Canvas)Cr_hfill.Obj).F_Background;
         try{
-        long _93=Cr_hfill.Obj.F_Foreground;
+        long _93=((C_Canvas)Cr_hfill.Obj).F_Foreground;
         try{
-        string _94=Cr_hfill.Obj.F_Font.Obj.F_Face;
+        string _94=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Face;
         try{
-        double _95=Cr_hfill.Obj.F_Font.Obj.F_Size;
+        double _95=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Size;
         try{
-        bool _96=Cr_hfill.Obj.F_Font.Obj.F_Bold;
+        bool _96=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Bold;
         try{
-        bool _97=Cr_hfill.Obj.F_Font.Obj.F_Italic;
+        bool _97=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_hfill,THIS.Do.M_Visible_area().Obj);
         Drawi_hfill.Ref_dec_hard() ;
         if(x_hfill+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width>=0 && x_hfill<=((C_Geometry.St_rect)Drawi_hfill.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_hfill,0).Obj);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_hfill,0).Obj);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _98=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
-          AL4_object.Object_assign_hard(ref _98,Cr_hfill.Obj.F_Clip.Obj);
+          AL4_object.Object_assign_hard(ref _98,((C_Canvas)Cr_hfill.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_hfill.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
-          Cr_hfill.Obj.F_Clip.Ref_dec_hard() ;
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_hfill.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          ((C_Canvas)Cr_hfill.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_hfill,0,i_hfill,true);
           }
-          finally{AL4_object.Object_assign_hard(ref Cr_hfill.Obj.write.F_Clip,(_98.Obj));}
+          finally{AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_hfill.Obj.write).F_Clip,(_98.Obj));}
         }
         x_hfill +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width;
         if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
-          double _99=Cr_hfill.Obj.F_Pen_width;
+          double _99=((C_Canvas)Cr_hfill.Obj).F_Pen_width;
           try{
-          Cr_hfill.Obj.write.F_Pen_width=(1);
-          byte _9j=Cr_hfill.Obj.F_Pen_style;
+          ((C_Canvas)Cr_hfill.Obj.write).F_Pen_width=(1);
+          byte _9j=((C_Canvas)Cr_hfill.Obj).F_Pen_style;
           try{
-          Cr_hfill.Obj.write.F_Pen_style=(0);
-          long _9k=Cr_hfill.Obj.F_Foreground;
+          ((C_Canvas)Cr_hfill.Obj.write).F_Pen_style=(0);
+          long _9k=((C_Canvas)Cr_hfill.Obj).F_Foreground;
           try{
-          Cr_hfill.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
+          ((C_Canvas)Cr_hfill.Obj.write).F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_hfill1,C_Geometry.St_point.New().Obj);
-          p_hfill1.Obj.write.f_X=(x_hfill) ;
-          p_hfill1.Obj.write.f_Y=(0) ;
+          ((C_Geometry.St_point)p_hfill1.Obj.write).f_X=(x_hfill) ;
+          ((C_Geometry.St_point)p_hfill1.Obj.write).f_Y=(0) ;
           pY_hfill =(0+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_hfill2,C_Geometry.St_point.New().Obj);
-          p_hfill2.Obj.write.f_X=(x_hfill) ;
-          p_hfill2.Obj.write.f_Y=(pY_hfill) ;
-          Cr_hfill.Obj.Do.M_Line(p_hfill1,p_hfill2);
+          ((C_Geometry.St_point)p_hfill2.Obj.write).f_X=(x_hfill) ;
+          ((C_Geometry.St_point)p_hfill2.Obj.write).f_Y=(pY_hfill) ;
+          ((C_Canvas)Cr_hfill.Obj).Do.M_Line(p_hfill1,p_hfill2);
           }
-          finally{Cr_hfill.Obj.write.F_Foreground=(_9k);}
+          finally{((C_Canvas)Cr_hfill.Obj.write).F_Foreground=(_9k);}
           }
-          finally{Cr_hfill.Obj.write.F_Pen_style=(_9j);}
+          finally{((C_Canvas)Cr_hfill.Obj.write).F_Pen_style=(_9j);}
           }
-          finally{Cr_hfill.Obj.write.F_Pen_width=(_99);}
+          finally{((C_Canvas)Cr_hfill.Obj.write).F_Pen_width=(_99);}
         }
         }
-        finally{Cr_hfill.Obj.F_Font.Obj.write.F_Italic=(_97);}
+        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Italic=(_97);}
         }
-        finally{Cr_hfill.Obj.F_Font.Obj.write.F_Bold=(_96);}
+        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Bold=(_96);}
         }
-        finally{Cr_hfill.Obj.F_Font.Obj.write.F_Size=(_95);}
+        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Size=(_95);}
         }
-        finally{Cr_hfill.Obj.F_Font.Obj.write.F_Face=(_94);}
+        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Face=(_94);}
         }
-        finally{Cr_hfill.Obj.write.F_Foreground=(_93);}
+        finally{((C_Canvas)Cr_hfill.Obj.write).F_Foreground=(_93);}
         }
-        finally{Cr_hfill.Obj.write.F_Background=(_92);}
+        finally{((C_Canvas)Cr_hfill.Obj.write).F_Background=(_92);}
         }
-        finally{Cr_hfill.Obj.write.F_Brush=(_91);}
+        finally{((C_Canvas)Cr_hfill.Obj.write).F_Brush=(_91);}
       }
-      bool _9l=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r;
+      bool _9l=((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r;
       try{
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(true);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Erase_r=(true);
       AL4_object.Object_assign_hard(ref Cr_htext,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_htext = 0;
       AL4_object.Object_assign_hard(ref Visibl_htext,C_Geometry.St_rect.NoneObj_St_rect.hard_link.Obj);
@@ -379,7 +379,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_htext1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_htext2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_htext = 0;
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(false);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(false);
       AL4_object.Object_assign_hard(ref Cr_htext,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_htext,THIS.Do.M_Visible_area().Obj);
       Visibl_htext.Ref_dec_hard() ;
@@ -387,110 +387,110 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       long _9m=0;long _9n=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_9n++;for(i_htext=_9m;i_htext<_9n;i_htext++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_htext);
-        byte _9o=Cr_htext.Obj.F_Brush;
+        byte _9o=((C_Canvas)Cr_htext.Obj).F_Brush;
         try{
-        long _9p=Cr_htext.Obj.F_Background;
+        long _9p=((C_Canvas)Cr_htext.Obj).F_Background;
         try{
-        long _9q=Cr_htext.Obj.F_Foreground;
+        long _9q=((C_Canvas)Cr_htext.Obj).F_Foreground;
         try{
-        string _9r=Cr_htext.Obj.F_Font.Obj.F_Face;
+        string _9r=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Face;
         try{
-        double _9s=Cr_htext.Obj.F_Font.Obj.F_Size;
+        double _9s=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Size;
         try{
-        bool _9t=Cr_htext.Obj.F_Font.Obj.F_Bold;
+        bool _9t=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Bold;
         try{
-        bool _9u=Cr_htext.Obj.F_Font.Obj.F_Italic;
+        bool _9u=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_htext,THIS.Do.M_Visible_area().Obj);
         Drawi_htext.Ref_dec_hard() ;
         if(x_htext+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width>=0 && x_htext<=((C_Geometry.St_rect)Drawi_htext.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_htext,0).Obj);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_htext,0).Obj);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _9v=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
-          AL4_object.Object_assign_hard(ref _9v,Cr_htext.Obj.F_Clip.Obj);
+          AL4_object.Object_assign_hard(ref _9v,((C_Canvas)Cr_htext.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_htext.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
-          Cr_htext.Obj.F_Clip.Ref_dec_hard() ;
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_htext.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          ((C_Canvas)Cr_htext.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_htext,0,i_htext,false);
           }
-          finally{AL4_object.Object_assign_hard(ref Cr_htext.Obj.write.F_Clip,(_9v.Obj));}
+          finally{AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_htext.Obj.write).F_Clip,(_9v.Obj));}
         }
         x_htext +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width;
         if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
-          double _9w=Cr_htext.Obj.F_Pen_width;
+          double _9w=((C_Canvas)Cr_htext.Obj).F_Pen_width;
           try{
-          Cr_htext.Obj.write.F_Pen_width=(1);
-          byte _9x=Cr_htext.Obj.F_Pen_style;
+          ((C_Canvas)Cr_htext.Obj.write).F_Pen_width=(1);
+          byte _9x=((C_Canvas)Cr_htext.Obj).F_Pen_style;
           try{
-          Cr_htext.Obj.write.F_Pen_style=(0);
-          long _9y=Cr_htext.Obj.F_Foreground;
+          ((C_Canvas)Cr_htext.Obj.write).F_Pen_style=(0);
+          long _9y=((C_Canvas)Cr_htext.Obj).F_Foreground;
           try{
-          Cr_htext.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
+          ((C_Canvas)Cr_htext.Obj.write).F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_htext1,C_Geometry.St_point.New().Obj);
-          p_htext1.Obj.write.f_X=(x_htext) ;
-          p_htext1.Obj.write.f_Y=(0) ;
+          ((C_Geometry.St_point)p_htext1.Obj.write).f_X=(x_htext) ;
+          ((C_Geometry.St_point)p_htext1.Obj.write).f_Y=(0) ;
           pY_htext =(0+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_htext2,C_Geometry.St_point.New().Obj);
-          p_htext2.Obj.write.f_X=(x_htext) ;
-          p_htext2.Obj.write.f_Y=(pY_htext) ;
-          Cr_htext.Obj.Do.M_Line(p_htext1,p_htext2);
+          ((C_Geometry.St_point)p_htext2.Obj.write).f_X=(x_htext) ;
+          ((C_Geometry.St_point)p_htext2.Obj.write).f_Y=(pY_htext) ;
+          ((C_Canvas)Cr_htext.Obj).Do.M_Line(p_htext1,p_htext2);
           }
-          finally{Cr_htext.Obj.write.F_Foreground=(_9y);}
+          finally{((C_Canvas)Cr_htext.Obj.write).F_Foreground=(_9y);}
           }
-          finally{Cr_htext.Obj.write.F_Pen_style=(_9x);}
+          finally{((C_Canvas)Cr_htext.Obj.write).F_Pen_style=(_9x);}
           }
-          finally{Cr_htext.Obj.write.F_Pen_width=(_9w);}
+          finally{((C_Canvas)Cr_htext.Obj.write).F_Pen_width=(_9w);}
         }
         }
-        finally{Cr_htext.Obj.F_Font.Obj.write.F_Italic=(_9u);}
+        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Italic=(_9u);}
         }
-        finally{Cr_htext.Obj.F_Font.Obj.write.F_Bold=(_9t);}
+        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Bold=(_9t);}
         }
-        finally{Cr_htext.Obj.F_Font.Obj.write.F_Size=(_9s);}
+        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Size=(_9s);}
         }
-        finally{Cr_htext.Obj.F_Font.Obj.write.F_Face=(_9r);}
+        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Face=(_9r);}
         }
-        finally{Cr_htext.Obj.write.F_Foreground=(_9q);}
+        finally{((C_Canvas)Cr_htext.Obj.write).F_Foreground=(_9q);}
         }
-        finally{Cr_htext.Obj.write.F_Background=(_9p);}
+        finally{((C_Canvas)Cr_htext.Obj.write).F_Background=(_9p);}
         }
-        finally{Cr_htext.Obj.write.F_Brush=(_9o);}
+        finally{((C_Canvas)Cr_htext.Obj.write).F_Brush=(_9o);}
       }
       }
-      finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(_9l);}
+      finally{((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Erase_r=(_9l);}
       AL4_object.Object_assign_hard(ref Visibl0,THIS.Do.M_Visible_area().Obj);
       Visibl0.Ref_dec_hard() ;
       x = -C_Geometry.M_Left(Visibl0);
       AL4_object.Object_assign_hard(ref p1,C_Geometry.St_point.New().Obj);
-      p1.Obj.write.f_X=(0) ;
-      p1.Obj.write.f_Y=(0) ;
+      ((C_Geometry.St_point)p1.Obj.write).f_X=(0) ;
+      ((C_Geometry.St_point)p1.Obj.write).f_Y=(0) ;
       AL4_object.Object_assign_hard(ref p2,C_Geometry.St_point.New().Obj);
-      p2.Obj.write.f_X=(0) ;
-      p2.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height) ;
-      Cr.Obj.Do.M_Line(p1,p2);
+      ((C_Geometry.St_point)p2.Obj.write).f_X=(0) ;
+      ((C_Geometry.St_point)p2.Obj.write).f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height) ;
+      ((C_Canvas)Cr.Obj).Do.M_Line(p1,p2);
       long _9z=0;long _9A=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col;_9A++;for(i=_9z;i<_9A;i++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         AL4_object.Object_assign_hard(ref p3,C_Geometry.St_point.New().Obj);
-        p3.Obj.write.f_X=(x) ;
-        p3.Obj.write.f_Y=(0) ;
+        ((C_Geometry.St_point)p3.Obj.write).f_X=(x) ;
+        ((C_Geometry.St_point)p3.Obj.write).f_Y=(0) ;
         x0 =(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
         AL4_object.Object_assign_hard(ref p4,C_Geometry.St_point.New().Obj);
-        p4.Obj.write.f_X=(x0) ;
-        p4.Obj.write.f_Y=(0) ;
-        Cr.Obj.Do.M_Line(p3,p4);
+        ((C_Geometry.St_point)p4.Obj.write).f_X=(x0) ;
+        ((C_Geometry.St_point)p4.Obj.write).f_Y=(0) ;
+        ((C_Canvas)Cr.Obj).Do.M_Line(p3,p4);
         y0 =(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-1);
         AL4_object.Object_assign_hard(ref p5,C_Geometry.St_point.New().Obj);
-        p5.Obj.write.f_X=(x) ;
-        p5.Obj.write.f_Y=(y0) ;
+        ((C_Geometry.St_point)p5.Obj.write).f_X=(x) ;
+        ((C_Geometry.St_point)p5.Obj.write).f_Y=(y0) ;
         x9 =(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
         y9 =(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-1);
         AL4_object.Object_assign_hard(ref p6,C_Geometry.St_point.New().Obj);
-        p6.Obj.write.f_X=(x9) ;
-        p6.Obj.write.f_Y=(y9) ;
-        Cr.Obj.Do.M_Line(p5,p6);
+        ((C_Geometry.St_point)p6.Obj.write).f_X=(x9) ;
+        ((C_Geometry.St_point)p6.Obj.write).f_Y=(y9) ;
+        ((C_Canvas)Cr.Obj).Do.M_Line(p5,p6);
         
         x +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
       }
@@ -511,9 +511,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       if(Y1+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height<C_Geometry.M_Top(Above) || Y1>=C_Geometry.M_Bottom(Below)+C_AL4_form.M_Pixels(1)){
         continue;
       }
-      long _9B=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Item;
+      long _9B=((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Item;
       try{
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Item=(i);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Item=(i);
       ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Clear();
       AL4_object.Object_assign_hard(ref Visibl_row,THIS.Do.M_Visible_area().Obj);
       Visibl_row.Ref_dec_hard() ;
@@ -528,25 +528,25 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_row.Add("");
         }
       }
-      long _9G=Cr.Obj.F_Background;
+      long _9G=((C_Canvas)Cr.Obj).F_Background;
       try{
-      long _9H=Cr.Obj.F_Foreground;
+      long _9H=((C_Canvas)Cr.Obj).F_Foreground;
       try{
       if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(i)>=0){
-        Cr.Obj.write.F_Background=(C_Canvas.M_System_color(23));
-        Cr.Obj.write.F_Foreground=(C_Canvas.M_System_color(24));
-        if(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_colors && C_Paintbox.M_Is_dark(((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Custom_foreground)){
-          Cr.Obj.write.F_Background=(C_Paintbox.M_Invert_back(Cr.Obj.F_Background));
-          Cr.Obj.write.F_Foreground=(C_Paintbox.M_Lighten_color(Cr.Obj.F_Foreground));
+        ((C_Canvas)Cr.Obj.write).F_Background=(C_Canvas.M_System_color(23));
+        ((C_Canvas)Cr.Obj.write).F_Foreground=(C_Canvas.M_System_color(24));
+        if(((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_colors && C_Paintbox.M_Is_dark(((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Custom_foreground)){
+          ((C_Canvas)Cr.Obj.write).F_Background=(C_Paintbox.M_Invert_back(((C_Canvas)Cr.Obj).F_Background));
+          ((C_Canvas)Cr.Obj.write).F_Foreground=(C_Paintbox.M_Lighten_color(((C_Canvas)Cr.Obj).F_Foreground));
         }
-        byte _9c=Cr.Obj.F_Pen_style;
+        byte _9c=((C_Canvas)Cr.Obj).F_Pen_style;
         try{
-        Cr.Obj.write.F_Pen_style=(1);
+        ((C_Canvas)Cr.Obj.write).F_Pen_style=(1);
         long _9d=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
         try{
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
         THIS.Do.M_set_form_sender(THIS.hard_link);
-        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
+        ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Get_info();
         THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
         }
         finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_9d);}
@@ -555,15 +555,15 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         ((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Delete((int)(jj_sel));
         }
         AL4_object.Object_assign_hard(ref Sel_rect,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref Sel_rect.Obj.write.f_Loc,C_Geometry.M_Pt(0,Y1).Obj);
-        Sel_rect.Obj.f_Loc.Ref_dec_hard() ;
-        Sel_rect.Obj.write.f_Width=(x);
-        Sel_rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
-        Cr.Obj.Do.M_Rect(Sel_rect);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Sel_rect.Obj.write).f_Loc,C_Geometry.M_Pt(0,Y1).Obj);
+        ((C_Geometry.St_rect)Sel_rect.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)Sel_rect.Obj.write).f_Width=(x);
+        ((C_Geometry.St_rect)Sel_rect.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+        ((C_Canvas)Cr.Obj).Do.M_Rect(Sel_rect);
         }
-        finally{Cr.Obj.write.F_Pen_style=(_9c);}
+        finally{((C_Canvas)Cr.Obj.write).F_Pen_style=(_9c);}
       }
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(true);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Erase_r=(true);
       AL4_object.Object_assign_hard(ref Cr_fill,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_fill = 0;
       AL4_object.Object_assign_hard(ref Visibl_fill,C_Geometry.St_rect.NoneObj_St_rect.hard_link.Obj);
@@ -571,7 +571,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_fill1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_fill2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_fill = 0;
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(true);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(true);
       AL4_object.Object_assign_hard(ref Cr_fill,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_fill,THIS.Do.M_Visible_area().Obj);
       Visibl_fill.Ref_dec_hard() ;
@@ -580,7 +580,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       try{
       ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
       finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_9I);}
@@ -591,79 +591,79 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       long _9L=0;long _9M=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_9M++;for(i_fill=_9L;i_fill<_9M;i_fill++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_fill);
-        byte _9N=Cr_fill.Obj.F_Brush;
+        byte _9N=((C_Canvas)Cr_fill.Obj).F_Brush;
         try{
-        long _9O=Cr_fill.Obj.F_Background;
+        long _9O=((C_Canvas)Cr_fill.Obj).F_Background;
         try{
-        long _9P=Cr_fill.Obj.F_Foreground;
+        long _9P=((C_Canvas)Cr_fill.Obj).F_Foreground;
         try{
-        string _9Q=Cr_fill.Obj.F_Font.Obj.F_Face;
+        string _9Q=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Face;
         try{
-        double _9R=Cr_fill.Obj.F_Font.Obj.F_Size;
+        double _9R=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Size;
         try{
-        bool _9S=Cr_fill.Obj.F_Font.Obj.F_Bold;
+        bool _9S=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Bold;
         try{
-        bool _9T=Cr_fill.Obj.F_Font.Obj.F_Italic;
+        bool _9T=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_fill,THIS.Do.M_Visible_area().Obj);
         Drawi_fill.Ref_dec_hard() ;
         if(x_fill+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width>=0 && x_fill<=((C_Geometry.St_rect)Drawi_fill.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_fill,Y1).Obj);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_fill,Y1).Obj);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _9U=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
-          AL4_object.Object_assign_hard(ref _9U,Cr_fill.Obj.F_Clip.Obj);
+          AL4_object.Object_assign_hard(ref _9U,((C_Canvas)Cr_fill.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_fill.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
-          Cr_fill.Obj.F_Clip.Ref_dec_hard() ;
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_fill.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          ((C_Canvas)Cr_fill.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_fill,Y1,i_fill,true);
           }
-          finally{AL4_object.Object_assign_hard(ref Cr_fill.Obj.write.F_Clip,(_9U.Obj));}
+          finally{AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_fill.Obj.write).F_Clip,(_9U.Obj));}
         }
         x_fill +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width;
         if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
-          double _9V=Cr_fill.Obj.F_Pen_width;
+          double _9V=((C_Canvas)Cr_fill.Obj).F_Pen_width;
           try{
-          Cr_fill.Obj.write.F_Pen_width=(1);
-          byte _9W=Cr_fill.Obj.F_Pen_style;
+          ((C_Canvas)Cr_fill.Obj.write).F_Pen_width=(1);
+          byte _9W=((C_Canvas)Cr_fill.Obj).F_Pen_style;
           try{
-          Cr_fill.Obj.write.F_Pen_style=(0);
-          long _9X=Cr_fill.Obj.F_Foreground;
+          ((C_Canvas)Cr_fill.Obj.write).F_Pen_style=(0);
+          long _9X=((C_Canvas)Cr_fill.Obj).F_Foreground;
           try{
-          Cr_fill.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
+          ((C_Canvas)Cr_fill.Obj.write).F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_fill1,C_Geometry.St_point.New().Obj);
-          p_fill1.Obj.write.f_X=(x_fill) ;
-          p_fill1.Obj.write.f_Y=(Y1) ;
+          ((C_Geometry.St_point)p_fill1.Obj.write).f_X=(x_fill) ;
+          ((C_Geometry.St_point)p_fill1.Obj.write).f_Y=(Y1) ;
           pY_fill =(Y1+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_fill2,C_Geometry.St_point.New().Obj);
-          p_fill2.Obj.write.f_X=(x_fill) ;
-          p_fill2.Obj.write.f_Y=(pY_fill) ;
-          Cr_fill.Obj.Do.M_Line(p_fill1,p_fill2);
+          ((C_Geometry.St_point)p_fill2.Obj.write).f_X=(x_fill) ;
+          ((C_Geometry.St_point)p_fill2.Obj.write).f_Y=(pY_fill) ;
+          ((C_Canvas)Cr_fill.Obj).Do.M_Line(p_fill1,p_fill2);
           }
-          finally{Cr_fill.Obj.write.F_Foreground=(_9X);}
+          finally{((C_Canvas)Cr_fill.Obj.write).F_Foreground=(_9X);}
           }
-          finally{Cr_fill.Obj.write.F_Pen_style=(_9W);}
+          finally{((C_Canvas)Cr_fill.Obj.write).F_Pen_style=(_9W);}
           }
-          finally{Cr_fill.Obj.write.F_Pen_width=(_9V);}
+          finally{((C_Canvas)Cr_fill.Obj.write).F_Pen_width=(_9V);}
         }
         }
-        finally{Cr_fill.Obj.F_Font.Obj.write.F_Italic=(_9T);}
+        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Italic=(_9T);}
         }
-        finally{Cr_fill.Obj.F_Font.Obj.write.F_Bold=(_9S);}
+        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Bold=(_9S);}
         }
-        finally{Cr_fill.Obj.F_Font.Obj.write.F_Size=(_9R);}
+        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Size=(_9R);}
         }
-        finally{Cr_fill.Obj.F_Font.Obj.write.F_Face=(_9Q);}
+        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Face=(_9Q);}
         }
-        finally{Cr_fill.Obj.write.F_Foreground=(_9P);}
+        finally{((C_Canvas)Cr_fill.Obj.write).F_Foreground=(_9P);}
         }
-        finally{Cr_fill.Obj.write.F_Background=(_9O);}
+        finally{((C_Canvas)Cr_fill.Obj.write).F_Background=(_9O);}
         }
-        finally{Cr_fill.Obj.write.F_Brush=(_9N);}
+        finally{((C_Canvas)Cr_fill.Obj.write).F_Brush=(_9N);}
       }
-      bool _9Y=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r;
+      bool _9Y=((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r;
       try{
       AL4_object.Object_assign_hard(ref Cr_text,C_Canvas.NoneObj_C_Canvas.hard_link.Obj);
       x_text = 0;
@@ -672,7 +672,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       AL4_object.Object_assign_hard(ref p_text1,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       AL4_object.Object_assign_hard(ref p_text2,C_Geometry.St_point.NoneObj_St_point.hard_link.Obj);
       pY_text = 0;
-      ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(false);
+      ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(false);
       AL4_object.Object_assign_hard(ref Cr_text,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
       AL4_object.Object_assign_hard(ref Visibl_text,THIS.Do.M_Visible_area().Obj);
       Visibl_text.Ref_dec_hard() ;
@@ -680,86 +680,86 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       long _aa=0;long _ab=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_ab++;for(i_text=_aa;i_text<_ab;i_text++){
         if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i_text);
-        byte _ac=Cr_text.Obj.F_Brush;
+        byte _ac=((C_Canvas)Cr_text.Obj).F_Brush;
         try{
-        long _ad=Cr_text.Obj.F_Background;
+        long _ad=((C_Canvas)Cr_text.Obj).F_Background;
         try{
-        long _ae=Cr_text.Obj.F_Foreground;
+        long _ae=((C_Canvas)Cr_text.Obj).F_Foreground;
         try{
-        string _af=Cr_text.Obj.F_Font.Obj.F_Face;
+        string _af=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Face;
         try{
-        double _ag=Cr_text.Obj.F_Font.Obj.F_Size;
+        double _ag=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Size;
         try{
-        bool _ah=Cr_text.Obj.F_Font.Obj.F_Bold;
+        bool _ah=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Bold;
         try{
-        bool _ai=Cr_text.Obj.F_Font.Obj.F_Italic;
+        bool _ai=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_text,THIS.Do.M_Visible_area().Obj);
         Drawi_text.Ref_dec_hard() ;
         if(x_text+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width>=0 && x_text<=((C_Geometry.St_rect)Drawi_text.Obj).f_Width){
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_text,Y1).Obj);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_text,Y1).Obj);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width);
+          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _aj=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
-          AL4_object.Object_assign_hard(ref _aj,Cr_text.Obj.F_Clip.Obj);
+          AL4_object.Object_assign_hard(ref _aj,((C_Canvas)Cr_text.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref Cr_text.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
-          Cr_text.Obj.F_Clip.Ref_dec_hard() ;
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_text.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          ((C_Canvas)Cr_text.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_text,Y1,i_text,false);
           }
-          finally{AL4_object.Object_assign_hard(ref Cr_text.Obj.write.F_Clip,(_aj.Obj));}
+          finally{AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_text.Obj.write).F_Clip,(_aj.Obj));}
         }
         x_text +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width;
         if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
-          double _ak=Cr_text.Obj.F_Pen_width;
+          double _ak=((C_Canvas)Cr_text.Obj).F_Pen_width;
           try{
-          Cr_text.Obj.write.F_Pen_width=(1);
-          byte _al=Cr_text.Obj.F_Pen_style;
+          ((C_Canvas)Cr_text.Obj.write).F_Pen_width=(1);
+          byte _al=((C_Canvas)Cr_text.Obj).F_Pen_style;
           try{
-          Cr_text.Obj.write.F_Pen_style=(0);
-          long _am=Cr_text.Obj.F_Foreground;
+          ((C_Canvas)Cr_text.Obj.write).F_Pen_style=(0);
+          long _am=((C_Canvas)Cr_text.Obj).F_Foreground;
           try{
-          Cr_text.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
+          ((C_Canvas)Cr_text.Obj.write).F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
           AL4_object.Object_assign_hard(ref p_text1,C_Geometry.St_point.New().Obj);
-          p_text1.Obj.write.f_X=(x_text) ;
-          p_text1.Obj.write.f_Y=(Y1) ;
+          ((C_Geometry.St_point)p_text1.Obj.write).f_X=(x_text) ;
+          ((C_Geometry.St_point)p_text1.Obj.write).f_Y=(Y1) ;
           pY_text =(Y1+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
           AL4_object.Object_assign_hard(ref p_text2,C_Geometry.St_point.New().Obj);
-          p_text2.Obj.write.f_X=(x_text) ;
-          p_text2.Obj.write.f_Y=(pY_text) ;
-          Cr_text.Obj.Do.M_Line(p_text1,p_text2);
+          ((C_Geometry.St_point)p_text2.Obj.write).f_X=(x_text) ;
+          ((C_Geometry.St_point)p_text2.Obj.write).f_Y=(pY_text) ;
+          ((C_Canvas)Cr_text.Obj).Do.M_Line(p_text1,p_text2);
           }
-          finally{Cr_text.Obj.write.F_Foreground=(_am);}
+          finally{((C_Canvas)Cr_text.Obj.write).F_Foreground=(_am);}
           }
-          finally{Cr_text.Obj.write.F_Pen_style=(_al);}
+          finally{((C_Canvas)Cr_text.Obj.write).F_Pen_style=(_al);}
           }
-          finally{Cr_text.Obj.write.F_Pen_width=(_ak);}
+          finally{((C_Canvas)Cr_text.Obj.write).F_Pen_width=(_ak);}
         }
         }
-        finally{Cr_text.Obj.F_Font.Obj.write.F_Italic=(_ai);}
+        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Italic=(_ai);}
         }
-        finally{Cr_text.Obj.F_Font.Obj.write.F_Bold=(_ah);}
+        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Bold=(_ah);}
         }
-        finally{Cr_text.Obj.F_Font.Obj.write.F_Size=(_ag);}
+        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Size=(_ag);}
         }
-        finally{Cr_text.Obj.F_Font.Obj.write.F_Face=(_af);}
+        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Face=(_af);}
         }
-        finally{Cr_text.Obj.write.F_Foreground=(_ae);}
+        finally{((C_Canvas)Cr_text.Obj.write).F_Foreground=(_ae);}
         }
-        finally{Cr_text.Obj.write.F_Background=(_ad);}
+        finally{((C_Canvas)Cr_text.Obj.write).F_Background=(_ad);}
         }
-        finally{Cr_text.Obj.write.F_Brush=(_ac);}
+        finally{((C_Canvas)Cr_text.Obj.write).F_Brush=(_ac);}
       }
       }
-      finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Erase_r=(_9Y);}
+      finally{((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Erase_r=(_9Y);}
       }
-      finally{Cr.Obj.write.F_Foreground=(_9H);}
+      finally{((C_Canvas)Cr.Obj.write).F_Foreground=(_9H);}
       }
-      finally{Cr.Obj.write.F_Background=(_9G);}
+      finally{((C_Canvas)Cr.Obj.write).F_Background=(_9G);}
       }
-      finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Item=(_9B);}
+      finally{((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Item=(_9B);}
     }
     }
     catch(System.OutOfMemoryException e15){AL4_system.Any_exception(e15);
@@ -785,7 +785,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     try{
     ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=((X_subitem));
     THIS.Do.M_set_form_sender(THIS.hard_link);
-    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
+    ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Get_info();
     THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
     }
     finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_ao);}
@@ -809,7 +809,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long jj22 =0;
     //body
     try{
-    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(X_Is_fill);
+    ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(X_Is_fill);
     AL4_object.Object_assign_hard(ref cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
     AL4_object.Object_assign_hard(ref Visibl,THIS.Do.M_Visible_area().Obj);
     Visibl.Ref_dec_hard() ;
@@ -819,7 +819,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       try{
       ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(-1);
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
       finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_ar);}
@@ -832,77 +832,77 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     long _au=0;long _av=C_Sorting.M_Min1(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.Count-1,((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col);_av++;for(i=_au;i<_av;i++){
     if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
       ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(i);
-      byte _aw=cr.Obj.F_Brush;
+      byte _aw=((C_Canvas)cr.Obj).F_Brush;
       try{
-      long _ax=cr.Obj.F_Background;
+      long _ax=((C_Canvas)cr.Obj).F_Background;
       try{
-      long _ay=cr.Obj.F_Foreground;
+      long _ay=((C_Canvas)cr.Obj).F_Foreground;
       try{
-      string _az=cr.Obj.F_Font.Obj.F_Face;
+      string _az=((C_Canvas)cr.Obj).F_Font.Obj.F_Face;
       try{
-      double _b0=cr.Obj.F_Font.Obj.F_Size;
+      double _b0=((C_Canvas)cr.Obj).F_Font.Obj.F_Size;
       try{
-      bool _b1=cr.Obj.F_Font.Obj.F_Bold;
+      bool _b1=((C_Canvas)cr.Obj).F_Font.Obj.F_Bold;
       try{
-      bool _b2=cr.Obj.F_Font.Obj.F_Italic;
+      bool _b2=((C_Canvas)cr.Obj).F_Font.Obj.F_Italic;
       try{
       AL4_object.Object_assign_hard(ref Drawi,THIS.Do.M_Visible_area().Obj);
       Drawi.Ref_dec_hard() ;
       if(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width>=0 && x<=((C_Geometry.St_rect)Drawi.Obj).f_Width){
-        AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Rect,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x,X_Y).Obj);
-        ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-        ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
-        ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+        AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
+        AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x,X_Y).Obj);
+        ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
+        ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
+        ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
         Ref_obj _b3=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
-        AL4_object.Object_assign_hard(ref _b3,cr.Obj.F_Clip.Obj);
+        AL4_object.Object_assign_hard(ref _b3,((C_Canvas)cr.Obj).F_Clip.Obj);
         try{
-        AL4_object.Object_assign_hard(ref cr.Obj.write.F_Clip,((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Rect.Obj.Clone().Obj);
-        cr.Obj.F_Clip.Ref_dec_hard() ;
+        AL4_object.Object_assign_hard(ref ((C_Canvas)cr.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+        ((C_Canvas)cr.Obj).F_Clip.Ref_dec_hard() ;
         THIS.Do.M_draw_one_cell(x,X_Y,i,X_Is_fill);
         }
-        finally{AL4_object.Object_assign_hard(ref cr.Obj.write.F_Clip,(_b3.Obj));}
+        finally{AL4_object.Object_assign_hard(ref ((C_Canvas)cr.Obj.write).F_Clip,(_b3.Obj));}
       }
       x +=  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width;
       if(((C_Paint_table)THIS.hard_link.Obj).F_Grids){
-        double _b4=cr.Obj.F_Pen_width;
+        double _b4=((C_Canvas)cr.Obj).F_Pen_width;
         try{
-        cr.Obj.write.F_Pen_width=(1);
-        byte _b5=cr.Obj.F_Pen_style;
+        ((C_Canvas)cr.Obj.write).F_Pen_width=(1);
+        byte _b5=((C_Canvas)cr.Obj).F_Pen_style;
         try{
-        cr.Obj.write.F_Pen_style=(0);
-        long _b6=cr.Obj.F_Foreground;
+        ((C_Canvas)cr.Obj.write).F_Pen_style=(0);
+        long _b6=((C_Canvas)cr.Obj).F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
+        ((C_Canvas)cr.Obj.write).F_Foreground=(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color);
         AL4_object.Object_assign_hard(ref p1,C_Geometry.St_point.New().Obj);
-        p1.Obj.write.f_X=(x) ;
-        p1.Obj.write.f_Y=(X_Y) ;
+        ((C_Geometry.St_point)p1.Obj.write).f_X=(x) ;
+        ((C_Geometry.St_point)p1.Obj.write).f_Y=(X_Y) ;
         Y2 =(X_Y+  ((C_Paint_table)THIS.hard_link.Obj).F_Line_height+C_AL4_form.M_Pixels(1));
         AL4_object.Object_assign_hard(ref p2,C_Geometry.St_point.New().Obj);
-        p2.Obj.write.f_X=(x) ;
-        p2.Obj.write.f_Y=(Y2) ;
-        cr.Obj.Do.M_Line(p1,p2);
+        ((C_Geometry.St_point)p2.Obj.write).f_X=(x) ;
+        ((C_Geometry.St_point)p2.Obj.write).f_Y=(Y2) ;
+        ((C_Canvas)cr.Obj).Do.M_Line(p1,p2);
         }
-        finally{cr.Obj.write.F_Foreground=(_b6);}
+        finally{((C_Canvas)cr.Obj.write).F_Foreground=(_b6);}
         }
-        finally{cr.Obj.write.F_Pen_style=(_b5);}
+        finally{((C_Canvas)cr.Obj.write).F_Pen_style=(_b5);}
         }
-        finally{cr.Obj.write.F_Pen_width=(_b4);}
+        finally{((C_Canvas)cr.Obj.write).F_Pen_width=(_b4);}
       }
       }
-      finally{cr.Obj.F_Font.Obj.write.F_Italic=(_b2);}
+      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Italic=(_b2);}
       }
-      finally{cr.Obj.F_Font.Obj.write.F_Bold=(_b1);}
+      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Bold=(_b1);}
       }
-      finally{cr.Obj.F_Font.Obj.write.F_Size=(_b0);}
+      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Size=(_b0);}
       }
-      finally{cr.Obj.F_Font.Obj.write.F_Face=(_az);}
+      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Face=(_az);}
       }
-      finally{cr.Obj.write.F_Foreground=(_ay);}
+      finally{((C_Canvas)cr.Obj.write).F_Foreground=(_ay);}
       }
-      finally{cr.Obj.write.F_Background=(_ax);}
+      finally{((C_Canvas)cr.Obj.write).F_Background=(_ax);}
       }
-      finally{cr.Obj.write.F_Brush=(_aw);}
+      finally{((C_Canvas)cr.Obj.write).F_Brush=(_aw);}
     }
     }
     finally{cr.Ref_dec_hard() ;Visibl.Discard_struct();Drawi.Discard_struct();p1.Discard_struct();p2.Discard_struct();}
@@ -935,14 +935,14 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //body
     try{
     AL4_object.Object_assign_hard(ref cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
-    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Column=(X_i);
-    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Before=(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill);
+    ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Column=(X_i);
+    ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Before=(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Fill);
     if(((C_Paint_table)THIS.hard_link.Obj).F_Virtual && X_i==0){
       long _b7=((C_Paint_table)THIS.hard_link.Obj).F_Current_subitem;
       try{
       ((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=((X_i));
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Get_info();
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Get_info();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       }
       finally{((C_Paint_table)THIS.hard_link.Obj.write).F_Current_subitem=(_b7);}
@@ -952,75 +952,75 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       
       }
     }
-    bool _ba=((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill;
+    bool _ba=((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Fill;
     try{
-    ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(X_Is_fill);
+    ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(X_Is_fill);
     THIS.Do.M_call_paint_item();
     }
-    finally{((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write.f_Fill=(_ba);}
-    if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r){
-      De_select = X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Item==THIS.Do.M_Current() && ((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(THIS.Do.M_Current())<0;
+    finally{((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Fill=(_ba);}
+    if(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r){
+      De_select = X_Is_fill && ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Item==THIS.Do.M_Current() && ((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(THIS.Do.M_Current())<0;
       if(De_select){
-        cr.Obj.write.F_Brush=(4);
-        cr.Obj.write.F_Foreground=(AL4_system.ShiftRight((C_Canvas.M_System_color(20) & 16711422L)+16711422L,1) | (((AL4_system.ShiftRight(C_Canvas.M_System_color(20),24)+AL4_system.ShiftRight(4294967295L,24))<<23) & -16777216L));
+        ((C_Canvas)cr.Obj.write).F_Brush=(4);
+        ((C_Canvas)cr.Obj.write).F_Foreground=(AL4_system.ShiftRight((C_Canvas.M_System_color(20) & 16711422L)+16711422L,1) | (((AL4_system.ShiftRight(C_Canvas.M_System_color(20),24)+AL4_system.ShiftRight(4294967295L,24))<<23) & -16777216L));
       }
     }
-    byte _bb=cr.Obj.F_Brush;
+    byte _bb=((C_Canvas)cr.Obj).F_Brush;
     try{
-    cr.Obj.write.F_Brush=((1));
+    ((C_Canvas)cr.Obj.write).F_Brush=((1));
     if(((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow<0){
-      if(X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r){
-        long _bc=cr.Obj.F_Foreground;
+      if(X_Is_fill && ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Fill && ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r){
+        long _bc=((C_Canvas)cr.Obj).F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
-        long _bd=cr.Obj.F_Background;
+        ((C_Canvas)cr.Obj.write).F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
+        long _bd=((C_Canvas)cr.Obj).F_Background;
         try{
-        cr.Obj.write.F_Background=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
+        ((C_Canvas)cr.Obj.write).F_Background=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         AL4_object.Object_assign_hard(ref r1,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r1.Obj.write.f_Loc,C_Geometry.M_Pt(X_x-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0).Obj);
-        r1.Obj.f_Loc.Ref_dec_hard() ;
-        r1.Obj.write.f_Width=(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width+  ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*3);
-        r1.Obj.write.f_Height=((-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow));
-        cr.Obj.Do.M_Rect(r1);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)r1.Obj.write).f_Loc,C_Geometry.M_Pt(X_x-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0).Obj);
+        ((C_Geometry.St_rect)r1.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)r1.Obj.write).f_Width=(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width+  ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*3);
+        ((C_Geometry.St_rect)r1.Obj.write).f_Height=((-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow));
+        ((C_Canvas)cr.Obj).Do.M_Rect(r1);
         AL4_object.Object_assign_hard(ref r2,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r2.Obj.write.f_Loc,C_Geometry.M_Pt(X_x-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0).Obj);
-        r2.Obj.f_Loc.Ref_dec_hard() ;
-        r2.Obj.write.f_Width=((-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow));
-        r2.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height+  ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*2);
-        cr.Obj.Do.M_Rect(r2);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)r2.Obj.write).f_Loc,C_Geometry.M_Pt(X_x-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0).Obj);
+        ((C_Geometry.St_rect)r2.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)r2.Obj.write).f_Width=((-((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow));
+        ((C_Geometry.St_rect)r2.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height+  ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*2);
+        ((C_Canvas)cr.Obj).Do.M_Rect(r2);
         }
-        finally{cr.Obj.write.F_Background=(_bd);}
+        finally{((C_Canvas)cr.Obj.write).F_Background=(_bd);}
         }
-        finally{cr.Obj.write.F_Foreground=(_bc);}
+        finally{((C_Canvas)cr.Obj.write).F_Foreground=(_bc);}
       }
     }
     }
-    finally{cr.Obj.write.F_Brush=(_bb);}
+    finally{((C_Canvas)cr.Obj.write).F_Brush=(_bb);}
     if(X_Is_fill){
       AL4_object.Object_assign_hard(ref r,C_Geometry.St_rect.New().Obj);
       Ref_obj Border=C_Geometry.St_rect.New();
       try{
       AL4_object.Object_assign_hard(ref Border,C_Geometry.St_rect.New().Obj);
-      if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r){
-        byte _be=cr.Obj.F_Pen_style;
+      if(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r){
+        byte _be=((C_Canvas)cr.Obj).F_Pen_style;
         try{
-        cr.Obj.write.F_Pen_style=((1));
-        byte _bf=cr.Obj.F_Brush;
+        ((C_Canvas)cr.Obj.write).F_Pen_style=((1));
+        byte _bf=((C_Canvas)cr.Obj).F_Brush;
         try{
-        cr.Obj.write.F_Brush=((0));
+        ((C_Canvas)cr.Obj.write).F_Brush=((0));
         AL4_object.Object_assign_hard(ref Border,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref Border.Obj.write.f_Loc,C_Geometry.M_Pt(X_x,X_Y-1).Obj);
-        Border.Obj.f_Loc.Ref_dec_hard() ;
-        Border.Obj.write.f_Width=(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
-        Border.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height+2);
-        cr.Obj.Do.M_Rect(Border);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Border.Obj.write).f_Loc,C_Geometry.M_Pt(X_x,X_Y-1).Obj);
+        ((C_Geometry.St_rect)Border.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)Border.Obj.write).f_Width=(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
+        ((C_Geometry.St_rect)Border.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height+2);
+        ((C_Canvas)cr.Obj).Do.M_Rect(Border);
         }
-        finally{cr.Obj.write.F_Brush=(_bf);}
+        finally{((C_Canvas)cr.Obj.write).F_Brush=(_bf);}
         }
-        finally{cr.Obj.write.F_Pen_style=(_be);}
-        AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
+        finally{((C_Canvas)cr.Obj.write).F_Pen_style=(_be);}
+        AL4_object.Object_assign_hard(ref r,((C_Canvas)cr.Obj).Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
         r.Ref_dec_hard() ;
-        if(((C_Geometry.St_rect)r.Obj).f_Width>  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width && ((C_Paint_table)THIS.hard_link.Obj).F_Gradient && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill){
+        if(((C_Geometry.St_rect)r.Obj).f_Width>  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width && ((C_Paint_table)THIS.hard_link.Obj).F_Gradient && ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Fill){
           THIS.Do.M_gradient_ending(X_x,X_i,X_Y);
         }
       }
@@ -1028,59 +1028,59 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       finally{Border.Discard_struct();}
     }else {
       if(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Align==0){
-      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
+      AL4_object.Object_assign_hard(ref r,((C_Canvas)cr.Obj).Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
       r.Ref_dec_hard() ;
       if(! (C_Mathematics.M_Near(((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0))){
-        long _bg=cr.Obj.F_Foreground;
+        long _bg=((C_Canvas)cr.Obj).F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
+        ((C_Canvas)cr.Obj.write).F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         long _bj=1;long _bk=-1;_bk--;for(i=_bj;i>_bk;i--){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
           if(i!=0){
             if(i==-1 && ! (((C_Paint_table)THIS.hard_link.Obj).F_Shadow_both_sides)){
               break;
             }
             if(i==-1){
-              cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
+              ((C_Canvas)cr.Obj.write).F_Foreground=(((C_Canvas)cr.Obj).F_Background);
             }
             x3 = ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+X_x+2;
             y3 = X_Y+((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
             AL4_object.Object_assign_hard(ref p1,C_Geometry.St_point.New().Obj);
-            p1.Obj.write.f_X=(x3) ;
-            p1.Obj.write.f_Y=(y3) ;
-            cr.Obj.Do.M_Text(p1,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
+            ((C_Geometry.St_point)p1.Obj.write).f_X=(x3) ;
+            ((C_Geometry.St_point)p1.Obj.write).f_Y=(y3) ;
+            ((C_Canvas)cr.Obj).Do.M_Text(p1,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
           }
         }
         }
-        finally{cr.Obj.write.F_Foreground=(_bg);}
+        finally{((C_Canvas)cr.Obj.write).F_Foreground=(_bg);}
       }
       x2 = X_x+2;
       y2 = X_Y+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
       AL4_object.Object_assign_hard(ref p2,C_Geometry.St_point.New().Obj);
-      p2.Obj.write.f_X=(x2) ;
-      p2.Obj.write.f_Y=(y2) ;
-      cr.Obj.Do.M_Text(p2,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
-      if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill==X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r && X_i>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col && ! (De_select)){
-        long _bh=cr.Obj.F_Background;
+      ((C_Geometry.St_point)p2.Obj.write).f_X=(x2) ;
+      ((C_Geometry.St_point)p2.Obj.write).f_Y=(y2) ;
+      ((C_Canvas)cr.Obj).Do.M_Text(p2,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
+      if(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Fill==X_Is_fill && ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r && X_i>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col && ! (De_select)){
+        long _bh=((C_Canvas)cr.Obj).F_Background;
         try{
-        if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right!=0){
-          cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right);
+        if(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Background_right!=0){
+          ((C_Canvas)cr.Obj.write).F_Background=(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Background_right);
         }
-        long _bi=cr.Obj.F_Foreground;
+        long _bi=((C_Canvas)cr.Obj).F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
+        ((C_Canvas)cr.Obj.write).F_Foreground=(((C_Canvas)cr.Obj).F_Background);
         AL4_object.Object_assign_hard(ref r7,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r7.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
-        r7.Obj.f_Loc.Ref_dec_hard() ;
-        r7.Obj.write.f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
-        r7.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
-        cr.Obj.Do.M_Rect(r7);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)r7.Obj.write).f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
+        ((C_Geometry.St_rect)r7.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)r7.Obj.write).f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
+        ((C_Geometry.St_rect)r7.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+        ((C_Canvas)cr.Obj).Do.M_Rect(r7);
         }
-        finally{cr.Obj.write.F_Foreground=(_bi);}
+        finally{((C_Canvas)cr.Obj.write).F_Foreground=(_bi);}
         }
-        finally{cr.Obj.write.F_Background=(_bh);}
+        finally{((C_Canvas)cr.Obj.write).F_Background=(_bh);}
       }
     }else {
-      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
+      AL4_object.Object_assign_hard(ref r,((C_Canvas)cr.Obj).Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
       r.Ref_dec_hard() ;
       switch((int)(((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Align)){case(0):
         x = X_x+2;break;case(2):
@@ -1089,57 +1089,57 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       if(x<X_x){
         x = X_x;
       }
-      AL4_object.Object_assign_hard(ref r,cr.Obj.Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
+      AL4_object.Object_assign_hard(ref r,((C_Canvas)cr.Obj).Do.M_Measure(((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i))).Obj);
       r.Ref_dec_hard() ;
       if(! (C_Mathematics.M_Near(((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow,0))){
-        long _cj=cr.Obj.F_Foreground;
+        long _cj=((C_Canvas)cr.Obj).F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
+        ((C_Canvas)cr.Obj.write).F_Foreground=((((C_Paint_table)THIS.hard_link.Obj).F_Shadow));
         long _bl=1;long _bm=-1;_bm--;for(i=_bl;i>_bm;i--){if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
           if(i!=0){
             if(i==-1 && ! (((C_Paint_table)THIS.hard_link.Obj).F_Shadow_both_sides)){
               break;
             }
             if(i==-1){
-              cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
+              ((C_Canvas)cr.Obj.write).F_Foreground=(((C_Canvas)cr.Obj).F_Background);
             }
             x4 = ((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+x+2;
             y4 = X_Y+((C_Paint_table)THIS.hard_link.Obj).F_Offset_shadow*i+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
             AL4_object.Object_assign_hard(ref p3,C_Geometry.St_point.New().Obj);
-            p3.Obj.write.f_X=(x4) ;
-            p3.Obj.write.f_Y=(y4) ;
-            cr.Obj.Do.M_Text(p3,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
+            ((C_Geometry.St_point)p3.Obj.write).f_X=(x4) ;
+            ((C_Geometry.St_point)p3.Obj.write).f_Y=(y4) ;
+            ((C_Canvas)cr.Obj).Do.M_Text(p3,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
           }
         }
         }
-        finally{cr.Obj.write.F_Foreground=(_cj);}
+        finally{((C_Canvas)cr.Obj.write).F_Foreground=(_cj);}
       }
       x0 = x+2;
       y1 = X_Y+AL4_system.Safe_div(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-((C_Geometry.St_rect)r.Obj).f_Height,2);
       AL4_object.Object_assign_hard(ref p4,C_Geometry.St_point.New().Obj);
-      p4.Obj.write.f_X=(x0) ;
-      p4.Obj.write.f_Y=(y1) ;
-      cr.Obj.Do.M_Text(p4,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
+      ((C_Geometry.St_point)p4.Obj.write).f_X=(x0) ;
+      ((C_Geometry.St_point)p4.Obj.write).f_Y=(y1) ;
+      ((C_Canvas)cr.Obj).Do.M_Text(p4,((C_Paint_table)THIS.hard_link.Obj).F_Current_row.get_str((int)(X_i)));
       
-      if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Fill==X_Is_fill && ((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Erase_r && X_i>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col && ! (De_select)){
-        long _ck=cr.Obj.F_Background;
+      if(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Fill==X_Is_fill && ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Erase_r && X_i>=((C_Paint_table)THIS.hard_link.Obj).F_Column.Count-1-((C_Paint_table)THIS.hard_link.Obj).F_Hidden_col && ! (De_select)){
+        long _ck=((C_Canvas)cr.Obj).F_Background;
         try{
-        if(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right!=0){
-          cr.Obj.write.F_Background=(((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.f_Background_right);
+        if(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Background_right!=0){
+          ((C_Canvas)cr.Obj.write).F_Background=(((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Background_right);
         }
-        long _cl=cr.Obj.F_Foreground;
+        long _cl=((C_Canvas)cr.Obj).F_Foreground;
         try{
-        cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
+        ((C_Canvas)cr.Obj.write).F_Foreground=(((C_Canvas)cr.Obj).F_Background);
         AL4_object.Object_assign_hard(ref r9,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref r9.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
-        r9.Obj.f_Loc.Ref_dec_hard() ;
-        r9.Obj.write.f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
-        r9.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
-        cr.Obj.Do.M_Rect(r9);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)r9.Obj.write).f_Loc,C_Geometry.M_Pt(X_x+((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width,X_Y).Obj);
+        ((C_Geometry.St_rect)r9.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)r9.Obj.write).f_Width=(THIS.Do.M_Width()-X_x-  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width);
+        ((C_Geometry.St_rect)r9.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+        ((C_Canvas)cr.Obj).Do.M_Rect(r9);
         }
-        finally{cr.Obj.write.F_Foreground=(_cl);}
+        finally{((C_Canvas)cr.Obj.write).F_Foreground=(_cl);}
         }
-        finally{cr.Obj.write.F_Background=(_ck);}
+        finally{((C_Canvas)cr.Obj.write).F_Background=(_ck);}
       }
       }
     }
@@ -1156,27 +1156,27 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     //body
     try{
     AL4_object.Object_assign_hard(ref cr,((C_Paint_table)THIS.hard_link.Obj).F_Canvas.Obj);
-    o = cr.Obj.F_Background;
-    long _cm=cr.Obj.F_Background;
+    o = ((C_Canvas)cr.Obj).F_Background;
+    long _cm=((C_Canvas)cr.Obj).F_Background;
     try{
-    cr.Obj.write.F_Background=((C_Canvas.M_Mix(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color,o)));
+    ((C_Canvas)cr.Obj.write).F_Background=((C_Canvas.M_Mix(((C_Paint_table)THIS.hard_link.Obj).F_Grid_color,o)));
     long _cn=1;long _co=6;_co++;for(j1=_cn;j1<_co;j1++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
-      long _cp=cr.Obj.F_Foreground;
+      long _cp=((C_Canvas)cr.Obj).F_Foreground;
       try{
-      cr.Obj.write.F_Foreground=(cr.Obj.F_Background);
+      ((C_Canvas)cr.Obj.write).F_Foreground=(((C_Canvas)cr.Obj).F_Background);
       AL4_object.Object_assign_hard(ref r,C_Geometry.St_rect.New().Obj);
-      AL4_object.Object_assign_hard(ref r.Obj.write.f_Loc,C_Geometry.M_Pt(X_x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width-j1*3,X_Y+C_AL4_form.M_Pixels(1)).Obj);
-      r.Obj.f_Loc.Ref_dec_hard() ;
-      r.Obj.write.f_Width=(3);
-      r.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-C_AL4_form.M_Pixels(2));
-      cr.Obj.Do.M_Rect(r);
+      AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)r.Obj.write).f_Loc,C_Geometry.M_Pt(X_x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(X_i)).Obj).f_Width-j1*3,X_Y+C_AL4_form.M_Pixels(1)).Obj);
+      ((C_Geometry.St_rect)r.Obj).f_Loc.Ref_dec_hard() ;
+      ((C_Geometry.St_rect)r.Obj.write).f_Width=(3);
+      ((C_Geometry.St_rect)r.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height-C_AL4_form.M_Pixels(2));
+      ((C_Canvas)cr.Obj).Do.M_Rect(r);
       }
-      finally{cr.Obj.write.F_Foreground=(_cp);}
-      cr.Obj.write.F_Background=(C_Canvas.M_Mix(cr.Obj.F_Background,o) & 16777215 | -16777216);
+      finally{((C_Canvas)cr.Obj.write).F_Foreground=(_cp);}
+      ((C_Canvas)cr.Obj.write).F_Background=(C_Canvas.M_Mix(((C_Canvas)cr.Obj).F_Background,o) & 16777215 | -16777216);
     }
     }
-    finally{cr.Obj.write.F_Background=(_cm);}
+    finally{((C_Canvas)cr.Obj.write).F_Background=(_cm);}
     }
     finally{cr.Ref_dec_hard() ;r.Discard_struct();}
   }
@@ -1281,7 +1281,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       base.M_mouse_down();
     }else {
       
-      if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Ctrl && ! (((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Shift)){
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Ctrl && ! (((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Shift)){
         if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(i2)>=0){
           ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(i2);
           ((C_Paint_table)THIS.hard_link.Obj.write).F_want_unsel = true;
@@ -1290,7 +1290,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           ((C_Paint_table)THIS.hard_link.Obj.write).F_want_sel = true;
         }
       }else {
-        if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Shift && ! (((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_Key.Obj.f_Ctrl)){
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Shift && ! (((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Ctrl)){
           if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count==0){
             ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i2);
           }else if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1)<i2){
@@ -1324,9 +1324,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(j9);
       }
       THIS.Do.M_set_form_sender(THIS.hard_link);
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
-      ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write).F_count_sel_change = ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_count_sel_change+1;
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_selection_change();
+      ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Any_change();
       THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
       THIS.Do.M_Invalidate_all();
     }
@@ -1412,8 +1412,8 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         
         
         AL4_object.Object_assign_hard(ref p4,C_Geometry.St_point.New().Obj);
-        p4.Obj.write.f_X=(((C_Geometry.St_point)p3.Obj).f_X) ;
-        p4.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
+        ((C_Geometry.St_point)p4.Obj.write).f_X=(((C_Geometry.St_point)p3.Obj).f_X) ;
+        ((C_Geometry.St_point)p4.Obj.write).f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
         THIS.Do.M_do_mouse_move(p4);
       }
       
@@ -1430,15 +1430,15 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         
         y =AL4_system.Safe_div(((C_Geometry.St_point)p6.Obj).f_X-((C_Paint_table)THIS.hard_link.Obj).F_last_x,i);
         AL4_object.Object_assign_hard(ref p7,C_Geometry.St_point.New().Obj);
-        p7.Obj.write.f_X=(((C_Paint_table)THIS.hard_link.Obj).F_last_x) ;
-        p7.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
+        ((C_Geometry.St_point)p7.Obj.write).f_X=(((C_Paint_table)THIS.hard_link.Obj).F_last_x) ;
+        ((C_Geometry.St_point)p7.Obj.write).f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
         THIS.Do.M_do_mouse_move(p7);
         long _cA=1;long _cB=i;_cB++;for(i2=_cA;i2<_cB;i2++){
       if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
           ((C_Paint_table)THIS.hard_link.Obj.write).F_last_x = ((C_Paint_table)THIS.hard_link.Obj).F_last_x+y;
           AL4_object.Object_assign_hard(ref p8,C_Geometry.St_point.New().Obj);
-          p8.Obj.write.f_X=(((C_Paint_table)THIS.hard_link.Obj).F_last_x) ;
-          p8.Obj.write.f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
+          ((C_Geometry.St_point)p8.Obj.write).f_X=(((C_Paint_table)THIS.hard_link.Obj).F_last_x) ;
+          ((C_Geometry.St_point)p8.Obj.write).f_Y=(((C_Paint_table)THIS.hard_link.Obj).F_last_y) ;
           THIS.Do.M_do_mouse_move(p8);
         }
         AL4_object.Object_assign_hard(ref p9,THIS.Do.M_mouse().Obj);
@@ -1519,9 +1519,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(j)>=0){
           ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(j);
           THIS.Do.M_set_form_sender(THIS.hard_link);
-          ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
-          ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
-          ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
+          ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write).F_count_sel_change = ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_count_sel_change+1;
+          ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_selection_change();
+          ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Any_change();
           THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
         }
         THIS.Do.M_Invalidate_all();
@@ -1535,9 +1535,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(j);
         }
         THIS.Do.M_set_form_sender(THIS.hard_link);
-        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
-        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
-        ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
+        ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write).F_count_sel_change = ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_count_sel_change+1;
+        ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_selection_change();
+        ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Any_change();
         THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
         THIS.Do.M_Invalidate_all();
         return;
@@ -1797,9 +1797,9 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       }
     }
     THIS.Do.M_set_form_sender(THIS.hard_link);
-    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write.F_count_sel_change = ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.F_count_sel_change+1;
-    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_selection_change();
-    ((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.Do.M_Any_change();
+    ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj.write).F_count_sel_change = ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_count_sel_change+1;
+    ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_selection_change();
+    ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).Do.M_Any_change();
     THIS.Do.M_set_form_sender(C_Control.NoneObj_C_Control.hard_link);
     if(THIS.Do.M_Current()<THIS.Do.M_Top_line()){
       THIS.Do.M_Set_top_line(THIS.Do.M_Current()-1);

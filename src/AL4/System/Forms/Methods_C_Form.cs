@@ -24,13 +24,13 @@ Local_font_size=0;
 Local_font_face="";
 ((C_Form)THIS.hard_link.Obj.write).F_Handle=0;
 AL4.AL4_object.Object_assign_hard(ref Local_screen, ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj );
-if(Local_screen.Obj.F_Default_font_size>0)
-Local_font_size=Local_screen.Obj.F_Default_font_size;
-if(!"".Equals(Local_screen.Obj.F_Default_font_face))
-Local_font_face=Local_screen.Obj.F_Default_font_face;
+if(((C_Screen)Local_screen.Obj).F_Default_font_size>0)
+Local_font_size=((C_Screen)Local_screen.Obj).F_Default_font_size;
+if(!"".Equals(((C_Screen)Local_screen.Obj).F_Default_font_face))
+Local_font_face=((C_Screen)Local_screen.Obj).F_Default_font_face;
 ((C_Form)THIS.hard_link.Obj.write).F_Handle=C_AL4_form.M_do_Form_create(THIS.hard_link,Local_font_face,Local_font_size);
-((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_All_forms.Remove(THIS.hard_link);
-((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_All_forms.Add(THIS.hard_link);}
+((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_All_forms.Remove(THIS.hard_link);
+((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write).F_All_forms.Add(THIS.hard_link);}
 finally{((C_Form)THIS.hard_link.Obj.write).F_in_construct=Local_prev_in_construct ;}
 }
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;return;}
@@ -51,7 +51,7 @@ if(((C_Form)THIS.hard_link.Obj).F_Handle!=0)
 {Local_handle=((C_Form)THIS.hard_link.Obj).F_Handle;
 ((C_Form)THIS.hard_link.Obj.write).F_Handle=0;
 C_AL4_form.M_Destroy_form(Local_handle);}
-((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Form_destroyed(THIS.hard_link);
+((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).Do.M_Form_destroyed(THIS.hard_link);
 }finally{THIS.F_Child.Clear();
 AL4.AL4_object.Object_assign_weak(ref THIS.F_Screen_, C_Screen.NoneObj_C_Screen);
 THIS.F_local_form_bounds.Discard_struct();
@@ -106,7 +106,7 @@ public virtual void M_Set_colors(Int64 X_Fore_color,Int64 X_Back_color){
 
 public virtual AL4.Ref_obj M_Bounds(){AL4.Ref_obj R=C_Geometry.St_rect.New();
 AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.St_rect.New().Obj );
- AL4.AL4_object.Object_assign_hard(ref R.Obj.write.f_Loc, C_Geometry.M_Pt(THIS.Do.M_Left(),THIS.Do.M_Top()).Obj ); R.Obj.f_Loc.Ref_dec_hard();R.Obj.write.f_Width = THIS.Do.M_Width();R.Obj.write.f_Height = THIS.Do.M_Height();
+ AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)R.Obj.write).f_Loc, C_Geometry.M_Pt(THIS.Do.M_Left(),THIS.Do.M_Top()).Obj ); ((C_Geometry.St_rect)R.Obj).f_Loc.Ref_dec_hard();((C_Geometry.St_rect)R.Obj.write).f_Width = THIS.Do.M_Width();((C_Geometry.St_rect)R.Obj.write).f_Height = THIS.Do.M_Height();
 return R;
 }
 
@@ -136,41 +136,41 @@ if(X_Options==2)
 {C_AL4_form.M_Set_form_position(((C_Form)THIS.hard_link.Obj).F_Handle,X_L,X_T);
 return;}
 C_AL4_form.M_List_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
-AL4.AL4_object.Object_assign_hard(ref Local_obj, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_obj.Obj.write.f_Loc, C_Geometry.M_Pt(X_L,X_T).Obj ); Local_obj.Obj.f_Loc.Ref_dec_hard();
-Local_obj.Obj.write.f_Width = THIS.Do.M_Width();
-Local_obj.Obj.write.f_Height = THIS.Do.M_Height();break;}
+AL4.AL4_object.Object_assign_hard(ref Local_obj, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_obj.Obj.write).f_Loc, C_Geometry.M_Pt(X_L,X_T).Obj ); ((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Ref_dec_hard();
+((C_Geometry.St_rect)Local_obj.Obj.write).f_Width = THIS.Do.M_Width();
+((C_Geometry.St_rect)Local_obj.Obj.write).f_Height = THIS.Do.M_Height();break;}
 Local_best_monitor = 0;Local_best_area = 0;Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=0;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
 AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_AL4_form.M_Get_screen_monitor(((C_Form)THIS.hard_link.Obj).F_Handle,Local_monitor).Obj );Local_r_mon.Ref_dec_hard();
 if(C_Geometry.M_Intersect(Local_r_mon,Local_obj))
 {if(C_Geometry.M_Left(Local_r_mon)<C_Geometry.M_Left(Local_obj))
-{Local_r_mon.Obj.write.f_Width-=C_Geometry.M_Left(Local_obj)-C_Geometry.M_Left(Local_r_mon);
-Local_r_mon.Obj.f_Loc.Obj.write.f_X=Local_obj.Obj.f_Loc.Obj.f_X;}
+{((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Width-=C_Geometry.M_Left(Local_obj)-C_Geometry.M_Left(Local_r_mon);
+((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.write.f_X=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_X;}
 if(C_Geometry.M_Top(Local_r_mon)<C_Geometry.M_Top(Local_obj))
-{Local_r_mon.Obj.write.f_Height-=C_Geometry.M_Top(Local_obj)-C_Geometry.M_Top(Local_r_mon);
-Local_r_mon.Obj.f_Loc.Obj.write.f_Y=Local_obj.Obj.f_Loc.Obj.f_Y;}
+{((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Height-=C_Geometry.M_Top(Local_obj)-C_Geometry.M_Top(Local_r_mon);
+((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.write.f_Y=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_Y;}
 if(C_Geometry.M_Right(Local_r_mon)>C_Geometry.M_Right(Local_obj))
-Local_r_mon.Obj.write.f_Width-=C_Geometry.M_Right(Local_r_mon)-C_Geometry.M_Right(Local_obj);
+((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Width-=C_Geometry.M_Right(Local_r_mon)-C_Geometry.M_Right(Local_obj);
 if(C_Geometry.M_Bottom(Local_r_mon)>C_Geometry.M_Bottom(Local_obj))
-Local_r_mon.Obj.write.f_Height-=C_Geometry.M_Bottom(Local_r_mon)-C_Geometry.M_Bottom(Local_obj);
- Local_area=Local_r_mon.Obj.f_Width*Local_r_mon.Obj.f_Height;
+((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Height-=C_Geometry.M_Bottom(Local_r_mon)-C_Geometry.M_Bottom(Local_obj);
+ Local_area=((C_Geometry.St_rect)Local_r_mon.Obj).f_Width*((C_Geometry.St_rect)Local_r_mon.Obj).f_Height;
 if(Local_area>=Local_best_area)
 {Local_best_monitor=Local_monitor;
 Local_best_area=Local_area;}}
 }
-AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_r_mon.Obj.write.f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"Y")).Obj ); Local_r_mon.Obj.f_Loc.Ref_dec_hard();
-Local_r_mon.Obj.write.f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"W");
-Local_r_mon.Obj.write.f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"H");break;}
+AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"Y")).Obj ); ((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Ref_dec_hard();
+((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"W");
+((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"H");break;}
 AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_Form.M_Exclude_taskbar(Local_r_mon).Obj );Local_r_mon.Ref_dec_hard();
 if(X_Options==1)
-{Local_x=Local_r_mon.Obj.f_Loc.Obj.f_X+AL4.AL4_system.Safe_div(Local_r_mon.Obj.f_Width-THIS.Do.M_Width(),2);
-Local_y=Local_r_mon.Obj.f_Loc.Obj.f_Y+AL4.AL4_system.Safe_div(Local_r_mon.Obj.f_Height-THIS.Do.M_Height(),2);}
-else{Local_x=Local_obj.Obj.f_Loc.Obj.f_X;
-Local_y=Local_obj.Obj.f_Loc.Obj.f_Y;
-if(Local_x<Local_r_mon.Obj.f_Loc.Obj.f_X)
-Local_x=Local_r_mon.Obj.f_Loc.Obj.f_X;
-if(Local_y<Local_r_mon.Obj.f_Loc.Obj.f_Y)
-Local_y=Local_r_mon.Obj.f_Loc.Obj.f_Y;
+{Local_x=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_X+AL4.AL4_system.Safe_div(((C_Geometry.St_rect)Local_r_mon.Obj).f_Width-THIS.Do.M_Width(),2);
+Local_y=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_Y+AL4.AL4_system.Safe_div(((C_Geometry.St_rect)Local_r_mon.Obj).f_Height-THIS.Do.M_Height(),2);}
+else{Local_x=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_X;
+Local_y=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_Y;
+if(Local_x<((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_X)
+Local_x=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_X;
+if(Local_y<((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_Y)
+Local_y=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_Y;
 if(Local_x+THIS.Do.M_Width()>C_Geometry.M_Right(Local_r_mon))
 Local_x=C_Sorting.M_Maximum_of_two_values(C_Geometry.M_Right(Local_r_mon)-THIS.Do.M_Width(),C_Geometry.M_Left(Local_r_mon));
 if(Local_y+THIS.Do.M_Height()>C_Geometry.M_Bottom(Local_r_mon))
@@ -219,49 +219,49 @@ return;}
 C_AL4_form.M_List_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 if(X_Options==1)
 {AL4.AL4_object.Object_assign_hard(ref Local_r, C_AL4_form.M_Get_screen_monitor(((C_Form)THIS.hard_link.Obj).F_Handle,0).Obj );Local_r.Ref_dec_hard();
-Local_left=Local_r.Obj.f_Loc.Obj.f_X+1;
-Local_top=Local_r.Obj.f_Loc.Obj.f_Y+1;
+Local_left=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X+1;
+Local_top=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y+1;
 Local_right=C_Geometry.M_Right(Local_r)-1;
 Local_bottom=C_Geometry.M_Bottom(Local_r)-1;
 Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=1;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_r.Obj.write.f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); Local_r.Obj.f_Loc.Ref_dec_hard();
-Local_r.Obj.write.f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
-Local_r.Obj.write.f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"H");break;}
-if(Local_r.Obj.f_Loc.Obj.f_X<Local_left)
-Local_left=Local_r.Obj.f_Loc.Obj.f_X;
-if(Local_r.Obj.f_Loc.Obj.f_Y<Local_top)
-Local_top=Local_r.Obj.f_Loc.Obj.f_Y;
+AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_r.Obj.write).f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); ((C_Geometry.St_rect)Local_r.Obj).f_Loc.Ref_dec_hard();
+((C_Geometry.St_rect)Local_r.Obj.write).f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
+((C_Geometry.St_rect)Local_r.Obj.write).f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"H");break;}
+if(((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X<Local_left)
+Local_left=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X;
+if(((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y<Local_top)
+Local_top=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y;
 if(C_Geometry.M_Right(Local_r)>Local_right)
-Local_right=Local_r.Obj.f_Loc.Obj.f_X+Local_r.Obj.f_Width;
+Local_right=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X+((C_Geometry.St_rect)Local_r.Obj).f_Width;
 if(C_Geometry.M_Bottom(Local_r)>Local_bottom)
-Local_bottom=Local_r.Obj.f_Loc.Obj.f_Y+Local_r.Obj.f_Height;}
-AL4.AL4_object.Object_assign_hard(ref Local_total, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_total.Obj.write.f_Loc, C_Geometry.M_Pt(Local_left,Local_top).Obj ); Local_total.Obj.f_Loc.Ref_dec_hard();
-Local_total.Obj.write.f_Width = Local_right-Local_left;
-Local_total.Obj.write.f_Height = Local_bottom-Local_top;break;}
+Local_bottom=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y+((C_Geometry.St_rect)Local_r.Obj).f_Height;}
+AL4.AL4_object.Object_assign_hard(ref Local_total, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_total.Obj.write).f_Loc, C_Geometry.M_Pt(Local_left,Local_top).Obj ); ((C_Geometry.St_rect)Local_total.Obj).f_Loc.Ref_dec_hard();
+((C_Geometry.St_rect)Local_total.Obj.write).f_Width = Local_right-Local_left;
+((C_Geometry.St_rect)Local_total.Obj.write).f_Height = Local_bottom-Local_top;break;}
 if(C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle)>0)
-{if(Local_w>Local_total.Obj.f_Width)
-Local_w=Local_total.Obj.f_Width;
-if(Local_h>Local_total.Obj.f_Height)
-Local_h=Local_total.Obj.f_Height;
-if(THIS.Do.M_Left()<Local_total.Obj.f_Loc.Obj.f_X)
-THIS.Do.M_Set_position(Local_total.Obj.f_Loc.Obj.f_X,THIS.Do.M_Top(),2);
-if(THIS.Do.M_Top()<Local_total.Obj.f_Loc.Obj.f_Y)
-THIS.Do.M_Set_position(THIS.Do.M_Left(),Local_total.Obj.f_Loc.Obj.f_Y,2);}}
+{if(Local_w>((C_Geometry.St_rect)Local_total.Obj).f_Width)
+Local_w=((C_Geometry.St_rect)Local_total.Obj).f_Width;
+if(Local_h>((C_Geometry.St_rect)Local_total.Obj).f_Height)
+Local_h=((C_Geometry.St_rect)Local_total.Obj).f_Height;
+if(THIS.Do.M_Left()<((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_X)
+THIS.Do.M_Set_position(((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_X,THIS.Do.M_Top(),2);
+if(THIS.Do.M_Top()<((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_Y)
+THIS.Do.M_Set_position(THIS.Do.M_Left(),((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_Y,2);}}
 else{Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=0;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref Local_r.Obj.write.f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); Local_r.Obj.f_Loc.Ref_dec_hard();
-Local_r.Obj.write.f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
-Local_r.Obj.write.f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"H");break;}
+AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_r.Obj.write).f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); ((C_Geometry.St_rect)Local_r.Obj).f_Loc.Ref_dec_hard();
+((C_Geometry.St_rect)Local_r.Obj.write).f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
+((C_Geometry.St_rect)Local_r.Obj.write).f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"H");break;}
 Local_xp=THIS.Do.M_Left()+1;
 Local_yp=THIS.Do.M_Top()+1;
-AL4.AL4_object.Object_assign_hard(ref Local_p, C_Geometry.St_point.New().Obj );for(;;){Local_p.Obj.write.f_X = Local_xp;
-Local_p.Obj.write.f_Y = Local_yp;break;}
+AL4.AL4_object.Object_assign_hard(ref Local_p, C_Geometry.St_point.New().Obj );for(;;){((C_Geometry.St_point)Local_p.Obj.write).f_X = Local_xp;
+((C_Geometry.St_point)Local_p.Obj.write).f_Y = Local_yp;break;}
 if(C_Geometry.M_Contains(Local_r,Local_p))
-{if(Local_w>Local_r.Obj.f_Width)
-Local_w=Local_r.Obj.f_Width;
-if(Local_h>Local_r.Obj.f_Height)
-Local_h=Local_r.Obj.f_Height;
+{if(Local_w>((C_Geometry.St_rect)Local_r.Obj).f_Width)
+Local_w=((C_Geometry.St_rect)Local_r.Obj).f_Width;
+if(Local_h>((C_Geometry.St_rect)Local_r.Obj).f_Height)
+Local_h=((C_Geometry.St_rect)Local_r.Obj).f_Height;
 if(THIS.Do.M_Left()+Local_w+1>C_Geometry.M_Right(Local_r))
 {Local_x=C_Geometry.M_Right(Local_r)-Local_w;
 THIS.Do.M_Set_position(Local_x,THIS.Do.M_Top(),2);}
@@ -297,7 +297,7 @@ public virtual AL4.Ref_obj M_Client_pos(){AL4.Ref_obj R=C_Geometry.St_point.New(
 Double Local_x =0;Double Local_y =0;
 Local_x=C_AL4_form.M_Form_client_pos(((C_Form)THIS.hard_link.Obj).F_Handle,"X");
 Local_y=C_AL4_form.M_Form_client_pos(((C_Form)THIS.hard_link.Obj).F_Handle,"Y");
- AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.St_point.New().Obj ); R.Obj.write.f_X=Local_x;R.Obj.write.f_Y=Local_y;
+ AL4.AL4_object.Object_assign_hard(ref R, C_Geometry.St_point.New().Obj ); ((C_Geometry.St_point)R.Obj.write).f_X=Local_x;((C_Geometry.St_point)R.Obj.write).f_Y=Local_y;
 return R;
 }
 
@@ -378,15 +378,15 @@ return R;
 }
 
 public virtual void M_closed(){
-((C_Form)THIS.hard_link.Obj.write).F_is_closed = true;((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Form_destroyed(THIS.hard_link); 
+((C_Form)THIS.hard_link.Obj.write).F_is_closed = true;((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).Do.M_Form_destroyed(THIS.hard_link); 
 }
 
 public virtual void M_message(String X_Text){
-((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Message(THIS.hard_link,X_Text);
+((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).Do.M_Message(THIS.hard_link,X_Text);
 }
 
 public virtual Boolean M_ask(String X_A){Boolean R=false;
-R=((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Ask(THIS.hard_link,X_A);
+R=((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).Do.M_Ask(THIS.hard_link,X_A);
 return R;
 }
 
@@ -398,7 +398,7 @@ return;
 Local_l_menu=C_String_functions.M_Trim(X_Menu);
 if("".Equals(Local_l_menu))
 return;
-((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.Do.M_Menu_popup(THIS.hard_link,Local_l_menu);
+((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).Do.M_Menu_popup(THIS.hard_link,Local_l_menu);
 }
 
 public virtual Byte M_Column_layout(String X_Alias){List<AL4.ArrayAny> Strs_list_t=AL4.ArrayAny.allocate_list_temps();Byte R=0;Int64 Local_index =0;try{
@@ -554,7 +554,7 @@ return R;
 
 public virtual void M_Set_default(AL4.Ref_obj X_Def){
 if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Default_button)){
-((C_Form)THIS.hard_link.Obj).F_Default_button.Obj.Do.M_Set_font_style(C_String_functions.M_Replace(((C_Form)THIS.hard_link.Obj).F_Default_button.Obj.Do.M_Get_font_style(),"B",""));}
+((C_Button)((C_Form)THIS.hard_link.Obj).F_Default_button.Obj).Do.M_Set_font_style(C_String_functions.M_Replace(((C_Button)((C_Form)THIS.hard_link.Obj).F_Default_button.Obj).Do.M_Get_font_style(),"B",""));}
 C_AL4_form.M_Set_form_default_button(((C_Form)THIS.hard_link.Obj).F_Handle,X_Def.Obj.F_Handle);AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Default_button, X_Def.Obj ); if(!AL4.AL4_system.Is_none(X_Def))X_Def.Obj.Do.M_Set_font_style(X_Def.Obj.Do.M_Get_font_style()+"B");
 }
 
@@ -646,9 +646,9 @@ Local_want_visible=false;if(Local_visible!=Local_want_visible)
 {C_AL4_form.M_Set_column_visible(Local_color_c,Local_want_visible);
 Local_need_adjust_1=Local_need_adjust_1||!(Local_visible==Local_want_visible);}}
 for(int Local_count=((C_Form)THIS.hard_link.Obj).F_grayable.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_grayable.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_c.Obj.Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );((C_Control)Local_c.Obj).Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
 for(int Local_count=((C_Form)THIS.hard_link.Obj).F_can_hide.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_can_hide.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_want_hide=false;Local_c.Obj.Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_want_hide=false;((C_Control)Local_c.Obj).Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
 C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);}
 finally{((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=Local_prev_any_change_handling ;}
 }}
@@ -677,9 +677,9 @@ Local_want_visible=false;if(Local_visible!=Local_want_visible)
 {C_AL4_form.M_Set_column_visible(Local_color_c,Local_want_visible);
 Local_need_adjust_1=Local_need_adjust_1||!(Local_visible==Local_want_visible);}}
 for(int Local_count=((C_Form)THIS.hard_link.Obj).F_grayable.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_grayable.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_c.Obj.Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );((C_Control)Local_c.Obj).Do.M_set_disabled(THIS.Do.M_disabled());}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
 for(int Local_count=((C_Form)THIS.hard_link.Obj).F_can_hide.Count,Local_k=0;Local_k<Local_count;Local_k++){AL4.AL4_object.Object_assign_hard(ref Local_c, ((C_Form)THIS.hard_link.Obj).F_can_hide.get_obj(Local_k).Obj );if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_want_hide=false;Local_c.Obj.Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_c.Obj );Local_want_hide=false;((C_Control)Local_c.Obj).Do.M_set_hidden(Local_want_hide);}finally{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, Local_prev_sender.Obj );}}}
 C_AL4_form.M_Adjust_columns(((C_Form)THIS.hard_link.Obj).F_Handle);}
 finally{((C_Form)THIS.hard_link.Obj.write).F_any_change_handling=Local_prev_any_change_handling_4 ;}
 }}
@@ -735,9 +735,9 @@ return R;
 public virtual void M_scrolled(){}
 
 public virtual AL4.Ref_obj M_Long_operation(){AL4.Ref_obj R=C_Long_operation.NoneObj_C_Long_operation.hard_link;
-if(AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal)){
-AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_long_operation_internal, C_AL4_form.M_do_long_operation(THIS.hard_link,((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal).Obj ); ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal.Ref_dec_hard();}
-AL4.AL4_object.Object_assign_hard(ref R, ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal.Obj );
+if(AL4.AL4_system.Is_none(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal)){
+AL4.AL4_object.Object_assign_hard(ref ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write).F_long_operation_internal, C_AL4_form.M_do_long_operation(THIS.hard_link,((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal).Obj ); ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal.Ref_dec_hard();}
+AL4.AL4_object.Object_assign_hard(ref R, ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal.Obj );
 return R;
 }
 
@@ -747,15 +747,15 @@ if(Local_replace.Length<=0 || "ik".IndexOf(Local_replace)<0)
 {if(((C_Form)THIS.hard_link.Obj).F_level_event>0)
 {Int64 Local_count=((C_Form)THIS.hard_link.Obj).F_handling_events.Count;
 for(Local_i=0;Local_i<Local_count;Local_i++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-if(((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Kind_e==X_Kind && ((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Sender_.Obj == X_Sender.Obj)
+if(((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj).f_Kind_e==X_Kind && ((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj).f_Sender_.Obj == X_Sender.Obj)
 return;}
 for(Local_i=((C_Form)THIS.hard_link.Obj).F_queue_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-if(((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj.f_Kind_e==X_Kind && ((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj.f_Sender_.Obj == X_Sender.Obj)
+if(((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj).f_Kind_e==X_Kind && ((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj).f_Sender_.Obj == X_Sender.Obj)
 {if(Local_replace.Equals("s"))
 return;
 ((C_Form)THIS.hard_link.Obj.write).F_queue_events.Del_struc((int)Local_i);}}
-AL4.AL4_object.Object_assign_hard(ref Local_for, C_Form.St_event_q.New().Obj );for(;;){Local_for.Obj.write.f_Kind_e = X_Kind;
-AL4.AL4_object.Object_assign_weak(ref Local_for.Obj.write.f_Sender_, X_Sender.Obj );break;}
+AL4.AL4_object.Object_assign_hard(ref Local_for, C_Form.St_event_q.New().Obj );for(;;){((C_Form.St_event_q)Local_for.Obj.write).f_Kind_e = X_Kind;
+AL4.AL4_object.Object_assign_weak(ref ((C_Form.St_event_q)Local_for.Obj.write).f_Sender_, X_Sender.Obj );break;}
 ((C_Form)THIS.hard_link.Obj.write).F_queue_events.Add(((AL4.Structure_any)(object)Local_for.Obj).Clone());
 return;}}
 ((C_Form)THIS.hard_link.Obj.write).F_level_event=((C_Form)THIS.hard_link.Obj).F_level_event+2;
@@ -766,13 +766,13 @@ AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sende
 if(!((C_Form)THIS.hard_link.Obj).F_Can_stop_long_operation)
 {C_Screen.M_Last_time_set();
 return;}
-if(((C_Form)THIS.hard_link.Obj).F_In_long_operation<=0 || ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Form_operation_.Obj != THIS.hard_link.Obj)
-{if(AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Form_operation_))
+if(((C_Form)THIS.hard_link.Obj).F_In_long_operation<=0 || ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Form_operation_.Obj != THIS.hard_link.Obj)
+{if(AL4.AL4_system.Is_none(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Form_operation_))
 {if(((C_Form)THIS.hard_link.Obj).F_In_long_operation==0)
 {((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=THIS.Do.M_sender().Obj.F_Alias;
 if("".Equals(THIS.Do.M_sender().Obj.F_Alias))
 ((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=((C_Form)THIS.hard_link.Obj).F_menu_alias;}
-AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_Form_operation_, THIS.hard_link.Obj );}}
+AL4.AL4_object.Object_assign_weak(ref ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write).F_Form_operation_, THIS.hard_link.Obj );}}
 ((C_Form)THIS.hard_link.Obj.write).F_In_long_operation=((C_Form)THIS.hard_link.Obj).F_In_long_operation+1;
 C_Screen.M_Last_time_set();
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;return;}
@@ -784,7 +784,7 @@ for(Local_i=((C_Form)THIS.hard_link.Obj).F_queue_events.Count-1;Local_i>-1;Local
 ((C_Form)THIS.hard_link.Obj.write).F_handling_events.Add(((AL4.Structure_any)(object)((AL4.Structure_any)(object)((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj).Clone().Obj).Clone());}
 ((C_Form)THIS.hard_link.Obj.write).F_queue_events.Clear();
 for(Local_i=((C_Form)THIS.hard_link.Obj).F_handling_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, AL4.AL4_system.As_obj(((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Sender_,C_Control.NoneObj_C_Control.hard_link).Obj );switch(((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj.f_Kind_e){case 0:THIS.Do.M_click();break;
+{AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, AL4.AL4_system.As_obj(((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj).f_Sender_,C_Control.NoneObj_C_Control.hard_link).Obj );switch(((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj).f_Kind_e){case 0:THIS.Do.M_click();break;
 case 3:THIS.Do.M_activated();break;
 case 5:THIS.Do.M_value_change();break;
 case 6:THIS.Do.M_selection_change();break;
@@ -813,10 +813,10 @@ if(!((C_Form)THIS.hard_link.Obj).F_Can_stop_long_operation)
 return;
 ((C_Form)THIS.hard_link.Obj.write).F_In_long_operation=((C_Form)THIS.hard_link.Obj).F_In_long_operation-1;
 if(((C_Form)THIS.hard_link.Obj).F_In_long_operation==0)
-{if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal))
-((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_long_operation_internal.Obj.Do.M_Indicate(false);
-if(((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Form_operation_.Obj == THIS.hard_link.Obj)
-AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write.F_Form_operation_, C_Form.NoneObj_C_Form.hard_link.Obj );
+{if(!AL4.AL4_system.Is_none(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal))
+((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal.Obj.Do.M_Indicate(false);
+if(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Form_operation_.Obj == THIS.hard_link.Obj)
+AL4.AL4_object.Object_assign_weak(ref ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write).F_Form_operation_, C_Form.NoneObj_C_Form.hard_link.Obj );
 C_AL4_form.M_Set_form_enabled(((C_Form)THIS.hard_link.Obj).F_Handle,true);}
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;}
 }
@@ -844,17 +844,17 @@ Local_what="WHLT";
 AL4.AL4_object.Object_assign_hard(ref Local_c, C_Config.M_New_write_config(X_App,0,X_Section).Obj );Local_c.Ref_dec_hard();
 if("W".Length>0 && Local_what.IndexOf("W")>=0)
 {if("linux".Length>0 && C_String_functions.M_Lower("C#;.Net("+C_System_functions.M_Dot_net_version()+");Windows("+C_System_functions.M_Windows_ver()+")").IndexOf("linux")>=0)
-{Local_c.Obj.Do.M_Set_r("CWidth",THIS.Do.M_Client_width());}
-Local_c.Obj.Do.M_Set_r("Width",THIS.Do.M_Width());}
+{((C_Config)Local_c.Obj).Do.M_Set_r("CWidth",THIS.Do.M_Client_width());}
+((C_Config)Local_c.Obj).Do.M_Set_r("Width",THIS.Do.M_Width());}
 if("H".Length>0 && Local_what.IndexOf("H")>=0)
-{Local_c.Obj.Do.M_Set_r("Height",THIS.Do.M_Height());
+{((C_Config)Local_c.Obj).Do.M_Set_r("Height",THIS.Do.M_Height());
 if("linux".Length>0 && C_String_functions.M_Lower("C#;.Net("+C_System_functions.M_Dot_net_version()+");Windows("+C_System_functions.M_Windows_ver()+")").IndexOf("linux")>=0)
-{Local_c.Obj.Do.M_Set_r("CHeight",THIS.Do.M_Client_height());}
+{((C_Config)Local_c.Obj).Do.M_Set_r("CHeight",THIS.Do.M_Client_height());}
 }
 if("L".Length>0 && Local_what.IndexOf("L")>=0)
-Local_c.Obj.Do.M_Set_r("Left",THIS.Do.M_Left());
+((C_Config)Local_c.Obj).Do.M_Set_r("Left",THIS.Do.M_Left());
 if("T".Length>0 && Local_what.IndexOf("T")>=0)
-Local_c.Obj.Do.M_Set_r("Top",THIS.Do.M_Top());
+((C_Config)Local_c.Obj).Do.M_Set_r("Top",THIS.Do.M_Top());
 }}finally{Local_c.Ref_dec_hard();}
 }
 
@@ -865,25 +865,25 @@ Local_used_what=X_What;
 if("*".Length>0 && X_What.IndexOf("*")>=0 || X_What.Equals(""))
 Local_used_what="WHLT";
 {
-if("l".Length>0 && Local_used_what.IndexOf("l")>=0 && Local_c.Obj.Do.M_Present("Left"))
-{Local_l=Local_c.Obj.Do.M_Real("Left");
+if("l".Length>0 && Local_used_what.IndexOf("l")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Left"))
+{Local_l=((C_Config)Local_c.Obj).Do.M_Real("Left");
 THIS.Do.M_Set_position(Local_l,THIS.Do.M_Top(),2);}
-if("t".Length>0 && Local_used_what.IndexOf("t")>=0 && Local_c.Obj.Do.M_Present("Top"))
-{Local_t=Local_c.Obj.Do.M_Real("Top");
+if("t".Length>0 && Local_used_what.IndexOf("t")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Top"))
+{Local_t=((C_Config)Local_c.Obj).Do.M_Real("Top");
 THIS.Do.M_Set_position(THIS.Do.M_Left(),Local_t,2);}
-if("W".Length>0 && Local_used_what.IndexOf("W")>=0 && Local_c.Obj.Do.M_Present("Width") && 
-"H".Length>0 && Local_used_what.IndexOf("H")>=0 && Local_c.Obj.Do.M_Present("Height"))
-{if("linux".Length>0 && C_String_functions.M_Lower("C#;.Net("+C_System_functions.M_Dot_net_version()+");Windows("+C_System_functions.M_Windows_ver()+")").IndexOf("linux")>=0 && Local_c.Obj.Do.M_Present("CHeight"))
-THIS.Do.M_Set_client_size(Local_c.Obj.Do.M_Real("CWidth"),Local_c.Obj.Do.M_Real("CHeight"),0);else
-THIS.Do.M_Set_size(Local_c.Obj.Do.M_Real("Width"),Local_c.Obj.Do.M_Real("Height"),0);}
+if("W".Length>0 && Local_used_what.IndexOf("W")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Width") && 
+"H".Length>0 && Local_used_what.IndexOf("H")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Height"))
+{if("linux".Length>0 && C_String_functions.M_Lower("C#;.Net("+C_System_functions.M_Dot_net_version()+");Windows("+C_System_functions.M_Windows_ver()+")").IndexOf("linux")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("CHeight"))
+THIS.Do.M_Set_client_size(((C_Config)Local_c.Obj).Do.M_Real("CWidth"),((C_Config)Local_c.Obj).Do.M_Real("CHeight"),0);else
+THIS.Do.M_Set_size(((C_Config)Local_c.Obj).Do.M_Real("Width"),((C_Config)Local_c.Obj).Do.M_Real("Height"),0);}
 else
-{if("w".Length>0 && C_String_functions.M_Lower(Local_used_what).IndexOf("w")>=0 && Local_c.Obj.Do.M_Present("Width"))
-THIS.Do.M_Set_width(Local_c.Obj.Do.M_Real("Width"));
-if("h".Length>0 && C_String_functions.M_Lower(Local_used_what).IndexOf("h")>=0 && Local_c.Obj.Do.M_Present("Height"))
-THIS.Do.M_Set_height(Local_c.Obj.Do.M_Real("Height"));}
+{if("w".Length>0 && C_String_functions.M_Lower(Local_used_what).IndexOf("w")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Width"))
+THIS.Do.M_Set_width(((C_Config)Local_c.Obj).Do.M_Real("Width"));
+if("h".Length>0 && C_String_functions.M_Lower(Local_used_what).IndexOf("h")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Height"))
+THIS.Do.M_Set_height(((C_Config)Local_c.Obj).Do.M_Real("Height"));}
 }
-if("L".Length>0 && Local_used_what.IndexOf("L")>=0 && Local_c.Obj.Do.M_Present("Left") && "T".Length>0 && Local_used_what.IndexOf("T")>=0 && Local_c.Obj.Do.M_Present("Top"))
-{THIS.Do.M_Set_position(Local_c.Obj.Do.M_Real("Left"),Local_c.Obj.Do.M_Real("Top"),0);}
+if("L".Length>0 && Local_used_what.IndexOf("L")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Left") && "T".Length>0 && Local_used_what.IndexOf("T")>=0 && ((C_Config)Local_c.Obj).Do.M_Present("Top"))
+{THIS.Do.M_Set_position(((C_Config)Local_c.Obj).Do.M_Real("Left"),((C_Config)Local_c.Obj).Do.M_Real("Top"),0);}
 }
 ((C_Form)THIS.hard_link.Obj.write).F_loaded_bounds=true;
 }finally{Local_c.Ref_dec_hard();}
@@ -918,7 +918,7 @@ C_AL4_form.M_Invalidate_form(((C_Form)THIS.hard_link.Obj).F_Handle);
 public virtual void M_decorate_ask_message_dialog(AL4.Ref_obj X_d){}
 
 public virtual Boolean M_Is_main_form(){Boolean R=false;
-R=((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.F_Main_form_.Obj==THIS.hard_link.Obj;
+R=((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Main_form_.Obj==THIS.hard_link.Obj;
 return R;
 }
 

@@ -45,7 +45,7 @@ namespace EvviTor
            {
            try
            {
-           if (((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj.F_Main_form_.Obj == THIS.hard_link.Obj) base.M_Show();
+           if (((C_Screen)((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj).F_Main_form_.Obj == THIS.hard_link.Obj) base.M_Show();
            }
            catch (TooDeepRecursionException x)
            {
@@ -65,13 +65,13 @@ namespace EvviTor
            Int64 i = 0;
 		AL4_object.Object_assign_hard(ref R, ((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj);
 		{
-                         Int64 C_for_start_59 = 0; Int64 C_for_end_59 = ((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj.F_All_forms.Count + 1; 
+                         Int64 C_for_start_59 = 0; Int64 C_for_end_59 = ((C_Screen)((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj).F_All_forms.Count + 1; 
 		for (i = C_for_start_59; i < C_for_end_59; i++)
 		{
                           if (--AL4_system.global_activity_counter < 0) AL4_system.check_long_operation(); 
 		   if (AL4_system.Is_none( AL4_system.As_obj(R, C_Dialog.NoneObj_C_Dialog.hard_link))) { return R; }
-		   if (AL4_system.Is_none( R.Obj.F_parent_form_)) { return R; }
-		   AL4_object.Object_assign_hard(ref R, R.Obj.F_parent_form_.Obj);
+		   if (AL4_system.Is_none( ((C_Form)R.Obj).F_parent_form_)) { return R; }
+		   AL4_object.Object_assign_hard(ref R, ((C_Form)R.Obj).F_parent_form_.Obj);
 		}
 
 		}
@@ -105,13 +105,13 @@ namespace EvviTor
            parent_rct.Ref_dec_hard();
            AL4_object.Object_assign_hard(ref self_rct, THIS.Do.M_Bounds().Obj);
            self_rct.Ref_dec_hard();
-           if (self_rct.Obj.f_Width < parent_rct.Obj.f_Width * 0.75) self_rct.Obj.write.f_Loc.Obj.write.f_X = C_Geometry.M_Left(parent_rct) + AL4_system.Safe_div((parent_rct.Obj.f_Width - self_rct.Obj.f_Width), 2.0);
-           else self_rct.Obj.write.f_Loc.Obj.write.f_X = C_Geometry.M_Left(parent_rct) + 60.0;
-           if (self_rct.Obj.f_Height < parent_rct.Obj.f_Height * 0.75) self_rct.Obj.write.f_Loc.Obj.write.f_Y = C_Geometry.M_Top(parent_rct) + AL4_system.Safe_div((parent_rct.Obj.f_Height - self_rct.Obj.f_Height), 2.0);
-           else self_rct.Obj.write.f_Loc.Obj.write.f_Y = C_Geometry.M_Top(parent_rct) + 60.0;
+           if (((C_Geometry.St_rect)self_rct.Obj).f_Width < ((C_Geometry.St_rect)parent_rct.Obj).f_Width * 0.75) ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_X = C_Geometry.M_Left(parent_rct) + AL4_system.Safe_div((((C_Geometry.St_rect)parent_rct.Obj).f_Width - ((C_Geometry.St_rect)self_rct.Obj).f_Width), 2.0);
+           else ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_X = C_Geometry.M_Left(parent_rct) + 60.0;
+           if (((C_Geometry.St_rect)self_rct.Obj).f_Height < ((C_Geometry.St_rect)parent_rct.Obj).f_Height * 0.75) ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_Y = C_Geometry.M_Top(parent_rct) + AL4_system.Safe_div((((C_Geometry.St_rect)parent_rct.Obj).f_Height - ((C_Geometry.St_rect)self_rct.Obj).f_Height), 2.0);
+           else ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_Y = C_Geometry.M_Top(parent_rct) + 60.0;
 
          THIS.Do.M_Set_position(C_Geometry.M_Left(self_rct), C_Geometry.M_Top(self_rct), 0);
-         THIS.Do.M_Set_size(self_rct.Obj.f_Width, self_rct.Obj.f_Height, 0);
+         THIS.Do.M_Set_size(((C_Geometry.St_rect)self_rct.Obj).f_Width, ((C_Geometry.St_rect)self_rct.Obj).f_Height, 0);
            }
            Ref_obj sender_ = C_Control.NoneObj_C_Control.hard_link;
            AL4_object.Object_assign_hard(ref sender_, X_Parent.Obj.F_sender_.Obj);
@@ -166,10 +166,10 @@ namespace EvviTor
            if (((C_Dialog)THIS.hard_link.Obj).F_Ready) { return; }
            ((C_Dialog)THIS.hard_link.Obj.write).F_Answer = X_Result_to_set;
            ((C_Dialog)THIS.hard_link.Obj.write).F_Ready = true;
-           if (((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj.F_current_modal_dialog_.Obj == THIS.hard_link.Obj) AL4_object.Object_assign_weak(ref ((C_Form)((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj.write).F_current_modal_dialog_, C_Form.NoneObj_C_Form.hard_link.Obj);
+           if (((C_Form)((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj).F_current_modal_dialog_.Obj == THIS.hard_link.Obj) AL4_object.Object_assign_weak(ref ((C_Form)((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj.write).F_current_modal_dialog_, C_Form.NoneObj_C_Form.hard_link.Obj);
            THIS.Do.M_Long_operation().Obj.Do.M_Hide();
            C_AL4_form.M_Set_modal_result(((C_Dialog)THIS.hard_link.Obj).F_Handle, ((C_Dialog)THIS.hard_link.Obj).F_Answer);
-           if (((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj.F_Main_form_.Obj == THIS.hard_link.Obj) 
+           if (((C_Screen)((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj).F_Main_form_.Obj == THIS.hard_link.Obj) 
             {
               C_AL4_form.M_Form_close(((C_Dialog)THIS.hard_link.Obj).F_Handle);
               ((C_Dialog)THIS.hard_link.Obj.write).F_Closed = true;
