@@ -293,8 +293,8 @@ namespace EvviTor
 										((C_Geometry.St_rect)R_ref.Obj.write).f_Width  = 2;
 										((C_Geometry.St_rect)R_ref.Obj.write).f_Height  = 2;
 									}
-									((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj.write.f_X  = C_AL4_form.M_Pixels(C_AL4_form.M_Points(((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj.f_X));
-									((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj.write.f_Y  = C_AL4_form.M_Pixels(C_AL4_form.M_Points(((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj.f_Y));
+									((C_Geometry.St_point)((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj.write).f_X  = C_AL4_form.M_Pixels(C_AL4_form.M_Points(((C_Geometry.St_point)((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj).f_X));
+									((C_Geometry.St_point)((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj.write).f_Y  = C_AL4_form.M_Pixels(C_AL4_form.M_Points(((C_Geometry.St_point)((C_Geometry.St_rect)R_ref.Obj).f_Loc.Obj).f_Y));
 									byte _temp_11 = ((C_Canvas)_temp_ref_1.Obj).F_Pen_style;
 									try
 									{

@@ -252,10 +252,10 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     }else {
       ((C_Canvas)Cr.Obj.write).F_Foreground=(C_Canvas.M_System_color(21));
     }
-    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Face=(THIS.Do.M_Get_font_face());
-    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Size=(THIS.Do.M_Get_font_size());
-    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Bold=("B".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("B")<0));
-    ((C_Canvas)Cr.Obj).F_Font.Obj.write.F_Italic=("I".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("I")<0));
+    ((C_Font)((C_Canvas)Cr.Obj).F_Font.Obj.write).F_Face=(THIS.Do.M_Get_font_face());
+    ((C_Font)((C_Canvas)Cr.Obj).F_Font.Obj.write).F_Size=(THIS.Do.M_Get_font_size());
+    ((C_Font)((C_Canvas)Cr.Obj).F_Font.Obj.write).F_Bold=("B".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("B")<0));
+    ((C_Font)((C_Canvas)Cr.Obj).F_Font.Obj.write).F_Italic=("I".Length>0 && ! (THIS.Do.M_Get_font_style().IndexOf("I")<0));
     AL4_object.Object_assign_hard(ref Invalid,THIS.Do.M_Invalid_rect().Obj);
     Invalid.Ref_dec_hard() ;
     if(((C_Paint_table)THIS.hard_link.Obj).F_Show_header && C_Geometry.M_Top(Invalid)<((C_Paint_table)THIS.hard_link.Obj).F_Line_height){
@@ -303,26 +303,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         long _93=((C_Canvas)Cr_hfill.Obj).F_Foreground;
         try{
-        string _94=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Face;
+        string _94=((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj).F_Face;
         try{
-        double _95=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Size;
+        double _95=((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj).F_Size;
         try{
-        bool _96=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Bold;
+        bool _96=((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj).F_Bold;
         try{
-        bool _97=((C_Canvas)Cr_hfill.Obj).F_Font.Obj.F_Italic;
+        bool _97=((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj).F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_hfill,THIS.Do.M_Visible_area().Obj);
         Drawi_hfill.Ref_dec_hard() ;
         if(x_hfill+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width>=0 && x_hfill<=((C_Geometry.St_rect)Drawi_hfill.Obj).f_Width){
           AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_hfill,0).Obj);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Loc,C_Geometry.M_Pt(x_hfill,0).Obj);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).f_Loc.Ref_dec_hard() ;
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_hfill)).Obj).f_Width);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _98=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _98,((C_Canvas)Cr_hfill.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_hfill.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_hfill.Obj.write).F_Clip,((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).Clone().Obj);
           ((C_Canvas)Cr_hfill.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_hfill,0,i_hfill,true);
           }
@@ -355,13 +355,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           finally{((C_Canvas)Cr_hfill.Obj.write).F_Pen_width=(_99);}
         }
         }
-        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Italic=(_97);}
+        finally{((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write).F_Italic=(_97);}
         }
-        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Bold=(_96);}
+        finally{((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write).F_Bold=(_96);}
         }
-        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Size=(_95);}
+        finally{((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write).F_Size=(_95);}
         }
-        finally{((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write.F_Face=(_94);}
+        finally{((C_Font)((C_Canvas)Cr_hfill.Obj).F_Font.Obj.write).F_Face=(_94);}
         }
         finally{((C_Canvas)Cr_hfill.Obj.write).F_Foreground=(_93);}
         }
@@ -393,26 +393,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         long _9q=((C_Canvas)Cr_htext.Obj).F_Foreground;
         try{
-        string _9r=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Face;
+        string _9r=((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj).F_Face;
         try{
-        double _9s=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Size;
+        double _9s=((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj).F_Size;
         try{
-        bool _9t=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Bold;
+        bool _9t=((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj).F_Bold;
         try{
-        bool _9u=((C_Canvas)Cr_htext.Obj).F_Font.Obj.F_Italic;
+        bool _9u=((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj).F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_htext,THIS.Do.M_Visible_area().Obj);
         Drawi_htext.Ref_dec_hard() ;
         if(x_htext+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width>=0 && x_htext<=((C_Geometry.St_rect)Drawi_htext.Obj).f_Width){
           AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_htext,0).Obj);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Loc,C_Geometry.M_Pt(x_htext,0).Obj);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).f_Loc.Ref_dec_hard() ;
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_htext)).Obj).f_Width);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _9v=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _9v,((C_Canvas)Cr_htext.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_htext.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_htext.Obj.write).F_Clip,((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).Clone().Obj);
           ((C_Canvas)Cr_htext.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_htext,0,i_htext,false);
           }
@@ -445,13 +445,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           finally{((C_Canvas)Cr_htext.Obj.write).F_Pen_width=(_9w);}
         }
         }
-        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Italic=(_9u);}
+        finally{((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj.write).F_Italic=(_9u);}
         }
-        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Bold=(_9t);}
+        finally{((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj.write).F_Bold=(_9t);}
         }
-        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Size=(_9s);}
+        finally{((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj.write).F_Size=(_9s);}
         }
-        finally{((C_Canvas)Cr_htext.Obj).F_Font.Obj.write.F_Face=(_9r);}
+        finally{((C_Font)((C_Canvas)Cr_htext.Obj).F_Font.Obj.write).F_Face=(_9r);}
         }
         finally{((C_Canvas)Cr_htext.Obj.write).F_Foreground=(_9q);}
         }
@@ -597,26 +597,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         long _9P=((C_Canvas)Cr_fill.Obj).F_Foreground;
         try{
-        string _9Q=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Face;
+        string _9Q=((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj).F_Face;
         try{
-        double _9R=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Size;
+        double _9R=((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj).F_Size;
         try{
-        bool _9S=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Bold;
+        bool _9S=((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj).F_Bold;
         try{
-        bool _9T=((C_Canvas)Cr_fill.Obj).F_Font.Obj.F_Italic;
+        bool _9T=((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj).F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_fill,THIS.Do.M_Visible_area().Obj);
         Drawi_fill.Ref_dec_hard() ;
         if(x_fill+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width>=0 && x_fill<=((C_Geometry.St_rect)Drawi_fill.Obj).f_Width){
           AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_fill,Y1).Obj);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Loc,C_Geometry.M_Pt(x_fill,Y1).Obj);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).f_Loc.Ref_dec_hard() ;
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_fill)).Obj).f_Width);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _9U=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _9U,((C_Canvas)Cr_fill.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_fill.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_fill.Obj.write).F_Clip,((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).Clone().Obj);
           ((C_Canvas)Cr_fill.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_fill,Y1,i_fill,true);
           }
@@ -649,13 +649,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           finally{((C_Canvas)Cr_fill.Obj.write).F_Pen_width=(_9V);}
         }
         }
-        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Italic=(_9T);}
+        finally{((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj.write).F_Italic=(_9T);}
         }
-        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Bold=(_9S);}
+        finally{((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj.write).F_Bold=(_9S);}
         }
-        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Size=(_9R);}
+        finally{((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj.write).F_Size=(_9R);}
         }
-        finally{((C_Canvas)Cr_fill.Obj).F_Font.Obj.write.F_Face=(_9Q);}
+        finally{((C_Font)((C_Canvas)Cr_fill.Obj).F_Font.Obj.write).F_Face=(_9Q);}
         }
         finally{((C_Canvas)Cr_fill.Obj.write).F_Foreground=(_9P);}
         }
@@ -686,26 +686,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         try{
         long _ae=((C_Canvas)Cr_text.Obj).F_Foreground;
         try{
-        string _af=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Face;
+        string _af=((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj).F_Face;
         try{
-        double _ag=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Size;
+        double _ag=((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj).F_Size;
         try{
-        bool _ah=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Bold;
+        bool _ah=((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj).F_Bold;
         try{
-        bool _ai=((C_Canvas)Cr_text.Obj).F_Font.Obj.F_Italic;
+        bool _ai=((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj).F_Italic;
         try{
         AL4_object.Object_assign_hard(ref Drawi_text,THIS.Do.M_Visible_area().Obj);
         Drawi_text.Ref_dec_hard() ;
         if(x_text+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width>=0 && x_text<=((C_Geometry.St_rect)Drawi_text.Obj).f_Width){
           AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
-          AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x_text,Y1).Obj);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width);
-          ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+          AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Loc,C_Geometry.M_Pt(x_text,Y1).Obj);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).f_Loc.Ref_dec_hard() ;
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i_text)).Obj).f_Width);
+          ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
           Ref_obj _aj=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
           AL4_object.Object_assign_hard(ref _aj,((C_Canvas)Cr_text.Obj).F_Clip.Obj);
           try{
-          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_text.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+          AL4_object.Object_assign_hard(ref ((C_Canvas)Cr_text.Obj.write).F_Clip,((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).Clone().Obj);
           ((C_Canvas)Cr_text.Obj).F_Clip.Ref_dec_hard() ;
           THIS.Do.M_draw_one_cell(x_text,Y1,i_text,false);
           }
@@ -738,13 +738,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           finally{((C_Canvas)Cr_text.Obj.write).F_Pen_width=(_ak);}
         }
         }
-        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Italic=(_ai);}
+        finally{((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj.write).F_Italic=(_ai);}
         }
-        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Bold=(_ah);}
+        finally{((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj.write).F_Bold=(_ah);}
         }
-        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Size=(_ag);}
+        finally{((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj.write).F_Size=(_ag);}
         }
-        finally{((C_Canvas)Cr_text.Obj).F_Font.Obj.write.F_Face=(_af);}
+        finally{((C_Font)((C_Canvas)Cr_text.Obj).F_Font.Obj.write).F_Face=(_af);}
         }
         finally{((C_Canvas)Cr_text.Obj.write).F_Foreground=(_ae);}
         }
@@ -838,26 +838,26 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       try{
       long _ay=((C_Canvas)cr.Obj).F_Foreground;
       try{
-      string _az=((C_Canvas)cr.Obj).F_Font.Obj.F_Face;
+      string _az=((C_Font)((C_Canvas)cr.Obj).F_Font.Obj).F_Face;
       try{
-      double _b0=((C_Canvas)cr.Obj).F_Font.Obj.F_Size;
+      double _b0=((C_Font)((C_Canvas)cr.Obj).F_Font.Obj).F_Size;
       try{
-      bool _b1=((C_Canvas)cr.Obj).F_Font.Obj.F_Bold;
+      bool _b1=((C_Font)((C_Canvas)cr.Obj).F_Font.Obj).F_Bold;
       try{
-      bool _b2=((C_Canvas)cr.Obj).F_Font.Obj.F_Italic;
+      bool _b2=((C_Font)((C_Canvas)cr.Obj).F_Font.Obj).F_Italic;
       try{
       AL4_object.Object_assign_hard(ref Drawi,THIS.Do.M_Visible_area().Obj);
       Drawi.Ref_dec_hard() ;
       if(x+  ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width>=0 && x<=((C_Geometry.St_rect)Drawi.Obj).f_Width){
         AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj.write).f_Rect,C_Geometry.St_rect.New().Obj);
-        AL4_object.Object_assign_hard(ref ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Loc,C_Geometry.M_Pt(x,X_Y).Obj);
-        ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.f_Loc.Ref_dec_hard() ;
-        ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
-        ((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write.f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
+        AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Loc,C_Geometry.M_Pt(x,X_Y).Obj);
+        ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).f_Loc.Ref_dec_hard() ;
+        ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Width=( ((C_Paint_table.St_column)((C_Paint_table)THIS.hard_link.Obj).F_Column.get_obj((int)(i)).Obj).f_Width);
+        ((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.write).f_Height=(((C_Paint_table)THIS.hard_link.Obj).F_Line_height);
         Ref_obj _b3=C_Geometry.St_rect.NoneObj_St_rect.hard_link;
         AL4_object.Object_assign_hard(ref _b3,((C_Canvas)cr.Obj).F_Clip.Obj);
         try{
-        AL4_object.Object_assign_hard(ref ((C_Canvas)cr.Obj.write).F_Clip,((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj.Clone().Obj);
+        AL4_object.Object_assign_hard(ref ((C_Canvas)cr.Obj.write).F_Clip,((C_Geometry.St_rect)((C_Paint_table.St_drawing_item)((C_Paint_table)THIS.hard_link.Obj).F_Drawing.Obj).f_Rect.Obj).Clone().Obj);
         ((C_Canvas)cr.Obj).F_Clip.Ref_dec_hard() ;
         THIS.Do.M_draw_one_cell(x,X_Y,i,X_Is_fill);
         }
@@ -890,13 +890,13 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         finally{((C_Canvas)cr.Obj.write).F_Pen_width=(_b4);}
       }
       }
-      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Italic=(_b2);}
+      finally{((C_Font)((C_Canvas)cr.Obj).F_Font.Obj.write).F_Italic=(_b2);}
       }
-      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Bold=(_b1);}
+      finally{((C_Font)((C_Canvas)cr.Obj).F_Font.Obj.write).F_Bold=(_b1);}
       }
-      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Size=(_b0);}
+      finally{((C_Font)((C_Canvas)cr.Obj).F_Font.Obj.write).F_Size=(_b0);}
       }
-      finally{((C_Canvas)cr.Obj).F_Font.Obj.write.F_Face=(_az);}
+      finally{((C_Font)((C_Canvas)cr.Obj).F_Font.Obj.write).F_Face=(_az);}
       }
       finally{((C_Canvas)cr.Obj.write).F_Foreground=(_ay);}
       }
@@ -1281,7 +1281,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
       base.M_mouse_down();
     }else {
       
-      if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Ctrl && ! (((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Shift)){
+      if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Form.St_key_info)((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj).f_Ctrl && ! (((C_Form.St_key_info)((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj).f_Shift)){
         if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.IndexOf(i2)>=0){
           ((C_Paint_table)THIS.hard_link.Obj).F_Selection.Remove(i2);
           ((C_Paint_table)THIS.hard_link.Obj.write).F_want_unsel = true;
@@ -1290,7 +1290,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
           ((C_Paint_table)THIS.hard_link.Obj.write).F_want_sel = true;
         }
       }else {
-        if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Shift && ! (((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj.f_Ctrl)){
+        if(((C_Paint_table)THIS.hard_link.Obj).F_Multiselect && ((C_Form.St_key_info)((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj).f_Shift && ! (((C_Form.St_key_info)((C_Form)((C_Paint_table)THIS.hard_link.Obj).F_Form_.Obj).F_Key.Obj).f_Ctrl)){
           if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count==0){
             ((C_Paint_table)THIS.hard_link.Obj.write).F_Selection.Add(i2);
           }else if(((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1)<i2){

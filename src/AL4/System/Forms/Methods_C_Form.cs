@@ -145,10 +145,10 @@ AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_AL4_form.M_Get_screen_monit
 if(C_Geometry.M_Intersect(Local_r_mon,Local_obj))
 {if(C_Geometry.M_Left(Local_r_mon)<C_Geometry.M_Left(Local_obj))
 {((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Width-=C_Geometry.M_Left(Local_obj)-C_Geometry.M_Left(Local_r_mon);
-((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.write.f_X=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_X;}
+((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.write).f_X=((C_Geometry.St_point)((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj).f_X;}
 if(C_Geometry.M_Top(Local_r_mon)<C_Geometry.M_Top(Local_obj))
 {((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Height-=C_Geometry.M_Top(Local_obj)-C_Geometry.M_Top(Local_r_mon);
-((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.write.f_Y=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_Y;}
+((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.write).f_Y=((C_Geometry.St_point)((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj).f_Y;}
 if(C_Geometry.M_Right(Local_r_mon)>C_Geometry.M_Right(Local_obj))
 ((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Width-=C_Geometry.M_Right(Local_r_mon)-C_Geometry.M_Right(Local_obj);
 if(C_Geometry.M_Bottom(Local_r_mon)>C_Geometry.M_Bottom(Local_obj))
@@ -163,14 +163,14 @@ AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_Geometry.St_rect.New().Obj 
 ((C_Geometry.St_rect)Local_r_mon.Obj.write).f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_best_monitor,"H");break;}
 AL4.AL4_object.Object_assign_hard(ref Local_r_mon, C_Form.M_Exclude_taskbar(Local_r_mon).Obj );Local_r_mon.Ref_dec_hard();
 if(X_Options==1)
-{Local_x=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_X+AL4.AL4_system.Safe_div(((C_Geometry.St_rect)Local_r_mon.Obj).f_Width-THIS.Do.M_Width(),2);
-Local_y=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_Y+AL4.AL4_system.Safe_div(((C_Geometry.St_rect)Local_r_mon.Obj).f_Height-THIS.Do.M_Height(),2);}
-else{Local_x=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_X;
-Local_y=((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj.f_Y;
-if(Local_x<((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_X)
-Local_x=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_X;
-if(Local_y<((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_Y)
-Local_y=((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj.f_Y;
+{Local_x=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj).f_X+AL4.AL4_system.Safe_div(((C_Geometry.St_rect)Local_r_mon.Obj).f_Width-THIS.Do.M_Width(),2);
+Local_y=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj).f_Y+AL4.AL4_system.Safe_div(((C_Geometry.St_rect)Local_r_mon.Obj).f_Height-THIS.Do.M_Height(),2);}
+else{Local_x=((C_Geometry.St_point)((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj).f_X;
+Local_y=((C_Geometry.St_point)((C_Geometry.St_rect)Local_obj.Obj).f_Loc.Obj).f_Y;
+if(Local_x<((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj).f_X)
+Local_x=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj).f_X;
+if(Local_y<((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj).f_Y)
+Local_y=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r_mon.Obj).f_Loc.Obj).f_Y;
 if(Local_x+THIS.Do.M_Width()>C_Geometry.M_Right(Local_r_mon))
 Local_x=C_Sorting.M_Maximum_of_two_values(C_Geometry.M_Right(Local_r_mon)-THIS.Do.M_Width(),C_Geometry.M_Left(Local_r_mon));
 if(Local_y+THIS.Do.M_Height()>C_Geometry.M_Bottom(Local_r_mon))
@@ -219,8 +219,8 @@ return;}
 C_AL4_form.M_List_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 if(X_Options==1)
 {AL4.AL4_object.Object_assign_hard(ref Local_r, C_AL4_form.M_Get_screen_monitor(((C_Form)THIS.hard_link.Obj).F_Handle,0).Obj );Local_r.Ref_dec_hard();
-Local_left=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X+1;
-Local_top=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y+1;
+Local_left=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_X+1;
+Local_top=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_Y+1;
 Local_right=C_Geometry.M_Right(Local_r)-1;
 Local_bottom=C_Geometry.M_Bottom(Local_r)-1;
 Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
@@ -228,14 +228,14 @@ for(Local_monitor=1;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_syst
 AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_r.Obj.write).f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); ((C_Geometry.St_rect)Local_r.Obj).f_Loc.Ref_dec_hard();
 ((C_Geometry.St_rect)Local_r.Obj.write).f_Width = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"W");
 ((C_Geometry.St_rect)Local_r.Obj.write).f_Height = C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"H");break;}
-if(((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X<Local_left)
-Local_left=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X;
-if(((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y<Local_top)
-Local_top=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y;
+if(((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_X<Local_left)
+Local_left=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_X;
+if(((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_Y<Local_top)
+Local_top=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_Y;
 if(C_Geometry.M_Right(Local_r)>Local_right)
-Local_right=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_X+((C_Geometry.St_rect)Local_r.Obj).f_Width;
+Local_right=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_X+((C_Geometry.St_rect)Local_r.Obj).f_Width;
 if(C_Geometry.M_Bottom(Local_r)>Local_bottom)
-Local_bottom=((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj.f_Y+((C_Geometry.St_rect)Local_r.Obj).f_Height;}
+Local_bottom=((C_Geometry.St_point)((C_Geometry.St_rect)Local_r.Obj).f_Loc.Obj).f_Y+((C_Geometry.St_rect)Local_r.Obj).f_Height;}
 AL4.AL4_object.Object_assign_hard(ref Local_total, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_total.Obj.write).f_Loc, C_Geometry.M_Pt(Local_left,Local_top).Obj ); ((C_Geometry.St_rect)Local_total.Obj).f_Loc.Ref_dec_hard();
 ((C_Geometry.St_rect)Local_total.Obj.write).f_Width = Local_right-Local_left;
 ((C_Geometry.St_rect)Local_total.Obj.write).f_Height = Local_bottom-Local_top;break;}
@@ -244,10 +244,10 @@ if(C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle)>0)
 Local_w=((C_Geometry.St_rect)Local_total.Obj).f_Width;
 if(Local_h>((C_Geometry.St_rect)Local_total.Obj).f_Height)
 Local_h=((C_Geometry.St_rect)Local_total.Obj).f_Height;
-if(THIS.Do.M_Left()<((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_X)
-THIS.Do.M_Set_position(((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_X,THIS.Do.M_Top(),2);
-if(THIS.Do.M_Top()<((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_Y)
-THIS.Do.M_Set_position(THIS.Do.M_Left(),((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj.f_Y,2);}}
+if(THIS.Do.M_Left()<((C_Geometry.St_point)((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj).f_X)
+THIS.Do.M_Set_position(((C_Geometry.St_point)((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj).f_X,THIS.Do.M_Top(),2);
+if(THIS.Do.M_Top()<((C_Geometry.St_point)((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj).f_Y)
+THIS.Do.M_Set_position(THIS.Do.M_Left(),((C_Geometry.St_point)((C_Geometry.St_rect)Local_total.Obj).f_Loc.Obj).f_Y,2);}}
 else{Int64 Local_count=C_AL4_form.M_Count_screen_monitors(((C_Form)THIS.hard_link.Obj).F_Handle);
 for(Local_monitor=0;Local_monitor<Local_count;Local_monitor++){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
 AL4.AL4_object.Object_assign_hard(ref Local_r, C_Geometry.St_rect.New().Obj );for(;;){AL4.AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)Local_r.Obj.write).f_Loc, C_Geometry.M_Pt(C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"X"),C_AL4_form.M_do_Get_screen_monitor(Local_monitor,"Y")).Obj ); ((C_Geometry.St_rect)Local_r.Obj).f_Loc.Ref_dec_hard();
@@ -814,7 +814,7 @@ return;
 ((C_Form)THIS.hard_link.Obj.write).F_In_long_operation=((C_Form)THIS.hard_link.Obj).F_In_long_operation-1;
 if(((C_Form)THIS.hard_link.Obj).F_In_long_operation==0)
 {if(!AL4.AL4_system.Is_none(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal))
-((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal.Obj.Do.M_Indicate(false);
+((C_Long_operation)((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_long_operation_internal.Obj).Do.M_Indicate(false);
 if(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Form_operation_.Obj == THIS.hard_link.Obj)
 AL4.AL4_object.Object_assign_weak(ref ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write).F_Form_operation_, C_Form.NoneObj_C_Form.hard_link.Obj );
 C_AL4_form.M_Set_form_enabled(((C_Form)THIS.hard_link.Obj).F_Handle,true);}

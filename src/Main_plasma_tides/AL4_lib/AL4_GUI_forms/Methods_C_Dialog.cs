@@ -105,10 +105,10 @@ namespace EvviTor
            parent_rct.Ref_dec_hard();
            AL4_object.Object_assign_hard(ref self_rct, THIS.Do.M_Bounds().Obj);
            self_rct.Ref_dec_hard();
-           if (((C_Geometry.St_rect)self_rct.Obj).f_Width < ((C_Geometry.St_rect)parent_rct.Obj).f_Width * 0.75) ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_X = C_Geometry.M_Left(parent_rct) + AL4_system.Safe_div((((C_Geometry.St_rect)parent_rct.Obj).f_Width - ((C_Geometry.St_rect)self_rct.Obj).f_Width), 2.0);
-           else ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_X = C_Geometry.M_Left(parent_rct) + 60.0;
-           if (((C_Geometry.St_rect)self_rct.Obj).f_Height < ((C_Geometry.St_rect)parent_rct.Obj).f_Height * 0.75) ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_Y = C_Geometry.M_Top(parent_rct) + AL4_system.Safe_div((((C_Geometry.St_rect)parent_rct.Obj).f_Height - ((C_Geometry.St_rect)self_rct.Obj).f_Height), 2.0);
-           else ((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write.f_Y = C_Geometry.M_Top(parent_rct) + 60.0;
+           if (((C_Geometry.St_rect)self_rct.Obj).f_Width < ((C_Geometry.St_rect)parent_rct.Obj).f_Width * 0.75) ((C_Geometry.St_point)((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write).f_X = C_Geometry.M_Left(parent_rct) + AL4_system.Safe_div((((C_Geometry.St_rect)parent_rct.Obj).f_Width - ((C_Geometry.St_rect)self_rct.Obj).f_Width), 2.0);
+           else ((C_Geometry.St_point)((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write).f_X = C_Geometry.M_Left(parent_rct) + 60.0;
+           if (((C_Geometry.St_rect)self_rct.Obj).f_Height < ((C_Geometry.St_rect)parent_rct.Obj).f_Height * 0.75) ((C_Geometry.St_point)((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write).f_Y = C_Geometry.M_Top(parent_rct) + AL4_system.Safe_div((((C_Geometry.St_rect)parent_rct.Obj).f_Height - ((C_Geometry.St_rect)self_rct.Obj).f_Height), 2.0);
+           else ((C_Geometry.St_point)((C_Geometry.St_rect)self_rct.Obj.write).f_Loc.Obj.write).f_Y = C_Geometry.M_Top(parent_rct) + 60.0;
 
          THIS.Do.M_Set_position(C_Geometry.M_Left(self_rct), C_Geometry.M_Top(self_rct), 0);
          THIS.Do.M_Set_size(((C_Geometry.St_rect)self_rct.Obj).f_Width, ((C_Geometry.St_rect)self_rct.Obj).f_Height, 0);
