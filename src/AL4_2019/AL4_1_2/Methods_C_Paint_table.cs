@@ -1483,7 +1483,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     Ref_obj Visibl2 = C_Geometry.St_rect.New();
     //body
     try{
-    AL4_object.Object_assign_hard(ref p,X_mouse_pos.Obj.Clone().Obj);
+    AL4_object.Object_assign_hard(ref p,((C_Geometry.St_point)X_mouse_pos.Obj).Clone().Obj);
     p.Ref_dec_hard() ;
     
     

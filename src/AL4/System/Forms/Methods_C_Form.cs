@@ -324,8 +324,8 @@ return R;
 
 public virtual String M_sender_alias(){String R="";
 R="";
-R=THIS.Do.M_sender().Obj.F_Alias;
-if("".Equals(THIS.Do.M_sender().Obj.F_Alias))
+R=((C_Control)THIS.Do.M_sender().Obj).F_Alias;
+if("".Equals(((C_Control)THIS.Do.M_sender().Obj).F_Alias))
 R=((C_Form)THIS.hard_link.Obj).F_menu_alias;
 return R;
 }
@@ -335,7 +335,7 @@ R="";
 if(!"".Equals(((C_Form)THIS.hard_link.Obj).F_menu_alias))
 {R=((C_Form)THIS.hard_link.Obj).F_menu_alias;
 return R;}
-R=THIS.Do.M_sender().Obj.F_Alias;
+R=((C_Control)THIS.Do.M_sender().Obj).F_Alias;
 return R;
 }
 
@@ -421,14 +421,14 @@ return R;
 }
 
 public virtual void M_new_column(String X_Alias,Byte X_Layout,AL4.Ref_obj X_Sizes){Int64 Local_nested_in =0;Int64 Local_handle =0;try{
-if(!"".Equals(X_Sizes.Obj.f_Nested_in))
-Local_nested_in=((C_Form)THIS.hard_link.Obj).F_columns.get_int(((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(X_Sizes.Obj.f_Nested_in));
-Local_handle=C_AL4_form.M_Create_column(((C_Form)THIS.hard_link.Obj).F_Handle,X_Layout,X_Sizes.Obj.f_Width,X_Sizes.Obj.f_Label,Local_nested_in);
+if(!"".Equals(((C_Form.St_sizes_col)X_Sizes.Obj).f_Nested_in))
+Local_nested_in=((C_Form)THIS.hard_link.Obj).F_columns.get_int(((C_Form)THIS.hard_link.Obj).F_aliases.IndexOf(((C_Form.St_sizes_col)X_Sizes.Obj).f_Nested_in));
+Local_handle=C_AL4_form.M_Create_column(((C_Form)THIS.hard_link.Obj).F_Handle,X_Layout,((C_Form.St_sizes_col)X_Sizes.Obj).f_Width,((C_Form.St_sizes_col)X_Sizes.Obj).f_Label,Local_nested_in);
 ((C_Form)THIS.hard_link.Obj.write).F_columns.Add(Local_handle);
 ((C_Form)THIS.hard_link.Obj.write).F_aliases.Add(X_Alias);
-((C_Form)THIS.hard_link.Obj.write).F_aligns.Add(X_Sizes.Obj.f_Align_right);
+((C_Form)THIS.hard_link.Obj.write).F_aligns.Add(((C_Form.St_sizes_col)X_Sizes.Obj).f_Align_right);
 C_AL4_form.M_Set_column_alias(Local_handle,X_Alias);
-if(X_Sizes.Obj.f_Disable_scroll)
+if(((C_Form.St_sizes_col)X_Sizes.Obj).f_Disable_scroll)
 C_AL4_form.M_Disable_column_scroll(Local_handle);
 ((C_Form)THIS.hard_link.Obj.write).F_Current_column=X_Alias;
 }catch(OutOfMemoryException ex){AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1)throw;return;}
@@ -523,7 +523,7 @@ return R;
 public virtual void M_Set_active(AL4.Ref_obj X_C){
 if(AL4.AL4_system.Is_none(X_C))
 return;
-C_AL4_form.M_Activate_control(((C_Form)THIS.hard_link.Obj).F_Handle,X_C.Obj.F_Handle);X_C.Obj.Do.M_activated();THIS.Do.M_Any_change(); 
+C_AL4_form.M_Activate_control(((C_Form)THIS.hard_link.Obj).F_Handle,((C_Control)X_C.Obj).F_Handle);((C_Control)X_C.Obj).Do.M_activated();THIS.Do.M_Any_change(); 
 }
 
 public virtual void M_click(){}
@@ -555,10 +555,10 @@ return R;
 public virtual void M_Set_default(AL4.Ref_obj X_Def){
 if(!AL4.AL4_system.Is_none(((C_Form)THIS.hard_link.Obj).F_Default_button)){
 ((C_Button)((C_Form)THIS.hard_link.Obj).F_Default_button.Obj).Do.M_Set_font_style(C_String_functions.M_Replace(((C_Button)((C_Form)THIS.hard_link.Obj).F_Default_button.Obj).Do.M_Get_font_style(),"B",""));}
-C_AL4_form.M_Set_form_default_button(((C_Form)THIS.hard_link.Obj).F_Handle,X_Def.Obj.F_Handle);AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Default_button, X_Def.Obj ); if(!AL4.AL4_system.Is_none(X_Def))X_Def.Obj.Do.M_Set_font_style(X_Def.Obj.Do.M_Get_font_style()+"B");
+C_AL4_form.M_Set_form_default_button(((C_Form)THIS.hard_link.Obj).F_Handle,((C_Button)X_Def.Obj).F_Handle);AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Default_button, X_Def.Obj ); if(!AL4.AL4_system.Is_none(X_Def))((C_Button)X_Def.Obj).Do.M_Set_font_style(((C_Button)X_Def.Obj).Do.M_Get_font_style()+"B");
 }
 
-public virtual void M_Set_cancel(AL4.Ref_obj X_Canc){AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Cancel_button, X_Canc.Obj ); C_AL4_form.M_Set_form_cancel_button(((C_Form)THIS.hard_link.Obj).F_Handle,X_Canc.Obj.F_Handle); 
+public virtual void M_Set_cancel(AL4.Ref_obj X_Canc){AL4.AL4_object.Object_assign_hard(ref ((C_Form)THIS.hard_link.Obj.write).F_Cancel_button, X_Canc.Obj ); C_AL4_form.M_Set_form_cancel_button(((C_Form)THIS.hard_link.Obj).F_Handle,((C_Button)X_Canc.Obj).F_Handle); 
 }
 
 public virtual AL4.Ref_obj M_Get_popup_point(){AL4.Ref_obj R=C_Geometry.St_point.New();
@@ -769,8 +769,8 @@ return;}
 if(((C_Form)THIS.hard_link.Obj).F_In_long_operation<=0 || ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Form_operation_.Obj != THIS.hard_link.Obj)
 {if(AL4.AL4_system.Is_none(((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj).F_Form_operation_))
 {if(((C_Form)THIS.hard_link.Obj).F_In_long_operation==0)
-{((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=THIS.Do.M_sender().Obj.F_Alias;
-if("".Equals(THIS.Do.M_sender().Obj.F_Alias))
+{((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=((C_Control)THIS.Do.M_sender().Obj).F_Alias;
+if("".Equals(((C_Control)THIS.Do.M_sender().Obj).F_Alias))
 ((C_Form)THIS.hard_link.Obj.write).F_Alias_current_event=((C_Form)THIS.hard_link.Obj).F_menu_alias;}
 AL4.AL4_object.Object_assign_weak(ref ((C_Screen)((C_Form)THIS.hard_link.Obj).F_Screen_.Obj.write).F_Form_operation_, THIS.hard_link.Obj );}}
 ((C_Form)THIS.hard_link.Obj.write).F_In_long_operation=((C_Form)THIS.hard_link.Obj).F_In_long_operation+1;

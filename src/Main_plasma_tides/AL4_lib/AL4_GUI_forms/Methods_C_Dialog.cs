@@ -87,21 +87,21 @@ namespace EvviTor
            Ref_obj self_rct = C_Geometry.St_rect.New();
            try
            {
-           if (((C_Dialog)THIS.hard_link.Obj).F_Handle == 0 || X_Parent.Obj.F_Closed) { return R; }
+           if (((C_Dialog)THIS.hard_link.Obj).F_Handle == 0 || ((C_Form)X_Parent.Obj).F_Closed) { return R; }
            ((C_Dialog)THIS.hard_link.Obj.write).F_Ready = false;
            ((C_Dialog)THIS.hard_link.Obj.write).F_Answer = "";
            AL4_object.Object_assign_weak(ref ((C_Dialog)THIS.hard_link.Obj.write).F_parent_form_, X_Parent.Obj);
            ((C_Dialog)THIS.hard_link.Obj.write).F_is_closed = false;
-           if (! AL4_system.Is_none(X_Parent.Obj.F_current_modal_dialog_) && X_Parent.Obj.F_current_modal_dialog_.Obj != THIS.hard_link.Obj) 
-            AL4_system.As_obj(X_Parent.Obj.F_current_modal_dialog_, C_Dialog.NoneObj_C_Dialog.hard_link).Obj.Do.M_ready("");
+           if (! AL4_system.Is_none(((C_Form)X_Parent.Obj).F_current_modal_dialog_) && ((C_Form)X_Parent.Obj).F_current_modal_dialog_.Obj != THIS.hard_link.Obj) 
+            ((C_Dialog)AL4_system.As_obj(((C_Form)X_Parent.Obj).F_current_modal_dialog_, C_Dialog.NoneObj_C_Dialog.hard_link).Obj).Do.M_ready("");
            Ref_obj tmp_3_modal = C_Form.NoneObj_C_Form.hard_link;
-           AL4_object.Object_assign_hard(ref tmp_3_modal, X_Parent.Obj.F_current_modal_dialog_.Obj);
+           AL4_object.Object_assign_hard(ref tmp_3_modal, ((C_Form)X_Parent.Obj).F_current_modal_dialog_.Obj);
            try
            {
-           AL4_object.Object_assign_weak(ref X_Parent.Obj.write.F_current_modal_dialog_, THIS.hard_link.Obj);
+           AL4_object.Object_assign_weak(ref ((C_Form)X_Parent.Obj.write).F_current_modal_dialog_, THIS.hard_link.Obj);
            if (((C_Dialog)THIS.hard_link.Obj).F_Center)
            {
-           AL4_object.Object_assign_hard(ref parent_rct, X_Parent.Obj.Do.M_Bounds().Obj);
+           AL4_object.Object_assign_hard(ref parent_rct, ((C_Form)X_Parent.Obj).Do.M_Bounds().Obj);
            parent_rct.Ref_dec_hard();
            AL4_object.Object_assign_hard(ref self_rct, THIS.Do.M_Bounds().Obj);
            self_rct.Ref_dec_hard();
@@ -114,7 +114,7 @@ namespace EvviTor
          THIS.Do.M_Set_size(((C_Geometry.St_rect)self_rct.Obj).f_Width, ((C_Geometry.St_rect)self_rct.Obj).f_Height, 0);
            }
            Ref_obj sender_ = C_Control.NoneObj_C_Control.hard_link;
-           AL4_object.Object_assign_hard(ref sender_, X_Parent.Obj.F_sender_.Obj);
+           AL4_object.Object_assign_hard(ref sender_, ((C_Form)X_Parent.Obj).F_sender_.Obj);
            try
            {
            Int64 s_count = ((C_Dialog)THIS.hard_link.Obj).F_suspended_count;
@@ -132,12 +132,12 @@ namespace EvviTor
            }
            finally
            {
-           AL4_object.Object_assign_weak(ref X_Parent.Obj.write.F_sender_, sender_.Obj);
+           AL4_object.Object_assign_weak(ref ((C_Form)X_Parent.Obj.write).F_sender_, sender_.Obj);
            }
            }
            finally
            {
-           AL4_object.Object_assign_weak(ref X_Parent.Obj.write.F_current_modal_dialog_, tmp_3_modal.Obj);
+           AL4_object.Object_assign_weak(ref ((C_Form)X_Parent.Obj.write).F_current_modal_dialog_, tmp_3_modal.Obj);
            }
            return R;
            }
@@ -167,7 +167,7 @@ namespace EvviTor
            ((C_Dialog)THIS.hard_link.Obj.write).F_Answer = X_Result_to_set;
            ((C_Dialog)THIS.hard_link.Obj.write).F_Ready = true;
            if (((C_Form)((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj).F_current_modal_dialog_.Obj == THIS.hard_link.Obj) AL4_object.Object_assign_weak(ref ((C_Form)((C_Dialog)THIS.hard_link.Obj).F_parent_form_.Obj.write).F_current_modal_dialog_, C_Form.NoneObj_C_Form.hard_link.Obj);
-           THIS.Do.M_Long_operation().Obj.Do.M_Hide();
+           ((C_Long_operation)THIS.Do.M_Long_operation().Obj).Do.M_Hide();
            C_AL4_form.M_Set_modal_result(((C_Dialog)THIS.hard_link.Obj).F_Handle, ((C_Dialog)THIS.hard_link.Obj).F_Answer);
            if (((C_Screen)((C_Dialog)THIS.hard_link.Obj).F_Screen_.Obj).F_Main_form_.Obj == THIS.hard_link.Obj) 
             {
