@@ -203,7 +203,6 @@ namespace EvviTor {
 			THIS.Write.F_Selected = 0;
 			THIS.Write.F_Current_node = 0;
 			THIS.Write.F_current_line = -1;
-			THIS.Do.M_reset_cache(0);
 			THIS.Do.M_Invalidate_all();
 			base.M_Clear();
 		}
