@@ -5,6 +5,10 @@ using System.Linq;
 using System.Reflection;
 using AL4;
 using EvviTor;
+using Xunit;
+
+// the program's classes share static state, as the program does: one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Main_plasma_tides.Tests {
 	static class Program_start {
