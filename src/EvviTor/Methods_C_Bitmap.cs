@@ -72,7 +72,7 @@ namespace EvviTor {
 				if (X_Params == null) b.Bmp.Save(X_Path, X_Format);
 				else b.Bmp.Save(X_Path, Array.Find(ImageCodecInfo.GetImageEncoders(), e => e.FormatID == X_Format.Guid), X_Params);
 				return true;
-			} catch (Exception e) when (e is ExternalException || e is IOException || e is UnauthorizedAccessException || e is ArgumentException) {
+			} catch (Exception) { // libgdiplus reports a file it cannot write as a plain Exception (GenericError)
 				return false;
 			}
 		}
