@@ -63,5 +63,25 @@ namespace EvviTor {
 	public class Noneclass_C_Icon : Methods_C_Icon {
 		public Noneclass_C_Icon(C_Icon obj_this) : base(obj_this) { }
 		public override void Erase() { }
+		public override Ref_obj M_Bounds() { return C_Geometry.St_rect.NoneObj_St_rect.hard_link; }
+		public override long M_Bits_per_pixel() { return 0; }
+		public override void M_Set_size(long X_New_w, long X_New_h) { }
+		public override double M_PtWidth() { return 0; }
+		public override double M_PtHeight() { return 0; }
+		public override bool M_Save(string X_Path) { return false; }
+		public override bool M_Save_bmp(string X_Path) { return false; }
+		public override bool M_Save_jpg(string X_Path) { return false; }
+		public override bool M_Save_jpg_q(string X_Path, double X_Quality) { return false; }
+		public override bool M_Save_gif(string X_Path) { return false; }
+		public override bool M_Save_png(string X_Path) { return false; }
+		public override Ref_obj M_Canvas() { return C_Canvas.NoneObj_C_Canvas.hard_link; }
+		public override void M_Draw(Ref_obj X_Dest, Ref_obj X_Point_dest) { }
+		public override void M_Stretch_draw(Ref_obj X_Dest, Ref_obj X_Rect) { }
+		public override void M_set_locked(bool X_Set) { }
+		public override void M_Unlock(bool X_Write) { }
+		public override void M_Capture_screen(Ref_obj X_P) { }
+		public override bool M_To_clipboard() { return false; }
+		public override Ref_obj M_Rotate_flip(long X_Angle, bool X_Flip_w, bool X_Flip_h) { return C_Bitmap.NoneObj_C_Bitmap.hard_link; }
+		public override Ref_obj M_Inverse_colors() { return C_Bitmap.NoneObj_C_Bitmap.hard_link; }
 	}
 }
