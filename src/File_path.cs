@@ -1030,7 +1030,7 @@ S_4 =AL4_system.Single_symbol(X_Path,(int)(I_));
 
 if
 (//string_comparison
-"\\".Equals(
+"\\/".Contains(
 S_4) 
 || 
 "|".Equals(

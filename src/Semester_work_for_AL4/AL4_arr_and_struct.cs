@@ -126,7 +126,7 @@ namespace EvviTor {
 		/// </param>*/
 		public static string M_Path_sep() {
 			string Result = "";
-			Result = "\\";
+			Result = System.IO.Path.DirectorySeparatorChar.ToString();
 			return Result;
 		}
 		/// <summary> Remove X_T from ending of X_S if X_S ends with X_T
