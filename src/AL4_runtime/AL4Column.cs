@@ -61,7 +61,7 @@ namespace AL4 {
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
 			AL4Form F = FindForm() as AL4Form;
-			if (F != null) F.Paint_control(this, e.Graphics);
+			if (F != null) F.Paint_control(this, e.Graphics, e.ClipRectangle);
 			if (Caret_on && caret_phase && Focused)
 				using (SolidBrush b = new SolidBrush(ForeColor)) e.Graphics.FillRectangle(b, Caret);
 		}

@@ -122,13 +122,11 @@ namespace AL4 {
 		}
 		public static long Do_Create_button(int X_F, Ref_obj X_B) {
 			Button b = new Button();
-			b.AutoSize = true;
 			b.UseVisualStyleBackColor = true;
 			return Add_control(X_F, X_B, b);
 		}
 		public static long Do_Create_checkbox(int X_F, Ref_obj X_C) {
 			CheckBox c = new CheckBox();
-			c.AutoSize = true;
 			return Add_control(X_F, X_C, c);
 		}
 		public static long Do_Create_edit(int X_F, Ref_obj X_E, string X_Password, bool X_Read) {
@@ -250,6 +248,8 @@ namespace AL4 {
 			ComboBox cb = c as ComboBox;
 			if (cb != null && cb.DropDownStyle == ComboBoxStyle.DropDownList) cb.SelectedIndex = cb.FindStringExact(X_Text);
 			else if (c != null) c.Text = X_Text;
+			// buttons and check boxes are autosized (C_AL4_form.M_Is_autosized_control): their text sets their width
+			if (c is Button || c is CheckBox) c.Size = c.PreferredSize;
 		}
 		public static string Do_Get_control_caption(int X_C) {
 			Control c = Control_at(X_C);

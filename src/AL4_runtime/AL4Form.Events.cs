@@ -266,8 +266,9 @@ namespace AL4 {
 
 		// ---------------------------------------------------------------- paint
 		// the paint box's M_before_paint, the form's M_paint and the paint box's M_after_paint, with the
-		// Graphics of this Paint event given to the paint canvas
-		internal void Paint_control(Paint_box X_P, Graphics X_G) {
+		// Graphics of this Paint event given to the paint canvas; the area to repaint (that the canvas erases)
+		// takes in the area the window system asks for
+		internal void Paint_control(Paint_box X_P, Graphics X_G, Rectangle X_Clip) {
 			Ref_obj r = Tag_ref(X_P);
 			if (r == null) return;
 			long h = ((C_Control)r.Obj).F_Handle;
@@ -275,11 +276,32 @@ namespace AL4 {
 			try {
 				Fire(PAINT, r, () => {
 					C_Paintbox pb = r.Obj as C_Paintbox;
-					if (pb != null) pb.Do.M_before_paint();
+					if (pb != null) {
+						Add_invalid_rect(r, X_Clip);
+						pb.Do.M_before_paint();
+					}
 					try { Form_obj.Do.M_paint(); }
 					finally { if (pb != null) pb.Do.M_after_paint(); }
 				});
 			} finally { painting.Remove(h); }
+		}
+
+		static void Add_invalid_rect(Ref_obj X_Box, Rectangle X_R) {
+			C_Geometry.St_rect ir = (C_Geometry.St_rect)((C_Paintbox)X_Box.Obj).F_invalid_rect.Obj;
+			double x = Pixels(X_R.X), y = Pixels(X_R.Y), r = Pixels(X_R.Right), b = Pixels(X_R.Bottom);
+			if (ir.f_Width > 0 && ir.f_Height > 0) {
+				C_Geometry.St_point loc = (C_Geometry.St_point)ir.f_Loc.Obj;
+				r = Math.Max(r, loc.f_X + ir.f_Width);
+				b = Math.Max(b, loc.f_Y + ir.f_Height);
+				x = Math.Min(x, loc.f_X);
+				y = Math.Min(y, loc.f_Y);
+			}
+			Ref_obj n = C_Geometry.St_rect.New();
+			AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)n.Obj.write).f_Loc, C_Geometry.M_Pt(x, y).Obj);
+			((C_Geometry.St_rect)n.Obj).f_Loc.Ref_dec_hard();
+			((C_Geometry.St_rect)n.Obj.write).f_Width = r - x;
+			((C_Geometry.St_rect)n.Obj.write).f_Height = b - y;
+			AL4_object.Object_assign_hard(ref ((C_Paintbox)X_Box.Obj.write).F_invalid_rect, n.Obj);
 		}
 
 		// ---------------------------------------------------------------- keys

@@ -63,7 +63,7 @@ namespace EvviTor {
 				foreach (KeyValuePair<string, string> v in s.Value) b.Append(Escape(v.Key) + "=" + Escape(v.Value) + "\n");
 			}
 			Directory.CreateDirectory(Path.GetDirectoryName(X_File));
-			File.WriteAllText(X_File, b.ToString(), Encoding.UTF8);
+			File.WriteAllText(X_File, b.ToString(), new UTF8Encoding(false));
 		}
 		static Config At(int X_H) { return X_H > 0 && X_H < All_configs.Count ? All_configs[X_H] : null; }
 		static Dictionary<string, string> Section(Config X_C) {
