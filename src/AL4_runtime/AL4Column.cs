@@ -19,6 +19,33 @@ namespace AL4 {
 		public List<Control> Child_controls = new List<Control>();
 		public string Alias = "";
 		public bool Hidden;
+		// the width for the controls: without a vertical scroll bar that covers the client area (as Mono's does)
+		internal int Inner_width {
+			get {
+				int w = ClientSize.Width;
+				if (VerticalScroll.Visible && w > Width - SystemInformation.VerticalScrollBarWidth) w -= SystemInformation.VerticalScrollBarWidth;
+				return Math.Max(0, w);
+			}
+		}
+		// the width the controls were last placed for: when a scroll bar comes or goes, they are placed again
+		internal int Arranged_width = -1;
+		bool arrange_posted;
+		void Check_arrangement() {
+			if (Inner_width == Arranged_width || Arranged_width < 0 || arrange_posted || !IsHandleCreated) return;
+			arrange_posted = true;
+			BeginInvoke((Action)(() => {
+				arrange_posted = false;
+				if (!IsDisposed && Inner_width != Arranged_width) AL4Form.Adjust_control_location(this);
+			}));
+		}
+		protected override void OnClientSizeChanged(EventArgs e) {
+			base.OnClientSizeChanged(e);
+			Check_arrangement();
+		}
+		protected override void OnLayout(LayoutEventArgs e) {
+			base.OnLayout(e);
+			Check_arrangement();
+		}
 	}
 
 	public static class Screen_handler {

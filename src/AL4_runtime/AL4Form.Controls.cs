@@ -47,6 +47,7 @@ namespace AL4 {
 		public static void Adjust_control_location(AL4Column X_C) {
 			AL4Form F = X_C == null ? null : X_C.Parent as AL4Form;
 			if (F == null || F.Form_obj == null) return;
+			X_C.Arranged_width = X_C.Inner_width;
 			C_Form.M_Do_adjust_controls(F.AL4Object, Handle_of(X_C));
 		}
 		public static void Do_Set_column_alias(int X_C, string X_Alias) {
@@ -60,7 +61,7 @@ namespace AL4 {
 		}
 		public static double Do_Get_column_width(int X_C) {
 			AL4Column C = Column_at(X_C);
-			return C == null ? 0 : Pixels(C.ClientSize.Width);
+			return C == null ? 0 : Pixels(C.Inner_width);
 		}
 		public static double Do_Get_column_height(int X_C) {
 			AL4Column C = Column_at(X_C);
