@@ -38,6 +38,36 @@ namespace Main_plasma_tides.Tests {
 				}
 			}
 		}
+		static Ref_obj main_form;
+		// The screen, the main form and the parameters form, made as M_Main (src/_projects/EvviTor.cs) makes them,
+		// and shown as the screen's M_Run shows them; the message loop is not run: Events() handles what is pending.
+		public static C_Main_plasma_tides Forms() {
+			Classes();
+			lock (typeof(Program_start)) {
+				if (main_form != null) return (C_Main_plasma_tides)main_form.Obj;
+				Ref_obj screen = C_Screen.NoneObj_C_Screen.hard_link;
+				AL4_object.Object_assign_hard(ref screen, C_Screen.New().Obj);
+				((C_Screen)screen.Obj).Do.CONSTRUCT();
+				((C_Screen)screen.Obj.write).F_Default_font_face = "Arial";
+				((C_Screen)screen.Obj.write).F_Default_font_size = 12;
+				AL4_object.Object_assign_hard(ref main_form, C_Main_plasma_tides.New().Obj);
+				C_Main_plasma_tides main = (C_Main_plasma_tides)main_form.Obj;
+				AL4_object.Object_assign_weak(ref main.Write.F_Screen_, screen.Obj);
+				main.Do.CONSTRUCT();
+				AL4_object.Object_assign_hard(ref main.Write.F_Satellite_param, C_Satellite_param.New().Obj);
+				C_Satellite_param param = (C_Satellite_param)main.F_Satellite_param.Obj;
+				AL4_object.Object_assign_weak(ref param.Write.F_Screen_, screen.Obj);
+				AL4_object.Object_assign_weak(ref param.Write.F_Main_, main_form.Obj);
+				param.Do.CONSTRUCT();
+				main.Do.M_after_CONSTRUCT();
+				for (int i = 0; i < ((C_Screen)screen.Obj).F_All_forms.Count; i++) ((C_Form)((C_Screen)screen.Obj).F_All_forms.get_obj(i).Obj).Do.M_Show();
+				Events();
+				return main;
+			}
+		}
+		public static void Events() {
+			for (int i = 0; i < 5; i++) System.Windows.Forms.Application.DoEvents();
+		}
 		static int Operand_size(OperandType t, byte[] il, int at) {
 			switch (t) {
 				case OperandType.InlineNone: return 0;

@@ -685,6 +685,7 @@ C_Satellite_param.New().Obj);
 AL4.AL4_object.Object_assign_weak(ref ((C_Satellite_param)((C_Main_plasma_tides)Main_Main_form_.Obj).F_Satellite_param.Obj.write).F_Screen_, Main_screen_.Obj);
 AL4.AL4_object.Object_assign_weak(ref ((C_Satellite_param)((C_Main_plasma_tides)Main_Main_form_.Obj).F_Satellite_param.Obj.write).F_Main_, Main_Main_form_.Obj);
 ((C_Satellite_param)((C_Main_plasma_tides)Main_Main_form_.Obj).F_Satellite_param.Obj).Do.CONSTRUCT();
+((C_Main_plasma_tides)Main_Main_form_.Obj).Do.M_after_CONSTRUCT();
 //'--------------------- ccp2v End of additional statements on the beginning of M_Main
 // Run the main form 
 ((C_Screen)Main_screen_.Obj).Do.M_Run(Main_Main_form_);

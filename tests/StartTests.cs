@@ -1,0 +1,33 @@
+// The program's start (issue 6): both forms as M_Main joins them, and the default galaxy they draw.
+using System.Drawing;
+using AL4;
+using EvviTor;
+using Xunit;
+
+namespace Main_plasma_tides.Tests {
+	public class StartTests {
+		[Fact]
+		public void Both_forms_open_and_the_default_satellite_is_drawn_as_two_arms() {
+			C_Main_plasma_tides main = Program_start.Forms();
+			C_Satellite_param param = (C_Satellite_param)main.F_Satellite_param.Obj;
+			Assert.True(main.Do.M_Visible());
+			Assert.True(param.Do.M_Visible());
+			Assert.Equal("Satellite parameters", C_AL4_form.M_Get_form_caption(param.F_Handle));
+			Assert.Equal(1, param.F_All_satellites.Count);
+			Assert.Equal("0.5", ((C_Edit)param.F_Excentricity.Obj).Do.M_Text());
+
+			Ref_obj bmp = DrawingTests.New_bitmap(400, 400);
+			main.Do.M_Paint_to(((C_Bitmap)bmp.Obj).Do.M_Canvas(), true);
+			int left = 0, right = 0;
+			for (int y = 0; y < 400; y += 2)
+				for (int x = 0; x < 400; x += 2) {
+					Color c = DrawingTests.Pixel(bmp, x, y);
+					if (c.R + c.G + c.B < 200) continue;
+					if (x < 190) left++;
+					if (x > 210) right++;
+				}
+			Assert.True(left > 20, "arm pixels left of the centre: " + left);
+			Assert.True(right > 20, "arm pixels right of the centre: " + right);
+		}
+	}
+}
