@@ -64,7 +64,7 @@ public partial class Methods_C_Satellite_param : Methods_C_Form_common
       radius = Safe_div( ((C_Satellite_param.St_satellite_param)sat.Obj).f_Period, 100000d ) ;
       mass_ratio = Safe_div( C_Mathematics.M_Real( ( (C_Edit)((C_Satellite_param)THIS.hard_link.Obj).F_Mass_BH.Obj ).Do.M_Text() ) * 1.98847E+30, 1.98847E+36 );
       light_day = Safe_div( C_Mathematics.M_Pow( C_Main_plasma_tides.M_qq( radius ) * mass_ratio, Safe_div( 1d, 3d ) ), 2d );
-      hint = "a = " + C_Mathematics.M_S_float( Safe_div( ( ((C_Elliptic_orbit)orbit.Obj).F_Q_min + ((C_Elliptic_orbit)orbit.Obj).F_Q_max ) * light_day, 9.46E+15 ), 4 ) + " L.Y. q = " + C_Mathematics.M_S_float( Safe_div( ((C_Elliptic_orbit)orbit.Obj).F_Q_min, 9.46E+15 ), 4 ) + " L.Y." ;
+      hint = "a = " + C_Mathematics.M_S_float( Safe_div( ( ((C_Elliptic_orbit)orbit.Obj).F_Q_min + ((C_Elliptic_orbit)orbit.Obj).F_Q_max ) * light_day, 9.46E+15 ), 4 ) + " L.Y. q = " + C_Mathematics.M_S_float( Safe_div( ((C_Elliptic_orbit)orbit.Obj).F_Q_min * 2 * light_day, 9.46E+15 ), 4 ) + " L.Y." ;
       if( X_set_hint )
        {
         ( (C_Memo)((C_Satellite_param)THIS.hard_link.Obj).F_LabelHint1.Obj ).Do.M_Set_text( hint ) ;
