@@ -119,6 +119,7 @@ namespace Main_plasma_tides.Tests {
 			Set(param.F_Rotate_image, "10");
 			Set(param.F_Scale_image, "50");
 			main.Write.F_Offset_x = 0.4;
+			Combo(param.F_Satellite_num).Do.M_Select(0); // current after the load: the overlay follows the current one
 			string records = Records();
 			Ref_obj picture = Picture();
 			string path = Path.Combine(Dir, "two.gal");
