@@ -124,6 +124,7 @@ namespace AL4 {
 		public static long Do_Create_button(int X_F, Ref_obj X_B) {
 			Button b = new Button();
 			b.UseVisualStyleBackColor = true;
+			b.AutoSize = true;
 			return Add_control(X_F, X_B, b);
 		}
 		public static long Do_Create_checkbox(int X_F, Ref_obj X_C) {

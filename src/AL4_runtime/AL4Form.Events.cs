@@ -160,6 +160,11 @@ namespace AL4 {
 			if (X_Kind == MOUSE_MOVE) Follow_move();
 			if (X_Kind == MOUSE_UP) moving = null;
 			if (!Ready_for_events()) return;
+			// the mouse messages carry the state of Shift, Ctrl and Alt: the handlers read it in F_Key
+			C_Form.St_key_info k = (C_Form.St_key_info)Form_obj.F_Key.Obj.write;
+			k.f_Shift = (ModifierKeys & Keys.Shift) != 0;
+			k.f_Ctrl = (ModifierKeys & Keys.Control) != 0;
+			k.f_Alt = (ModifierKeys & Keys.Alt) != 0;
 			Point p = X_C == this ? e.Location : PointToClient(X_C.PointToScreen(e.Location));
 			Mouse_point = new PointF((float)Pixels(p.X), (float)Pixels(p.Y));
 			Mouse_button = Button_code(X_Kind == MOUSE_MOVE ? Control.MouseButtons : e.Button);

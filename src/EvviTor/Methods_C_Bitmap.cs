@@ -132,7 +132,8 @@ namespace EvviTor {
 			BitmapEx b = BitmapEx.Of(THIS.F_Handle);
 			if (b == null) return false;
 			try {
-				System.Windows.Forms.Clipboard.SetImage(b.Bmp);
+				// a copy: Mono's X11 clipboard keeps the image and serves it later, after this bitmap is released
+				System.Windows.Forms.Clipboard.SetImage((Bitmap)b.Bmp.Clone());
 				return true;
 			} catch (ExternalException) {
 				return false;
