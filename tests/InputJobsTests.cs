@@ -340,16 +340,18 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- J21: undo / redo (M_key_down of either form)
 		[Fact]
-		public void Ctrl_Z_brings_the_values_before_a_drag_back_and_Ctrl_Shift_Z_applies_that_snapshot_again() {
+		public void Ctrl_Z_brings_the_values_before_a_drag_back_and_Ctrl_Shift_Z_the_dragged_ones() {
 			Satellites("");
 			Drag(main.F_PBox, MouseButtons.Left, W / 8, H / 2, W / 8, H / 2 - H / 10);
-			Assert.NotEqual(0.5, Sat(0).f_Excentricity);
+			double dragged = Sat(0).f_Excentricity;
+			Assert.NotEqual(0.5, dragged);
 			Key(main, Keys.Z | Keys.Control);
 			Assert.Equal(0.5, Sat(0).f_Excentricity);
 			Assert.Equal("0.5", Edit(param.F_Excentricity).Do.M_Text());
 			Assert.Equal(0, main.F_Stack_undo.Count);
 			Key(param, Keys.Z | Keys.Control | Keys.Shift);
-			Assert.Equal(0.5, Sat(0).f_Excentricity); // as written: the snapshot undo restored, not the dragged value
+			Assert.Equal(dragged, Sat(0).f_Excentricity);
+			Assert.Equal(dragged.ToString(System.Globalization.CultureInfo.InvariantCulture), Edit(param.F_Excentricity).Do.M_Text());
 			Assert.Equal(1, main.F_Stack_undo.Count);
 			Assert.Equal(0, main.F_Stack_redo.Count);
 			Key(param, Keys.Z | Keys.Control | Keys.Shift); // an empty redo stack: nothing

@@ -241,8 +241,8 @@ namespace EvviTor {
 		public virtual void M_Undo() { unchecked {
 			try {
 				if (((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.Count == 0) return;
+				((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj.write).F_Stack_redo.Add(((Structure_any)((C_Satellite_param)(THIS.hard_link.Obj)).F_All_satellites.get_obj((int)((C_Combo)((C_Satellite_param)(THIS.hard_link.Obj)).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone());
 				((C_Satellite_param)(THIS.hard_link.Obj.write)).F_All_satellites.set_obj((int)((C_Combo)((C_Satellite_param)(THIS.hard_link.Obj)).F_Satellite_num.Obj).Do.M_Current(), ((Structure_any)((Structure_any)((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.get_obj(((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.Count - 1).Obj).Clone().Obj).Clone());
-				((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj.write).F_Stack_redo.Add(((Structure_any)((Structure_any)((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.get_obj(((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.Count - 1).Obj).Clone().Obj).Clone());
 				((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.Del_struc(((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_undo.Count - 1);
 				THIS.Do.M_selected_satellite();
 				((C_Satellite_param)(THIS.hard_link.Obj.write)).F_need_invalidate = true;
@@ -255,8 +255,8 @@ namespace EvviTor {
 		public virtual void M_Redo() { unchecked {
 			try {
 				if (((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.Count == 0) return;
+				((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj.write).F_Stack_undo.Add(((Structure_any)((C_Satellite_param)(THIS.hard_link.Obj)).F_All_satellites.get_obj((int)((C_Combo)((C_Satellite_param)(THIS.hard_link.Obj)).F_Satellite_num.Obj).Do.M_Current()).Obj).Clone());
 				((C_Satellite_param)(THIS.hard_link.Obj.write)).F_All_satellites.set_obj((int)((C_Combo)((C_Satellite_param)(THIS.hard_link.Obj)).F_Satellite_num.Obj).Do.M_Current(), ((Structure_any)((Structure_any)((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.get_obj(((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.Count - 1).Obj).Clone().Obj).Clone());
-				((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj.write).F_Stack_undo.Add(((Structure_any)((Structure_any)((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.get_obj(((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.Count - 1).Obj).Clone().Obj).Clone());
 				((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.Del_struc(((C_Main_plasma_tides)((C_Satellite_param)(THIS.hard_link.Obj)).F_Main_.Obj).F_Stack_redo.Count - 1);
 				THIS.Do.M_selected_satellite();
 				((C_Satellite_param)(THIS.hard_link.Obj.write)).F_need_invalidate = true;
