@@ -86,7 +86,7 @@ namespace EvviTor {
 		public static Ref_obj M_New_vector(long X_N) {
 			Ref_obj Result = NoneObj_C_Vector.hard_link;
 			AL4_object.Object_assign_hard(ref Result, New().Obj);
-			((C_Vector)Result.Obj.write).F_Items.Allocate((int)C_Sorting.M_Max1(0, X_N));
+			((C_Vector)Result.Obj.write).F_Items.Allocate((int)X_N);
 			return Result;
 		}
 		public static Ref_obj M_Vector_3(double X_X, double X_Y, double X_Z) {
