@@ -40,9 +40,7 @@ namespace EvviTor {
 			return i < 0 ? "" : THIS.F_Lines.get_str((int)i).Substring(X_Key.Length + 1);
 		}
 		public virtual long M_Int(string X_Key) {
-			long Result = 0;
-			long.TryParse(M_Str(X_Key).Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out Result);
-			return Result;
+			return AL4_system.Int(M_Str(X_Key));
 		}
 		public virtual double M_Real(string X_Key) {
 			double Result = 0;
@@ -68,7 +66,7 @@ namespace EvviTor {
 			else THIS.Write.F_Lines.Insert((int)M_section_end(start), line);
 		}
 		public virtual void M_Set_i(string X_Key, long X_Value) {
-			M_Set_s(X_Key, X_Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			M_Set_s(X_Key, AL4_system.Str(X_Value));
 		}
 		// shortest text that reads back the same double
 		public virtual void M_Set_r(string X_Key, double X_Value) {
@@ -180,9 +178,6 @@ namespace EvviTor {
 	public class Noneclass_C_In_file_config : Methods_C_In_file_config {
 		public Noneclass_C_In_file_config(C_In_file_config obj_this) : base(obj_this) { }
 		public override void Erase() { }
-		public override long M_find(string X_Key) { return -1; }
-		public override long M_section_start() { return -1; }
-		public override long M_section_end(long X_Start) { return X_Start; }
 		public override bool M_Present(string X_Key) { return false; }
 		public override string M_Str(string X_Key) { return ""; }
 		public override long M_Int(string X_Key) { return 0; }
