@@ -66,7 +66,7 @@ namespace EvviTor {
 		public C_Basic_types() { DO = new Methods_C_Basic_types(this); }
 		// the character of code X_B (a byte read from a file) as a one-letter string
 		public static string M_As_char(byte X_B) {
-			return ((char)X_B).ToString();
+			return AL4_system.From_character_code(X_B);
 		}
 		public static byte M_As_byte(long X_V) {
 			return (byte)X_V;
