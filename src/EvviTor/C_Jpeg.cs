@@ -1,5 +1,4 @@
 // EvviTor: C_Jpeg, reading JPEG images into a C_Bitmap.
-using System;
 using AL4;
 
 namespace EvviTor {
@@ -85,7 +84,7 @@ namespace EvviTor {
 			try {
 				AL4_object.Object_assign_hard(ref Bmp, C_Bitmap.M_New_bitmap(1, 1, 0).Obj);
 				Bmp.Ref_dec_hard();
-				if (C_AL4_drawing.M_Get_jpeg_from_stream_ex(X_S, ((C_Bitmap)Bmp.Obj).F_Handle, 1L << Math.Min((int)X_Option, 3))) {
+				if (C_AL4_drawing.M_Get_jpeg_from_stream_ex(X_S, ((C_Bitmap)Bmp.Obj).F_Handle, 1L << X_Option)) {
 					AL4_object.Object_assign_hard(ref Result, Bmp.Obj);
 				}
 				return Result;
