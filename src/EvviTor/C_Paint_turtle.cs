@@ -181,7 +181,7 @@ namespace EvviTor {
 					else if (X_Cmd[J] == ')') Depth--;
 					J++;
 				}
-				string Body = M_expand_turtle(X_Cmd.Substring(I + 1, J - I - 1 - (Depth == 0 ? 1 : 0)));
+				string Body = M_expand_turtle(X_Cmd.Substring(I + 1, J - I - 2));
 				int K = J;
 				while (K < X_Cmd.Length && char.IsDigit(X_Cmd[K])) K++;
 				long Times = K > J ? long.Parse(X_Cmd.Substring(J, K - J)) : 1;
