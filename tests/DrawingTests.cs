@@ -4,20 +4,12 @@ using System.IO;
 using AL4;
 using EvviTor;
 using Xunit;
+using static Main_plasma_tides.Tests.Program_start;
 
 namespace Main_plasma_tides.Tests {
 	public class DrawingTests {
 		public DrawingTests() { Program_start.Classes(); }
 
-		internal static Ref_obj New_bitmap(long w, long h) {
-			Ref_obj bmp = C_Bitmap.NoneObj_C_Bitmap.hard_link;
-			AL4_object.Object_assign_hard(ref bmp, C_Bitmap.M_New_bitmap(w, h, 32).Obj);
-			bmp.Ref_dec_hard();
-			return bmp;
-		}
-		internal static Color Pixel(Ref_obj bmp, int x, int y) {
-			return AL4Form.All_bitmaps[(int)((C_Bitmap)bmp.Obj).F_Handle].Bmp.GetPixel(x, y);
-		}
 		static Ref_obj Rect(double w, double h) {
 			Ref_obj r = C_Geometry.St_rect.New();
 			((C_Geometry.St_rect)r.Obj.write).f_Width = w;

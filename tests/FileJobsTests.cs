@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AL4;
 using EvviTor;
 using Xunit;
+using static Main_plasma_tides.Tests.Program_start;
 
 namespace Main_plasma_tides.Tests {
 	public class FileJobsTests : System.IDisposable {
@@ -61,16 +62,8 @@ namespace Main_plasma_tides.Tests {
 			}
 			return null;
 		}
-		// a click on a part of a turtle multi-button: the part is chosen at mouse-down, then the click
-		static void Click_part(Ref_obj X_Turtle, string X_Part) {
-			((C_Paint_turtle)X_Turtle.Obj.write).F_Current = X_Part;
-			try { C_AL4_form.M_Control_click(X_Turtle); }
-			finally { ((C_Paint_turtle)X_Turtle.Obj.write).F_Current = ""; }
-		}
 		static void Set(Ref_obj X_Edit, string X_Text) { ((C_Edit)X_Edit.Obj).Do.M_Set_text(X_Text); }
 		static string Text(Ref_obj X_Edit) { return ((C_Edit)X_Edit.Obj).Do.M_Text(); }
-		static C_Combo Combo(Ref_obj X_C) { return (C_Combo)X_C.Obj; }
-		static string Native_text(Ref_obj X_C) { return ((Control)AL4Form.All_descriptors[(int)((C_Control)X_C.Obj).F_Handle]).Text; }
 		// the satellites' saved fields, one line each
 		string Records() {
 			string s = "";
@@ -86,20 +79,13 @@ namespace Main_plasma_tides.Tests {
 			while (param.F_All_satellites.Count > 1) param.F_All_satellites.Del_struc(param.F_All_satellites.Count - 1);
 			Combo(param.F_Satellite_num).Do.M_Set_items("1");
 			Combo(param.F_Satellite_num).Do.M_Select(0);
-			for (int i = 1; i < X_N; i++) Click_part(param.F_Add_spiral, "Add");
+			for (int i = 1; i < X_N; i++) Click(param.F_Add_spiral, 0, 2);
 			Combo(param.F_Satellite_num).Do.M_Select(0);
-		}
-		// the galaxy view drawn into a bitmap of the paint box's size, as the screenshot job does
-		Ref_obj Picture() {
-			C_Paintbox pbox = (C_Paintbox)main.F_PBox.Obj;
-			Ref_obj bmp = DrawingTests.New_bitmap(C_Canvas.M_Points_to_pixels(pbox.Do.M_Width()), C_Canvas.M_Points_to_pixels(pbox.Do.M_Height()));
-			main.Do.M_Paint_to(((C_Bitmap)bmp.Obj).Do.M_Canvas(), true);
-			return bmp;
 		}
 		static bool Same(Ref_obj X_A, Ref_obj X_B) {
 			for (int y = 0; y < ((C_Bitmap)X_A.Obj).F_Height; y++)
 				for (int x = 0; x < ((C_Bitmap)X_A.Obj).F_Width; x++)
-					if (DrawingTests.Pixel(X_A, x, y) != DrawingTests.Pixel(X_B, x, y)) return false;
+					if (Pixel(X_A, x, y) != Pixel(X_B, x, y)) return false;
 			return true;
 		}
 
@@ -127,12 +113,12 @@ namespace Main_plasma_tides.Tests {
 			string caption = C_AL4_form.M_Get_form_caption(param.F_Handle);
 
 			Answer_dialog(null); // Cancel writes nothing
-			Click_part(param.F_Save_load, "Save");
+			Click(param.F_Save_load, 0, 3);
 			Assert.False(File.Exists(path));
 			Assert.Equal(caption, C_AL4_form.M_Get_form_caption(param.F_Handle));
 
 			Answer_dialog(path);
-			Click_part(param.F_Save_load, "Save");
+			Click(param.F_Save_load, 0, 3);
 			Assert.Equal("two - Satellite /galaxy parameters", C_AL4_form.M_Get_form_caption(param.F_Handle));
 			string[] lines = File.ReadAllLines(path);
 			Assert.Equal(new[] { "Box_width=120000", "Count_spirals=2", "Mass_BH=5000000", "Scale_rotate_spirals=false",
@@ -150,7 +136,7 @@ namespace Main_plasma_tides.Tests {
 			main.F_Stack_undo.Add(((Structure_any)param.F_All_satellites.get_obj(0).Obj).Clone());
 			main.F_Stack_redo.Add(((Structure_any)param.F_All_satellites.get_obj(0).Obj).Clone());
 			Answer_dialog(path);
-			Click_part(param.F_Save_load, "Load");
+			Click(param.F_Save_load, 1, 3);
 			Assert.Equal(records, Records());
 			Assert.Equal(2L, Combo(param.F_Satellite_num).Do.M_Count());
 			Assert.Equal("Alpha", Text(param.F_Edit_name));
@@ -186,7 +172,7 @@ namespace Main_plasma_tides.Tests {
 			string path = Path.Combine(Dir, "missing.gal");
 			File.WriteAllText(path, "Box_width=90000\r\nCount_spirals=1\r\nImage_scale=0\r\n[1]\r\nName=Lone\r\nPeriod=50000\r\nSpeedK=0.3\r\n");
 			Answer_dialog(path);
-			Click_part(param.F_Save_load, "Load");
+			Click(param.F_Save_load, 1, 3);
 			Assert.Equal("90000", Text(param.F_Box_width));
 			Assert.Equal("3000000", Text(param.F_Mass_BH)); // no Mass_BH: the current mass stays
 			Assert.Equal("70", Text(param.F_Scale_image)); // Image_scale 0: the current scale stays
@@ -212,7 +198,7 @@ namespace Main_plasma_tides.Tests {
 					C_AL4_form.M_Control_click(param.F_Load_under_image);
 					Assert.Equal(30L, ((C_Bitmap)main.F_Image.Obj).F_Width);
 					Assert.Equal(20L, ((C_Bitmap)main.F_Image.Obj).F_Height);
-					Color left = DrawingTests.Pixel(main.F_Image, 5, 10), right = DrawingTests.Pixel(main.F_Image, 25, 10);
+					Color left = Pixel(main.F_Image, 5, 10), right = Pixel(main.F_Image, 25, 10);
 					Assert.True(left.R > 200 && left.B < 50 && right.B > 200 && right.R < 50, f.Item1 + ": " + left + " " + right);
 					Assert.Equal("under." + f.Item1 + " - Emission model of spiral galaxy (tides on satellites of SMBH)", C_AL4_form.M_Get_form_caption(main.F_Handle));
 				}
@@ -244,20 +230,20 @@ namespace Main_plasma_tides.Tests {
 			int w = (int)((C_Bitmap)half.Obj).F_Width, s = (int)System.Math.Min(w, ((C_Bitmap)half.Obj).F_Height), cx = w / 2, cy = s / 2;
 			int white = 0;
 			for (int y = cy - s / 5; y < cy + s / 5; y++)
-				for (int x = cx - s / 5; x < cx + s / 5; x++) if (DrawingTests.Pixel(half, x, y) == Color.FromArgb(255, 255, 255, 255)) white++;
+				for (int x = cx - s / 5; x < cx + s / 5; x++) if (Pixel(half, x, y) == Color.FromArgb(255, 255, 255, 255)) white++;
 			Assert.True(white > 10, "spiral pixels over the image: " + white);
 			Combo(param.F_Show_spirals).Do.M_Select(8); // none
 			half = Picture();
 			Color green = Color.FromArgb(255, 0, 255, 0), black = Color.FromArgb(255, 0, 0, 0);
-			Assert.Equal(green, DrawingTests.Pixel(half, cx - s / 5, cy + s / 5));
-			Assert.Equal(black, DrawingTests.Pixel(half, cx - 3 * s / 10, cy + 3 * s / 10));
+			Assert.Equal(green, Pixel(half, cx - s / 5, cy + s / 5));
+			Assert.Equal(black, Pixel(half, cx - 3 * s / 10, cy + 3 * s / 10));
 			Set(param.F_Rotate_image, "45");
 			Ref_obj turned = Picture();
-			Assert.Equal(black, DrawingTests.Pixel(turned, cx - s / 5, cy + s / 5)); // the corner turned away
-			Assert.Equal(green, DrawingTests.Pixel(turned, cx, cy - 11 * s / 50)); // the corner turned up
+			Assert.Equal(black, Pixel(turned, cx - s / 5, cy + s / 5)); // the corner turned away
+			Assert.Equal(green, Pixel(turned, cx, cy - 11 * s / 50)); // the corner turned up
 			Answer_dialog(null);
 			C_AL4_form.M_Control_click(param.F_Load_under_image);
-			Assert.Equal(black, DrawingTests.Pixel(Picture(), cx, cy - 11 * s / 50));
+			Assert.Equal(black, Pixel(Picture(), cx, cy - 11 * s / 50));
 		}
 
 		[Fact]
@@ -285,9 +271,9 @@ namespace Main_plasma_tides.Tests {
 				long de = -1;
 				for (int i = 0; i < Combo(param.F_List_lang).Do.M_Count(); i++) if (Combo(param.F_List_lang).Do.M_Get_item(i, 0) == "German_DE") de = i;
 				Combo(param.F_List_lang).Do.M_Select(de);
-				Assert.Equal("Kastenbreite, Lichtjahre:", Native_text(param.F_Label_box_width));
-				Assert.Equal("Umlaufzeit, Jahre:", Native_text(param.F_Label_period));
-				Assert.Equal("Cone angle (0...90):", Native_text(param.F_Label_cone_angle));
+				Assert.Equal("Kastenbreite, Lichtjahre:", Native(param.F_Label_box_width).Text);
+				Assert.Equal("Umlaufzeit, Jahre:", Native(param.F_Label_period).Text);
+				Assert.Equal("Cone angle (0...90):", Native(param.F_Label_cone_angle).Text);
 				config = C_Config.M_New_read_config("Multi-spiral-model", 0, "");
 				Assert.Equal("German_DE", ((C_Config)config.Obj).Do.M_Str("current_lang"));
 				config.Ref_dec_hard();
@@ -296,11 +282,11 @@ namespace Main_plasma_tides.Tests {
 				param.F_all_languages.Clear();
 				param.Do.M_after_CONSTRUCT();
 				Assert.Equal("German_DE", Combo(param.F_List_lang).Do.M_Text());
-				Assert.Equal("Kastenbreite, Lichtjahre:", Native_text(param.F_Label_box_width));
+				Assert.Equal("Kastenbreite, Lichtjahre:", Native(param.F_Label_box_width).Text);
 
 				Combo(param.F_List_lang).Do.M_Select(1 - de);
-				Assert.Equal("Box width, light-years:", Native_text(param.F_Label_box_width));
-				Assert.Equal("Period, years:", Native_text(param.F_Label_period));
+				Assert.Equal("Box width, light-years:", Native(param.F_Label_box_width).Text);
+				Assert.Equal("Period, years:", Native(param.F_Label_period).Text);
 			}
 			finally {
 				AL4_system.Localize_str = old_texts;

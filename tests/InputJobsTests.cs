@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AL4;
 using EvviTor;
 using Xunit;
+using static Main_plasma_tides.Tests.Program_start;
 
 namespace Main_plasma_tides.Tests {
 	public class InputJobsTests : IDisposable {
@@ -56,11 +57,6 @@ namespace Main_plasma_tides.Tests {
 			Combo(param.F_Satellite_num).Do.M_Select(i);
 			param.Do.M_selected_satellite();
 		}
-		C_Satellite_param.St_satellite_param Sat(int i) { return (C_Satellite_param.St_satellite_param)param.F_All_satellites.get_obj(i).Obj; }
-		static C_Edit Edit(Ref_obj x) { return (C_Edit)x.Obj; }
-		static C_Combo Combo(Ref_obj x) { return (C_Combo)x.Obj; }
-		static Control Native(Ref_obj x) { return (Control)AL4Form.All_descriptors[(int)((C_Control)x.Obj).F_Handle]; }
-		static AL4Form Native_form(C_Form f) { return (AL4Form)AL4Form.All_descriptors[(int)f.F_Handle]; }
 
 		// ---------------------------------------------------------------- the user's hands
 		// a key pressed and released in a form: the KeyDown / KeyUp messages the back end gets
@@ -81,9 +77,6 @@ namespace Main_plasma_tides.Tests {
 			Mouse(x, "Down", b, X0, Y0);
 			Mouse(x, "Move", b, X1, Y1);
 			Mouse(x, "Up", b, X1, Y1);
-		}
-		static void Raise(Control c, string on, EventArgs e) {
-			typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
 		}
 		// the state of the mouse buttons and of the Shift key as Mono's X11 driver keeps it from the X server
 		static readonly Type X11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using AL4;
 using EvviTor;
 using Xunit;
+using static Main_plasma_tides.Tests.Program_start;
 
 namespace Main_plasma_tides.Tests {
 	public class ParamJobsTests : IDisposable {
@@ -70,22 +71,7 @@ namespace Main_plasma_tides.Tests {
 			Menu_item("RESET");
 			answers.Answer = false;
 		}
-		static C_Edit Edit(Ref_obj X_E) { return (C_Edit)X_E.Obj; }
-		static C_Combo Combo(Ref_obj X_C) { return (C_Combo)X_C.Obj; }
-		C_Satellite_param.St_satellite_param Sat(int X_I) { return (C_Satellite_param.St_satellite_param)p.F_All_satellites.get_obj(X_I).Obj; }
-		static Control Native(Ref_obj X_C) { return (Control)AL4Form.All_descriptors[(int)((C_Control)X_C.Obj).F_Handle]; }
-		AL4Form Host { get { return (AL4Form)AL4Form.All_descriptors[(int)p.F_Handle]; } }
-		static void Raise(Control X_C, string X_On, EventArgs X_E) {
-			typeof(Control).GetMethod(X_On, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(X_C, new object[] { X_E });
-		}
-		// a left click on part X_Part of a turtle multi-button (or on a label): down, click, up, as the window system sends them
-		static void Click(Ref_obj X_C, int X_Part = 0, int X_Parts = 1) {
-			Control c = Native(X_C);
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (2 * X_Part + 1) * c.Width / (2 * X_Parts), c.Height / 2, 0);
-			Raise(c, "OnMouseDown", e);
-			Raise(c, "OnClick", e);
-			Raise(c, "OnMouseUp", e);
-		}
+		AL4Form Host { get { return Native_form(p); } }
 		// the item chosen in the popup menu, as the menu reports it to the form
 		void Menu_item(string X_Alias) {
 			typeof(AL4Form).GetMethod("Menu_chosen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host, new object[] { X_Alias });
@@ -101,15 +87,8 @@ namespace Main_plasma_tides.Tests {
 			Combo(p.F_Arm_colors).Do.M_Select(2);
 			Combo(p.F_Satellite_num).Do.M_Select(X_Current);
 		}
-		// the main view as the paint box shows it
-		Ref_obj View() {
-			C_Paintbox box = (C_Paintbox)main.F_PBox.Obj;
-			Ref_obj bmp = DrawingTests.New_bitmap(C_Canvas.M_Points_to_pixels(box.Do.M_Width()), C_Canvas.M_Points_to_pixels(box.Do.M_Height()));
-			main.Do.M_Paint_to(((C_Bitmap)bmp.Obj).Do.M_Canvas(), true);
-			return bmp;
-		}
 		static int Count(Ref_obj X_Bmp, Func<Color, bool> X_Kind) {
-			Bitmap b = AL4Form.All_bitmaps[(int)((C_Bitmap)X_Bmp.Obj).F_Handle].Bmp;
+			Bitmap b = Native_bitmap(X_Bmp);
 			int n = 0;
 			for (int y = 0; y < b.Height; y += 2)
 				for (int x = 0; x < b.Width; x += 2)
@@ -145,20 +124,20 @@ namespace Main_plasma_tides.Tests {
 		[Fact]
 		public void J9_SHOW_SPIRALS_single_spiral_draws_the_current_satellite_only() {
 			Three_satellites(2); // C red, A and B white
-			Assert.True(Count(View(), White) > 50);
+			Assert.True(Count(Picture(), White) > 50);
 			Combo(p.F_Show_spirals).Do.M_Select(6); // "Single spiral, bold"
-			Ref_obj v = View();
+			Ref_obj v = Picture();
 			Assert.True(Count(v, Red) > 50);
 			Assert.Equal(0, Count(v, White));
 			Combo(p.F_Show_spirals).Do.M_Select(8); // "None"
-			Assert.Equal(0, Count(View(), c => White(c) || Red(c)));
+			Assert.Equal(0, Count(Picture(), c => White(c) || Red(c)));
 		}
 
 		[Fact]
 		public void J9_ARM_COLORS_sets_the_current_record_and_the_arms_take_the_pair_of_colours() {
 			Combo(p.F_Arm_colors).Do.M_Select(5); // Red-blue
 			Assert.Equal(5L, Sat(0).f_ArmsColors);
-			Ref_obj v = View();
+			Ref_obj v = Picture();
 			Assert.True(Count(v, Red) > 50);
 			Assert.True(Count(v, Blue) > 50);
 			Assert.Equal(0, Count(v, White));
@@ -167,13 +146,13 @@ namespace Main_plasma_tides.Tests {
 		// ---------------------------------------------------------------- M_value_change
 		[Fact]
 		public void J3_an_edit_sets_the_current_record_the_hint_follows_and_the_timer_redraws_the_view() {
-			Ref_obj before = View();
+			Ref_obj before = Picture();
 			Edit(p.F_Excentricity).Do.M_Set_text("0.8");
 			Assert.Equal(0.8, Sat(0).f_Excentricity);
 			Assert.True(p.F_need_invalidate);
 			for (int i = 0; i < 100 && p.F_need_invalidate; i++) { Thread.Sleep(10); Program_start.Events(); }
 			Assert.False(p.F_need_invalidate); // TIMER_INVALIDATE redrew the main view
-			Ref_obj after = View();
+			Ref_obj after = Picture();
 			Assert.NotEqual(Count(before, White), Count(after, White));
 			Edit(p.F_Mass_BH).Do.M_Set_text("4000000"); // the hint, from the record now stored: e = 0.8
 			double[] aq = Hint_a_q(((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
@@ -186,7 +165,7 @@ namespace Main_plasma_tides.Tests {
 
 		[Fact]
 		public void J3_the_hint_shows_a_and_q_of_the_same_orbit_so_q_is_a_times_1_minus_e() {
-			View(); // the orbit of e = 0.5 is made by the drawing
+			Picture(); // the orbit of e = 0.5 is made by the drawing
 			string hint = p.Do.M_hint_a(0, true);
 			Assert.Equal(hint, ((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
 			double[] aq = Hint_a_q(hint);
@@ -236,11 +215,11 @@ namespace Main_plasma_tides.Tests {
 		// ---------------------------------------------------------------- M_click of the turtle buttons
 		[Fact]
 		public void J5_BACK_DIRECTION_flips_the_period_and_the_arms_turn_the_other_way() {
-			Bitmap b0 = AL4Form.All_bitmaps[(int)((C_Bitmap)View().Obj).F_Handle].Bmp;
+			Bitmap b0 = Native_bitmap(Picture());
 			Click(p.F_Back_direction);
 			Assert.Equal("-100000", Edit(p.F_Period_rot).Do.M_Text());
 			Assert.Equal(-100000.0, Sat(0).f_Period);
-			Bitmap b1 = AL4Form.All_bitmaps[(int)((C_Bitmap)View().Obj).F_Handle].Bmp;
+			Bitmap b1 = Native_bitmap(Picture());
 			int lit = 0, mirrored = 0, same = 0;
 			for (int y = 0; y < b0.Height; y += 2)
 				for (int x = 0; x < b0.Width; x += 2)
@@ -324,12 +303,12 @@ namespace Main_plasma_tides.Tests {
 		public void J9_each_Additionally_toggle_flips_its_option_and_the_menu_shows_it_checked() {
 			string[] aliases = { "BRIGHT_BY_K", "EACH_10000_Y", "GLOVE", "GLOVE_CUR", "GRAB_MARKERS", "ALL_ELLIPSES", "GRAB_GRID",
 				"START_PROJ_TOGETHER", "SCALE_ROTATE_ALL", "PLASMA_SPEED_ALTER" };
-			int plain = Count(View(), White);
+			int plain = Count(Picture(), White);
 			foreach (string a in aliases) {
 				Menu_item(a);
 				Click(p.F_Save_load, 2, 3);
 				Assert.Contains(a + ",checked:", answers.Menu);
-				if (a == "BRIGHT_BY_K") Assert.True(Count(View(), White) > plain * 3 / 2); // the pen doubled
+				if (a == "BRIGHT_BY_K") Assert.True(Count(Picture(), White) > plain * 3 / 2); // the pen doubled
 				Menu_item(a);
 				Click(p.F_Save_load, 2, 3);
 				Assert.DoesNotContain(a + ",checked:", answers.Menu);
@@ -354,7 +333,7 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(0L, Sat(0).f_ArmsColors);
 			Assert.Equal("0.5", Edit(p.F_Excentricity).Do.M_Text());
 			Assert.Equal("Satellite /galaxy parameters", C_AL4_form.M_Get_form_caption(p.F_Handle));
-			Assert.True(Count(View(), White) > 50);
+			Assert.True(Count(Picture(), White) > 50);
 		}
 
 		// ---------------------------------------------------------------- filter (LABEL_FILTER, FILTER_SAT, M_Get_filters)
@@ -366,16 +345,16 @@ namespace Main_plasma_tides.Tests {
 			Assert.True(p.F_Enable_filtering);
 			Assert.True(Native(p.F_Filter_sat).Enabled);
 			Edit(p.F_Filter_sat).Do.M_Set_text("3");
-			Ref_obj v = View();
+			Ref_obj v = Picture();
 			Assert.True(Count(v, Red) > 50);
 			Assert.Equal(0, Count(v, White));
 			Edit(p.F_Filter_sat).Do.M_Set_text("1");
-			v = View();
+			v = Picture();
 			Assert.Equal(0, Count(v, Red));
 			Assert.True(Count(v, White) > 50);
 			Click(p.F_Label_Filter);
 			Assert.False(p.F_Enable_filtering);
-			Assert.True(Count(View(), Red) > 50);
+			Assert.True(Count(Picture(), Red) > 50);
 		}
 
 		[Fact]

@@ -1,9 +1,11 @@
 // Starts the program's classes as Main in src/_projects/EvviTor.cs does before M_Main: the runtime first,
-// then every class's NONE objects, then their fields.
+// then every class's NONE objects, then their fields; and the helpers the tests share.
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Windows.Forms;
 using AL4;
 using EvviTor;
 using Xunit;
@@ -67,6 +69,45 @@ namespace Main_plasma_tides.Tests {
 		}
 		public static void Events() {
 			for (int i = 0; i < 5; i++) System.Windows.Forms.Application.DoEvents();
+		}
+
+		// ---------------------------------------------------------------- helpers of the tests
+		public static C_Edit Edit(Ref_obj X_E) { return (C_Edit)X_E.Obj; }
+		public static C_Combo Combo(Ref_obj X_C) { return (C_Combo)X_C.Obj; }
+		// satellite X_I of the parameters window
+		public static C_Satellite_param.St_satellite_param Sat(int X_I) {
+			return (C_Satellite_param.St_satellite_param)((C_Satellite_param)Forms().F_Satellite_param.Obj).F_All_satellites.get_obj(X_I).Obj;
+		}
+		// the native control or window of an AL4 control or form
+		public static Control Native(Ref_obj X_C) { return (Control)AL4Form.All_descriptors[(int)((C_Control)X_C.Obj).F_Handle]; }
+		public static AL4Form Native_form(C_Form X_F) { return (AL4Form)AL4Form.All_descriptors[(int)X_F.F_Handle]; }
+		// a native event of a control, as the window system raises it
+		public static void Raise(Control X_C, string X_On, EventArgs X_E) {
+			typeof(Control).GetMethod(X_On, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { X_E.GetType() }, null).Invoke(X_C, new object[] { X_E });
+		}
+		// a left click on part X_Part of a turtle multi-button (or on a label): down, click, up, as the window system sends them
+		public static void Click(Ref_obj X_C, int X_Part = 0, int X_Parts = 1) {
+			Control c = Native(X_C);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (2 * X_Part + 1) * c.Width / (2 * X_Parts), c.Height / 2, 0);
+			Raise(c, "OnMouseDown", e);
+			Raise(c, "OnClick", e);
+			Raise(c, "OnMouseUp", e);
+		}
+		public static Ref_obj New_bitmap(long X_W, long X_H) {
+			Ref_obj bmp = C_Bitmap.NoneObj_C_Bitmap.hard_link;
+			AL4_object.Object_assign_hard(ref bmp, C_Bitmap.M_New_bitmap(X_W, X_H, 32).Obj);
+			bmp.Ref_dec_hard();
+			return bmp;
+		}
+		public static Bitmap Native_bitmap(Ref_obj X_Bmp) { return AL4Form.All_bitmaps[(int)((C_Bitmap)X_Bmp.Obj).F_Handle].Bmp; }
+		public static Color Pixel(Ref_obj X_Bmp, int X_X, int X_Y) { return Native_bitmap(X_Bmp).GetPixel(X_X, X_Y); }
+		// the galaxy view drawn into a bitmap of the paint box's size, as the screenshot job does
+		public static Ref_obj Picture() {
+			C_Main_plasma_tides main = Forms();
+			C_Paintbox pbox = (C_Paintbox)main.F_PBox.Obj;
+			Ref_obj bmp = New_bitmap(C_Canvas.M_Points_to_pixels(pbox.Do.M_Width()), C_Canvas.M_Points_to_pixels(pbox.Do.M_Height()));
+			main.Do.M_Paint_to(((C_Bitmap)bmp.Obj).Do.M_Canvas(), true);
+			return bmp;
 		}
 		static int Operand_size(OperandType t, byte[] il, int at) {
 			switch (t) {

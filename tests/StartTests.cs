@@ -3,6 +3,7 @@ using System.Drawing;
 using AL4;
 using EvviTor;
 using Xunit;
+using static Main_plasma_tides.Tests.Program_start;
 
 namespace Main_plasma_tides.Tests {
 	public class StartTests {
@@ -16,12 +17,12 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(1, param.F_All_satellites.Count);
 			Assert.Equal("0.5", ((C_Edit)param.F_Excentricity.Obj).Do.M_Text());
 
-			Ref_obj bmp = DrawingTests.New_bitmap(400, 400);
+			Ref_obj bmp = New_bitmap(400, 400);
 			main.Do.M_Paint_to(((C_Bitmap)bmp.Obj).Do.M_Canvas(), true);
 			int left = 0, right = 0;
 			for (int y = 0; y < 400; y += 2)
 				for (int x = 0; x < 400; x += 2) {
-					Color c = DrawingTests.Pixel(bmp, x, y);
+					Color c = Pixel(bmp, x, y);
 					if (c.R + c.G + c.B < 200) continue;
 					if (x < 190) left++;
 					if (x > 210) right++;
