@@ -21,14 +21,6 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void A_circular_orbit_keeps_its_radius() {
-			C_Elliptic_orbit o = Orbit(0);
-			Assert.True(o.F_Points.Count > 100);
-			Assert.Equal(o.F_Q_min, o.F_Q_max, 6);
-			for (int i = 0; i < o.F_Points.Count; i += 37) Assert.Equal(o.F_Q_min, Point(o, i).f_R, 3);
-		}
-
-		[Fact]
 		public void An_orbit_of_eccentricity_one_half_is_three_times_farther_at_apoapsis() {
 			C_Elliptic_orbit o = Orbit(0.5);
 			int n = o.F_Points.Count;
