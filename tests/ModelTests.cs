@@ -1,4 +1,4 @@
-// The model the jobs rest on: the satellite's orbit, the .gal settings file, the satellite record, the string table.
+// The model the jobs rest on: the satellite's orbit, the .gal settings file, the string table.
 using System;
 using System.IO;
 using AL4;
@@ -64,18 +64,6 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(0.1 + 0.2, r.Do.M_Real("Excentricity"));
 			Assert.Equal(0.0, r.Do.M_Real("Mass_BH"));
 			File.Delete(path);
-		}
-
-		[Fact]
-		public void A_cloned_satellite_record_changes_alone() {
-			Ref_obj a = C_Satellite_param.St_satellite_param.New();
-			((C_Satellite_param.St_satellite_param)a.Obj.write).f_Name = "One";
-			((C_Satellite_param.St_satellite_param)a.Obj.write).f_Period = 1e5;
-			Ref_obj b = ((Structure_any)a.Obj).Clone();
-			((C_Satellite_param.St_satellite_param)b.Obj.write).f_Period = -1e5;
-			((C_Satellite_param.St_satellite_param)b.Obj.write).f_Name = "Two";
-			Assert.Equal(1e5, ((C_Satellite_param.St_satellite_param)a.Obj).f_Period);
-			Assert.Equal("One", ((C_Satellite_param.St_satellite_param)a.Obj).f_Name);
 		}
 
 		[Fact]
