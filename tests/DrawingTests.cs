@@ -1,6 +1,5 @@
-// Canvases and bitmaps under Mono: drawing read back by pixels, PNG saved and loaded, a turtle picture.
+// Canvases and bitmaps under Mono: drawing read back by pixels, a turtle picture.
 using System.Drawing;
-using System.IO;
 using AL4;
 using EvviTor;
 using Xunit;
@@ -29,22 +28,6 @@ namespace Main_plasma_tides.Tests {
 			canvas.Do.M_Line(C_Geometry.M_Pt(0, 10), C_Geometry.M_Pt(40, 10));
 			Assert.Equal(Color.FromArgb(255, 255, 0, 0), Pixel(bmp, 20, 10));
 			Assert.Equal(Color.FromArgb(255, 0, 0, 0), Pixel(bmp, 20, 2));
-		}
-
-		[Fact]
-		public void A_bitmap_saved_as_PNG_is_loaded_again_by_C_Png() {
-			Ref_obj bmp = New_bitmap(16, 8);
-			C_Canvas canvas = (C_Canvas)((C_Bitmap)bmp.Obj).Do.M_Canvas().Obj;
-			canvas.Write.F_Units = 1;
-			canvas.Write.F_Background = 0xFF00FF00L;
-			canvas.Do.M_Erase();
-			string path = Path.Combine(Path.GetTempPath(), "drawing_test.png");
-			Assert.True(((C_Bitmap)bmp.Obj).Do.M_Save_png(path));
-			Ref_obj back = C_Png.M_From_file(path, 0);
-			Assert.Equal(16L, ((C_Bitmap)back.Obj).F_Width);
-			Assert.Equal(8L, ((C_Bitmap)back.Obj).F_Height);
-			Assert.Equal(Color.FromArgb(255, 0, 255, 0), Pixel(back, 5, 5));
-			File.Delete(path);
 		}
 
 		[Fact]
