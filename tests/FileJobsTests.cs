@@ -154,12 +154,6 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal("Beta = 2", Text(param.F_Edit_name));
 			Assert.Equal("0.3", Text(param.F_Excentricity));
 			Assert.Equal(2L, Combo(param.F_Arm_colors).Do.M_Current());
-			Satellites(1);
-			Set(param.F_Box_width, "100000");
-			Set(param.F_Mass_BH, "4270000");
-			Set(param.F_Rotate_image, "0");
-			Set(param.F_Scale_image, "100");
-			main.Write.F_Offset_x = 0.5;
 		}
 
 		[Fact]
