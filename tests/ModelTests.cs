@@ -21,7 +21,10 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void An_orbit_of_eccentricity_one_half_is_three_times_farther_at_apoapsis() {
+		public void An_orbit_is_a_circle_at_eccentricity_0_and_three_times_farther_at_apoapsis_at_one_half() {
+			C_Elliptic_orbit circle = Orbit(0);
+			Assert.Equal(circle.F_Q_min, circle.F_Q_max, 6);
+			Assert.Equal(circle.F_Q_min, Point(circle, circle.F_Points.Count / 3).f_R, 3);
 			C_Elliptic_orbit o = Orbit(0.5);
 			int n = o.F_Points.Count;
 			Assert.Equal(3.0, o.F_Q_max / o.F_Q_min, 9);
