@@ -20,6 +20,10 @@ namespace Main_plasma_tides.Tests {
 			lock (typeof(Program_start)) {
 				if (started) return;
 				started = true;
+				// the settings store (window bounds, language) of the tests' own, not the user's
+				string config = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Main_plasma_tides.Tests-config");
+				if (System.IO.Directory.Exists(config)) System.IO.Directory.Delete(config, true);
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
 				// the init_class_ and Do_init_fields_not_simple calls of Main, in Main's order, read from its code
 				MethodInfo main = typeof(C_Main_plasma_tides).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
 				byte[] il = main.GetMethodBody().GetILAsByteArray();

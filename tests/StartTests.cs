@@ -30,5 +30,28 @@ namespace Main_plasma_tides.Tests {
 			Assert.True(left > 20, "arm pixels left of the centre: " + left);
 			Assert.True(right > 20, "arm pixels right of the centre: " + right);
 		}
+
+		[Fact]
+		public void J24_a_moved_window_keeps_its_bounds_for_the_next_start() {
+			C_Main_plasma_tides main = Program_start.Forms();
+			AL4Form window = Native_form(main);
+			Rectangle before = window.Bounds; // the other tests' view has this size
+			window.Location = new Point(120, 90); // the window system moves it: M_moved saves the bounds
+			window.Size = new Size(500, 420);
+			Events();
+			Ref_obj config = C_Config.M_New_read_config("Plasma-tides", 0, "");
+			Assert.Equal(120.0, ((C_Config)config.Obj).Do.M_Real("Left"));
+			Assert.Equal(window.Width, ((C_Config)config.Obj).Do.M_Real("Width"));
+			main.Write.F_in_construct = true; // a new start: the window at its first place, bounds not saved
+			window.Location = new Point(10, 10);
+			window.Size = new Size(300, 300);
+			Events();
+			main.Do.M_Restore_bounds("Plasma-tides", "", "whlt"); // as CONSTRUCT does
+			main.Write.F_in_construct = false;
+			Assert.Equal(new Point(120, 90), window.Location);
+			Assert.Equal(new Size(500, 420), window.Size);
+			window.Bounds = before;
+			Events();
+		}
 	}
 }
