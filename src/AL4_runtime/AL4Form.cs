@@ -15,7 +15,6 @@ namespace AL4 {
 		static Dictionary<long, Graphics> painting = new Dictionary<long, Graphics>();
 		public static List<Rectangle> Monitors_stored = new List<Rectangle>();
 		public static int Main_form_handle;
-		static Ref_obj screen_;
 		static bool forms_autoscroll = true;
 
 		public static int New_descriptor(object X_O) {
@@ -88,7 +87,6 @@ namespace AL4 {
 
 		// ---------------------------------------------------------------- application
 		public static void Do_Screen_created(Ref_obj X_S) {
-			screen_ = X_S;
 			try {
 				Application.EnableVisualStyles();
 				Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);

@@ -139,7 +139,6 @@ namespace AL4 {
 
 	public abstract class ArrayBool : ArrayOf<bool> {
 		public bool get_bool(int i) { return get(i); }
-		public void set_bool(int i, bool X_V) { set(i, X_V); }
 	}
 	public class DynABool : ArrayBool { }
 	public class FixABool : ArrayBool {
