@@ -29,7 +29,7 @@ namespace AL4 {
 		public static int Handle_of(object X_O) {
 			return X_O == null ? 0 : Math.Max(0, All_descriptors.IndexOf(X_O, 1));
 		}
-		static object At(long X_H) { return X_H > 0 && X_H < All_descriptors.Count ? All_descriptors[(int)X_H] : null; }
+		internal static object At(long X_H) { return X_H > 0 && X_H < All_descriptors.Count ? All_descriptors[(int)X_H] : null; }
 		static AL4Form Form_at(long X_H) { return At(X_H) as AL4Form; }
 		static Control Control_at(long X_H) { return At(X_H) as Control; }
 		static AL4Column Column_at(long X_H) { return At(X_H) as AL4Column; }

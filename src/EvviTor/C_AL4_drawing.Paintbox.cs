@@ -6,9 +6,7 @@ using AL4;
 
 namespace EvviTor {
 	public partial class C_AL4_drawing {
-		static Paint_box Box(long X_H) {
-			return X_H > 0 && X_H < AL4Form.All_descriptors.Count ? AL4Form.All_descriptors[(int)X_H] as Paint_box : null;
-		}
+		static Paint_box Box(long X_H) { return AL4Form.At(X_H) as Paint_box; }
 		public static long M_do_Create_paint_box(long X_Form, Ref_obj X_Box, bool X_V, bool X_H, bool X_Focus, bool X_Buffered) {
 			return AL4Form.Do_Create_paint_box(X_Form, X_Box, X_V, X_H, X_Focus, X_Buffered);
 		}
@@ -50,7 +48,7 @@ namespace EvviTor {
 		static readonly Cursor[] cursors = { Cursors.Arrow, Cursors.IBeam, Cursors.No, Cursors.Cross, Cursors.Hand, Cursors.WaitCursor,
 			Cursors.AppStarting, Cursors.UpArrow, Cursors.SizeAll, Cursors.SizeWE, Cursors.SizeNS, Cursors.SizeNESW, Cursors.SizeNWSE, Cursors.Help };
 		public static void M_Set_control_cursor_shape(long X_H, byte X_Shape) {
-			Control c = X_H > 0 && X_H < AL4Form.All_descriptors.Count ? AL4Form.All_descriptors[(int)X_H] as Control : null;
+			Control c = AL4Form.At(X_H) as Control;
 			if (c != null) c.Cursor = X_Shape < cursors.Length ? cursors[X_Shape] : Cursors.Default;
 		}
 		// the paint box tells its form that it was scrolled (SCROLLED, with the paint box as sender)
