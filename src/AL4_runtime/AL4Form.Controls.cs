@@ -192,11 +192,7 @@ namespace AL4 {
 		}
 		public static Ref_obj Do_Obtain_active_control(int X_H) {
 			AL4Form F = Form_at(X_H);
-			Control a = F == null ? null : F.ActiveControl;
-			while (a is ContainerControl && ((ContainerControl)a).ActiveControl != null && !(a.Tag is Ref_obj))
-				a = ((ContainerControl)a).ActiveControl;
-			Ref_obj r = Tag_ref(a);
-			if (r == null) return C_Control.NoneObj_C_Control.hard_link;
+			Ref_obj r = F == null ? None_control : F.Key_sender();
 			r.Ref_inc_hard();
 			return r;
 		}

@@ -312,6 +312,7 @@ namespace AL4 {
 		// ---------------------------------------------------------------- keys
 		// the key goes to the form (KeyPreview) with the focused AL4 control as sender and F_Key filled in;
 		// an answer other than 0 from M_key_down / M_key_press / M_key_up keeps the key from the control
+		// (the focused AL4 control, or the NONE control; also C_Form's active control)
 		Ref_obj Key_sender() {
 			Control a = ActiveControl;
 			while (a is ContainerControl && ((ContainerControl)a).ActiveControl != null && !(a.Tag is Ref_obj))
