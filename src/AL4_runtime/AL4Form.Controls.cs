@@ -54,9 +54,13 @@ namespace AL4 {
 			AL4Column C = Column_at(X_C);
 			if (C != null) C.Alias = X_Alias;
 		}
+		// the column holding control X_Ctrl
+		static AL4Column Parent_column(long X_Ctrl) {
+			Control c = Control_at(X_Ctrl);
+			return c == null ? null : c.Parent as AL4Column;
+		}
 		public static string Parent_column_alias(Ref_obj X_C) {
-			Control c = Control_at(((C_Control)X_C.Obj).F_Handle);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(((C_Control)X_C.Obj).F_Handle);
 			return col == null ? "" : col.Alias;
 		}
 		public static double Do_Get_column_width(int X_C) {
@@ -82,18 +86,15 @@ namespace AL4 {
 			C.Visible = X_V;
 		}
 		public static bool Do_Get_parent_column_visible(int X_Ctrl) {
-			Control c = Control_at(X_Ctrl);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(X_Ctrl);
 			return col != null && !col.Hidden;
 		}
 		public static double Do_Get_parent_column_left(int X_Ctrl) {
-			Control c = Control_at(X_Ctrl);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(X_Ctrl);
 			return col == null ? 0 : Pixels(col.Left);
 		}
 		public static double Do_Get_parent_column_top(int X_Ctrl) {
-			Control c = Control_at(X_Ctrl);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(X_Ctrl);
 			return col == null ? 0 : Pixels(col.Top);
 		}
 
