@@ -268,17 +268,15 @@ namespace AL4 {
 		}
 
 		// ---------------------------------------------------------------- messages and menus
-		public static void Do_show_message(int X_H, string X_Text) {
+		// over form X_H, with its caption, when it is shown
+		static DialogResult Message_box(int X_H, string X_Text, MessageBoxButtons X_Buttons) {
 			AL4Form F = Form_at(X_H);
-			if (F != null && F.Visible) MessageBox.Show(F, X_Text, F.Text);
-			else MessageBox.Show(X_Text, Application.ProductName);
+			return F != null && F.Visible ? MessageBox.Show(F, X_Text, F.Text, X_Buttons)
+				: MessageBox.Show(X_Text, Application.ProductName, X_Buttons);
 		}
+		public static void Do_show_message(int X_H, string X_Text) { Message_box(X_H, X_Text, MessageBoxButtons.OK); }
 		public static bool Do_ask_yes_no(int X_H, string X_Text) {
-			AL4Form F = Form_at(X_H);
-			DialogResult r = F != null && F.Visible
-				? MessageBox.Show(F, X_Text, F.Text, MessageBoxButtons.YesNo)
-				: MessageBox.Show(X_Text, Application.ProductName, MessageBoxButtons.YesNo);
-			return r == DialogResult.Yes;
+			return Message_box(X_H, X_Text, MessageBoxButtons.YesNo) == DialogResult.Yes;
 		}
 		public static void Do_list_fonts(int X_Op, ArrayStr X_Names) {
 			foreach (FontFamily f in FontFamily.Families) X_Names.Add(f.Name);
