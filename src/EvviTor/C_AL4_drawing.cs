@@ -369,9 +369,11 @@ namespace EvviTor {
 		static MemoryStream Read_all(Ref_obj X_S) {
 			MemoryStream Result = new MemoryStream();
 			FixAByte buf = new FixAByte(65536);
+			byte[] part = new byte[buf.Count];
 			long got;
 			while ((got = ((C_Stream)X_S.Obj).Do.M_Read_bytes(buf)) > 0) {
-				for (int i = 0; i < got; i++) Result.WriteByte(buf.get_byte(i));
+				buf.ToBytes(part, 0, (int)got);
+				Result.Write(part, 0, (int)got);
 			}
 			Result.Position = 0;
 			return Result;
