@@ -396,10 +396,7 @@ namespace EvviTor {
 					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 					g.DrawImage(img, new Rectangle(0, 0, bmp.Width, bmp.Height));
 				}
-				b.Frames = 1;
-				foreach (Guid d in img.FrameDimensionsList) {
-					if (d == FrameDimension.Time.Guid) b.Frames = img.GetFrameCount(FrameDimension.Time);
-				}
+				b.Frames = Array.IndexOf(img.FrameDimensionsList, FrameDimension.Time.Guid) >= 0 ? img.GetFrameCount(FrameDimension.Time) : 1;
 				Replace_bitmap(X_H, bmp);
 				((C_Bitmap)b.Owner.write).F_Width = bmp.Width;
 				((C_Bitmap)b.Owner.write).F_Height = bmp.Height;
