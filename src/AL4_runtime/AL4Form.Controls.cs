@@ -446,7 +446,7 @@ namespace AL4 {
 			if (r == null) return false;
 			C_Dialog_file df = (C_Dialog_file)r.Obj;
 			d.Title = df.F_Title;
-			try { d.Filter = df.F_Filter; } catch (ArgumentException) { d.Filter = ""; }
+			d.Filter = df.F_Filter;
 			d.DefaultExt = df.F_Default_ext;
 			d.InitialDirectory = df.F_Initial_path;
 			d.FileName = df.F_Filename;

@@ -44,12 +44,8 @@ namespace AL4 {
 		static double scale = 0;
 		static double Scale {
 			get {
-				if (scale <= 0) {
-					try {
-						using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) scale = g.DpiX / 96.0;
-					} catch (Exception) { scale = 1; }
-					if (scale <= 0) scale = 1;
-				}
+				if (scale == 0)
+					using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) scale = g.DpiX / 96.0;
 				return scale;
 			}
 		}
