@@ -47,6 +47,12 @@ namespace AL4 {
 				}
 			}
 		}
+		// a call outside the protocol: an error in it is reported, not thrown into the message loop (a STOP is)
+		static void Guarded(Action X_Do) {
+			try { X_Do(); }
+			catch (Stop) { throw; }
+			catch (Exception x) { AL4_system.Any_exception(x); }
+		}
 		// a change: told at once while the form handles an event, else an event of its own
 		void Notify(byte X_Kind, Ref_obj X_Sender, Action X_Handler) {
 			if (!Ready_for_events() || Screen_handler.Allow_handle_events <= 0) return;
@@ -99,9 +105,7 @@ namespace AL4 {
 		protected override void OnResize(EventArgs e) {
 			base.OnResize(e);
 			if (!Ready_for_events()) return;
-			try { Do_adjust_form_columns(Handle_of(this)); }
-			catch (Stop) { throw; }
-			catch (Exception x) { AL4_system.Any_exception(x); }
+			Guarded(() => Do_adjust_form_columns(Handle_of(this)));
 			Fire(RESIZE, None_control, () => Form_obj.Do.M_resize());
 		}
 		protected override void OnLocationChanged(EventArgs e) {
@@ -114,10 +118,7 @@ namespace AL4 {
 		}
 		protected override void OnDeactivate(EventArgs e) {
 			base.OnDeactivate(e);
-			if (!Ready_for_events()) return;
-			try { Form_obj.Do.M_deactivated(); }
-			catch (Stop) { throw; }
-			catch (Exception x) { AL4_system.Any_exception(x); }
+			if (Ready_for_events()) Guarded(() => Form_obj.Do.M_deactivated());
 		}
 		// M_closing answers 0 to let the form close; a form other than the main one is then hidden (it can be
 		// shown again), the main form closes and so ends the message loop
@@ -247,10 +248,7 @@ namespace AL4 {
 		}
 		void Control_resized(Control X_C) {
 			Ref_obj r = Tag_ref(X_C);
-			if (r == null || r != X_C.Tag || !Ready_for_events()) return;
-			try { ((C_Control)r.Obj).Do.M_resized(); }
-			catch (Stop) { throw; }
-			catch (Exception x) { AL4_system.Any_exception(x); }
+			if (r != null && r == X_C.Tag && Ready_for_events()) Guarded(() => ((C_Control)r.Obj).Do.M_resized());
 		}
 		void Focus_event(Control X_C, bool X_Enter) {
 			Ref_obj r = Tag_ref(X_C);
