@@ -247,12 +247,12 @@ namespace AL4 {
 			});
 		}
 		void Control_resized(Control X_C) {
-			Ref_obj r = Tag_ref(X_C);
-			if (r != null && r == X_C.Tag && Ready_for_events()) Guarded(() => ((C_Control)r.Obj).Do.M_resized());
+			Ref_obj r = X_C.Tag as Ref_obj;
+			if (r != null && Ready_for_events()) Guarded(() => ((C_Control)r.Obj).Do.M_resized());
 		}
 		void Focus_event(Control X_C, bool X_Enter) {
-			Ref_obj r = Tag_ref(X_C);
-			if (r == null || r != X_C.Tag) return;
+			Ref_obj r = X_C.Tag as Ref_obj;
+			if (r == null) return;
 			Fire(KEYBOARD_FOCUS, r, () => {
 				if (X_Enter) Form_obj.Do.M_enter();
 				else Form_obj.Do.M_leave();
