@@ -476,16 +476,13 @@ namespace AL4 {
 		}
 
 		// ---------------------------------------------------------------- fonts: a System.Drawing.Font per handle
+		// the styles of C_Font X_F
+		internal static FontStyle Style_of(C_Font X_F) {
+			return (X_F.F_Bold ? FontStyle.Bold : 0) | (X_F.F_Italic ? FontStyle.Italic : 0)
+				| (X_F.F_Underline ? FontStyle.Underline : 0) | (X_F.F_Strikeout ? FontStyle.Strikeout : 0);
+		}
 		public static long Do_Create_font(Ref_obj X_F, string X_Face, double X_Size) {
-			C_Font cf = X_F.Obj as C_Font;
-			FontStyle st = FontStyle.Regular;
-			if (cf != null) {
-				if (cf.F_Bold) st |= FontStyle.Bold;
-				if (cf.F_Italic) st |= FontStyle.Italic;
-				if (cf.F_Underline) st |= FontStyle.Underline;
-				if (cf.F_Strikeout) st |= FontStyle.Strikeout;
-			}
-			Font f = new Font(X_Face == "" ? FontFamily.GenericSansSerif.Name : X_Face, X_Size > 0 ? (float)X_Size : 8f, st);
+			Font f = new Font(X_Face == "" ? FontFamily.GenericSansSerif.Name : X_Face, X_Size > 0 ? (float)X_Size : 8f, Style_of((C_Font)X_F.Obj));
 			return New_descriptor(f);
 		}
 		public static void Do_Destroy_font(int X_F) {

@@ -151,8 +151,7 @@ namespace EvviTor {
 		// the canvas font (C_Font: face, size in points, styles), in pixels
 		static Font Font_of(C_Canvas X_C) {
 			C_Font f = (C_Font)X_C.F_Font.Obj;
-			FontStyle st = (f.F_Bold ? FontStyle.Bold : 0) | (f.F_Italic ? FontStyle.Italic : 0)
-				| (f.F_Underline ? FontStyle.Underline : 0) | (f.F_Strikeout ? FontStyle.Strikeout : 0);
+			FontStyle st = AL4Form.Style_of(f);
 			float size = (float)(f.F_Size * Pixels_per_point());
 			string key = f.F_Face + "|" + size + "|" + (int)st;
 			Font Result;
