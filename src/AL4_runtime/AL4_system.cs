@@ -15,8 +15,8 @@ namespace AL4 {
 		public static List<string> System_parameters = new List<string>();
 		public static bool Need_console;
 		public static byte[] App_icon = new byte[0];
-		public static string[] Localize_str = (string[])Localize_table.Texts.Clone();
-		public static string[] Localize_name = (string[])Localize_table.Names.Clone();
+		public static string[] Localize_str = Localize_table.Texts;
+		public static string[] Localize_name = Localize_table.Names;
 
 		public static void check_long_operation() { global_activity_counter = 1000; }
 		public static void Any_exception(Exception e) { Console.Error.WriteLine(e); }
