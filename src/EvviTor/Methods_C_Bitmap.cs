@@ -172,9 +172,7 @@ namespace EvviTor {
 		}
 		// a new C_Bitmap holding bmp
 		static Ref_obj new_from(Bitmap bmp, long X_Bpp) {
-			Ref_obj Result = C_Bitmap.NoneObj_C_Bitmap.hard_link;
-			AL4_object.Object_assign_hard(ref Result, C_Bitmap.M_New_bitmap(bmp.Width, bmp.Height, X_Bpp).Obj);
-			Result.Ref_dec_hard();
+			Ref_obj Result = C_Bitmap.M_New_bitmap(bmp.Width, bmp.Height, X_Bpp);
 			C_AL4_drawing.Replace_bitmap(((C_Bitmap)Result.Obj).F_Handle, bmp);
 			return Result;
 		}
