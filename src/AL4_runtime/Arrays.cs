@@ -143,11 +143,7 @@ namespace AL4 {
 	public class DynABool : ArrayBool { }
 	public class FixABool : ArrayBool {
 		public FixABool(int n) { Allocate(n); }
-		public override ArrayAny Clone_array() {
-			FixABool Result = new FixABool(0);
-			Copy_to(Result);
-			return Result;
-		}
+		public override ArrayAny Clone_array() { return Copy_to(new FixABool(0)); }
 	}
 
 	// Elements are references; a hard array counts the hard references it holds.
