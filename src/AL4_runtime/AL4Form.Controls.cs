@@ -54,9 +54,13 @@ namespace AL4 {
 			AL4Column C = Column_at(X_C);
 			if (C != null) C.Alias = X_Alias;
 		}
+		// the column holding control X_Ctrl
+		static AL4Column Parent_column(long X_Ctrl) {
+			Control c = Control_at(X_Ctrl);
+			return c == null ? null : c.Parent as AL4Column;
+		}
 		public static string Parent_column_alias(Ref_obj X_C) {
-			Control c = Control_at(((C_Control)X_C.Obj).F_Handle);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(((C_Control)X_C.Obj).F_Handle);
 			return col == null ? "" : col.Alias;
 		}
 		public static double Do_Get_column_width(int X_C) {
@@ -82,18 +86,15 @@ namespace AL4 {
 			C.Visible = X_V;
 		}
 		public static bool Do_Get_parent_column_visible(int X_Ctrl) {
-			Control c = Control_at(X_Ctrl);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(X_Ctrl);
 			return col != null && !col.Hidden;
 		}
 		public static double Do_Get_parent_column_left(int X_Ctrl) {
-			Control c = Control_at(X_Ctrl);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(X_Ctrl);
 			return col == null ? 0 : Pixels(col.Left);
 		}
 		public static double Do_Get_parent_column_top(int X_Ctrl) {
-			Control c = Control_at(X_Ctrl);
-			AL4Column col = c == null ? null : c.Parent as AL4Column;
+			AL4Column col = Parent_column(X_Ctrl);
 			return col == null ? 0 : Pixels(col.Top);
 		}
 
@@ -192,11 +193,7 @@ namespace AL4 {
 		}
 		public static Ref_obj Do_Obtain_active_control(int X_H) {
 			AL4Form F = Form_at(X_H);
-			Control a = F == null ? null : F.ActiveControl;
-			while (a is ContainerControl && ((ContainerControl)a).ActiveControl != null && !(a.Tag is Ref_obj))
-				a = ((ContainerControl)a).ActiveControl;
-			Ref_obj r = Tag_ref(a);
-			if (r == null) return C_Control.NoneObj_C_Control.hard_link;
+			Ref_obj r = F == null ? None_control : F.Key_sender();
 			r.Ref_inc_hard();
 			return r;
 		}
@@ -449,7 +446,7 @@ namespace AL4 {
 			if (r == null) return false;
 			C_Dialog_file df = (C_Dialog_file)r.Obj;
 			d.Title = df.F_Title;
-			try { d.Filter = df.F_Filter; } catch (ArgumentException) { d.Filter = ""; }
+			d.Filter = df.F_Filter;
 			d.DefaultExt = df.F_Default_ext;
 			d.InitialDirectory = df.F_Initial_path;
 			d.FileName = df.F_Filename;
@@ -479,16 +476,13 @@ namespace AL4 {
 		}
 
 		// ---------------------------------------------------------------- fonts: a System.Drawing.Font per handle
+		// the styles of C_Font X_F
+		internal static FontStyle Style_of(C_Font X_F) {
+			return (X_F.F_Bold ? FontStyle.Bold : 0) | (X_F.F_Italic ? FontStyle.Italic : 0)
+				| (X_F.F_Underline ? FontStyle.Underline : 0) | (X_F.F_Strikeout ? FontStyle.Strikeout : 0);
+		}
 		public static long Do_Create_font(Ref_obj X_F, string X_Face, double X_Size) {
-			C_Font cf = X_F.Obj as C_Font;
-			FontStyle st = FontStyle.Regular;
-			if (cf != null) {
-				if (cf.F_Bold) st |= FontStyle.Bold;
-				if (cf.F_Italic) st |= FontStyle.Italic;
-				if (cf.F_Underline) st |= FontStyle.Underline;
-				if (cf.F_Strikeout) st |= FontStyle.Strikeout;
-			}
-			Font f = new Font(X_Face == "" ? FontFamily.GenericSansSerif.Name : X_Face, X_Size > 0 ? (float)X_Size : 8f, st);
+			Font f = new Font(X_Face == "" ? FontFamily.GenericSansSerif.Name : X_Face, X_Size > 0 ? (float)X_Size : 8f, Style_of((C_Font)X_F.Obj));
 			return New_descriptor(f);
 		}
 		public static void Do_Destroy_font(int X_F) {

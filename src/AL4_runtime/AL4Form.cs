@@ -15,7 +15,6 @@ namespace AL4 {
 		static Dictionary<long, Graphics> painting = new Dictionary<long, Graphics>();
 		public static List<Rectangle> Monitors_stored = new List<Rectangle>();
 		public static int Main_form_handle;
-		static Ref_obj screen_;
 		static bool forms_autoscroll = true;
 
 		public static int New_descriptor(object X_O) {
@@ -30,7 +29,7 @@ namespace AL4 {
 		public static int Handle_of(object X_O) {
 			return X_O == null ? 0 : Math.Max(0, All_descriptors.IndexOf(X_O, 1));
 		}
-		static object At(long X_H) { return X_H > 0 && X_H < All_descriptors.Count ? All_descriptors[(int)X_H] : null; }
+		internal static object At(long X_H) { return X_H > 0 && X_H < All_descriptors.Count ? All_descriptors[(int)X_H] : null; }
 		static AL4Form Form_at(long X_H) { return At(X_H) as AL4Form; }
 		static Control Control_at(long X_H) { return At(X_H) as Control; }
 		static AL4Column Column_at(long X_H) { return At(X_H) as AL4Column; }
@@ -45,12 +44,8 @@ namespace AL4 {
 		static double scale = 0;
 		static double Scale {
 			get {
-				if (scale <= 0) {
-					try {
-						using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) scale = g.DpiX / 96.0;
-					} catch (Exception) { scale = 1; }
-					if (scale <= 0) scale = 1;
-				}
+				if (scale == 0)
+					using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) scale = g.DpiX / 96.0;
 				return scale;
 			}
 		}
@@ -88,7 +83,6 @@ namespace AL4 {
 
 		// ---------------------------------------------------------------- application
 		public static void Do_Screen_created(Ref_obj X_S) {
-			screen_ = X_S;
 			try {
 				Application.EnableVisualStyles();
 				Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
@@ -270,17 +264,15 @@ namespace AL4 {
 		}
 
 		// ---------------------------------------------------------------- messages and menus
-		public static void Do_show_message(int X_H, string X_Text) {
+		// over form X_H, with its caption, when it is shown
+		static DialogResult Message_box(int X_H, string X_Text, MessageBoxButtons X_Buttons) {
 			AL4Form F = Form_at(X_H);
-			if (F != null && F.Visible) MessageBox.Show(F, X_Text, F.Text);
-			else MessageBox.Show(X_Text, Application.ProductName);
+			return F != null && F.Visible ? MessageBox.Show(F, X_Text, F.Text, X_Buttons)
+				: MessageBox.Show(X_Text, Application.ProductName, X_Buttons);
 		}
+		public static void Do_show_message(int X_H, string X_Text) { Message_box(X_H, X_Text, MessageBoxButtons.OK); }
 		public static bool Do_ask_yes_no(int X_H, string X_Text) {
-			AL4Form F = Form_at(X_H);
-			DialogResult r = F != null && F.Visible
-				? MessageBox.Show(F, X_Text, F.Text, MessageBoxButtons.YesNo)
-				: MessageBox.Show(X_Text, Application.ProductName, MessageBoxButtons.YesNo);
-			return r == DialogResult.Yes;
+			return Message_box(X_H, X_Text, MessageBoxButtons.YesNo) == DialogResult.Yes;
 		}
 		public static void Do_list_fonts(int X_Op, ArrayStr X_Names) {
 			foreach (FontFamily f in FontFamily.Families) X_Names.Add(f.Name);

@@ -12,22 +12,9 @@ using AL4;
 
 namespace EvviTor {
 	public partial class C_AL4_drawing : AL4_object {
-		public static int First_localize_item_C_AL4_drawing;
 		public C_AL4_drawing Write {
 			get { return (C_AL4_drawing)write; }
 			set { write = value; }
-		}
-		public static Ref_obj New() {
-			C_AL4_drawing Result = new C_AL4_drawing();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
-			Result.Write = Result;
-			Result.Do.This_obj = Result.weak_link.Obj;
-			Do_init_fields_simple(Result);
-			Do_init_fields_not_simple(Result);
-			return Result.hard_link;
-		}
-		public static void Do_init_fields_simple(C_AL4_drawing Result) {
 		}
 		public static void Do_init_fields_not_simple(C_AL4_drawing Result) {
 		}
@@ -38,11 +25,6 @@ namespace EvviTor {
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
-		}
-		public static Ref_obj New_owned(Ref_obj owner) {
-			Ref_obj Result = New();
-			Result.Obj.Owned_by(owner);
-			return Result;
 		}
 		public static C_AL4_drawing NoneObj_C_AL4_drawing;
 		public static C_AL4_drawing DummyObj_C_AL4_drawing;
@@ -64,7 +46,6 @@ namespace EvviTor {
 		public Methods_C_AL4_drawing Do {
 			get { return (Methods_C_AL4_drawing)DO; }
 		}
-		public static FixAStr DATA = new FixAStr(new string[]{""});
 		public C_AL4_drawing() { DO = new Methods_C_AL4_drawing(this); }
 
 		// ---- canvases: C_Canvas.F_Handle is a key of All_canvases (a Graphics on a bitmap); handle 0 is "no own Graphics":
@@ -170,8 +151,7 @@ namespace EvviTor {
 		// the canvas font (C_Font: face, size in points, styles), in pixels
 		static Font Font_of(C_Canvas X_C) {
 			C_Font f = (C_Font)X_C.F_Font.Obj;
-			FontStyle st = (f.F_Bold ? FontStyle.Bold : 0) | (f.F_Italic ? FontStyle.Italic : 0)
-				| (f.F_Underline ? FontStyle.Underline : 0) | (f.F_Strikeout ? FontStyle.Strikeout : 0);
+			FontStyle st = AL4Form.Style_of(f);
 			float size = (float)(f.F_Size * Pixels_per_point());
 			string key = f.F_Face + "|" + size + "|" + (int)st;
 			Font Result;
@@ -388,9 +368,11 @@ namespace EvviTor {
 		static MemoryStream Read_all(Ref_obj X_S) {
 			MemoryStream Result = new MemoryStream();
 			FixAByte buf = new FixAByte(65536);
+			byte[] part = new byte[buf.Count];
 			long got;
 			while ((got = ((C_Stream)X_S.Obj).Do.M_Read_bytes(buf)) > 0) {
-				for (int i = 0; i < got; i++) Result.WriteByte(buf.get_byte(i));
+				buf.ToBytes(part, 0, (int)got);
+				Result.Write(part, 0, (int)got);
 			}
 			Result.Position = 0;
 			return Result;
@@ -413,10 +395,7 @@ namespace EvviTor {
 					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 					g.DrawImage(img, new Rectangle(0, 0, bmp.Width, bmp.Height));
 				}
-				b.Frames = 1;
-				foreach (Guid d in img.FrameDimensionsList) {
-					if (d == FrameDimension.Time.Guid) b.Frames = img.GetFrameCount(FrameDimension.Time);
-				}
+				b.Frames = Array.IndexOf(img.FrameDimensionsList, FrameDimension.Time.Guid) >= 0 ? img.GetFrameCount(FrameDimension.Time) : 1;
 				Replace_bitmap(X_H, bmp);
 				((C_Bitmap)b.Owner.write).F_Width = bmp.Width;
 				((C_Bitmap)b.Owner.write).F_Height = bmp.Height;
