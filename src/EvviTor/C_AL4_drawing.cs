@@ -12,9 +12,22 @@ using AL4;
 
 namespace EvviTor {
 	public partial class C_AL4_drawing : AL4_object {
+		public static int First_localize_item_C_AL4_drawing;
 		public C_AL4_drawing Write {
 			get { return (C_AL4_drawing)write; }
 			set { write = value; }
+		}
+		public static Ref_obj New() {
+			C_AL4_drawing Result = new C_AL4_drawing();
+			Result.hard_link = new Ref_obj(Result, 0);
+			Result.weak_link = new Ref_obj(Result, 1);
+			Result.Write = Result;
+			Result.Do.This_obj = Result.weak_link.Obj;
+			Do_init_fields_simple(Result);
+			Do_init_fields_not_simple(Result);
+			return Result.hard_link;
+		}
+		public static void Do_init_fields_simple(C_AL4_drawing Result) {
 		}
 		public static void Do_init_fields_not_simple(C_AL4_drawing Result) {
 		}
@@ -25,6 +38,11 @@ namespace EvviTor {
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
+		}
+		public static Ref_obj New_owned(Ref_obj owner) {
+			Ref_obj Result = New();
+			Result.Obj.Owned_by(owner);
+			return Result;
 		}
 		public static C_AL4_drawing NoneObj_C_AL4_drawing;
 		public static C_AL4_drawing DummyObj_C_AL4_drawing;
@@ -46,6 +64,7 @@ namespace EvviTor {
 		public Methods_C_AL4_drawing Do {
 			get { return (Methods_C_AL4_drawing)DO; }
 		}
+		public static FixAStr DATA = new FixAStr(new string[]{""});
 		public C_AL4_drawing() { DO = new Methods_C_AL4_drawing(this); }
 
 		// ---- canvases: C_Canvas.F_Handle is a key of All_canvases (a Graphics on a bitmap); handle 0 is "no own Graphics":

@@ -5,12 +5,29 @@ using AL4;
 
 namespace EvviTor {
 	public class Methods_C_Alien_windows : Methods_AL4_object {
+		public new C_Alien_windows THIS {
+			get { return This_obj == null ? C_Alien_windows.NoneObj_C_Alien_windows : (C_Alien_windows)This_obj; }
+		}
 		public Methods_C_Alien_windows(C_Alien_windows obj_this) { This_obj = obj_this; }
+		public Methods_C_Alien_windows() { }
 	}
 	public class C_Alien_windows : AL4_object {
+		public static int First_localize_item_C_Alien_windows;
 		public C_Alien_windows Write {
 			get { return (C_Alien_windows)write; }
 			set { write = value; }
+		}
+		public static Ref_obj New() {
+			C_Alien_windows Result = new C_Alien_windows();
+			Result.hard_link = new Ref_obj(Result, 0);
+			Result.weak_link = new Ref_obj(Result, 1);
+			Result.Write = Result;
+			Result.Do.This_obj = Result.weak_link.Obj;
+			Do_init_fields_simple(Result);
+			Do_init_fields_not_simple(Result);
+			return Result.hard_link;
+		}
+		public static void Do_init_fields_simple(C_Alien_windows Result) {
 		}
 		public static void Do_init_fields_not_simple(C_Alien_windows Result) {
 		}
@@ -21,6 +38,11 @@ namespace EvviTor {
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
+		}
+		public static Ref_obj New_owned(Ref_obj owner) {
+			Ref_obj Result = New();
+			Result.Obj.Owned_by(owner);
+			return Result;
 		}
 		public static C_Alien_windows NoneObj_C_Alien_windows;
 		public static C_Alien_windows DummyObj_C_Alien_windows;
@@ -42,6 +64,7 @@ namespace EvviTor {
 		public Methods_C_Alien_windows Do {
 			get { return (Methods_C_Alien_windows)DO; }
 		}
+		public static FixAStr DATA = new FixAStr(new string[]{""});
 		public C_Alien_windows() { DO = new Methods_C_Alien_windows(this); }
 		static Form window(long X_H) {
 			if (X_H == 0) return null;

@@ -3,7 +3,11 @@ using AL4;
 
 namespace EvviTor {
 	public class Methods_C_Timer : Methods_C_Control {
+		public new C_Timer THIS {
+			get { return This_obj == null ? C_Timer.NoneObj_C_Timer : (C_Timer)This_obj; }
+		}
 		public Methods_C_Timer(C_Timer obj_this) { This_obj = obj_this; }
+		public Methods_C_Timer() { }
 		public override bool M_visual() {
 			bool Result = false;
 			return Result;
@@ -20,6 +24,11 @@ namespace EvviTor {
 		}
 	}
 	public class C_Timer : C_Control {
+		public static new int First_localize_item_C_Timer;
+		public new C_Timer Write {
+			get { return (C_Timer)write; }
+			set { write = value; }
+		}
 		public static new Ref_obj New() {
 			C_Timer Result = new C_Timer();
 			Result.hard_link = new Ref_obj(Result, 0);
@@ -46,6 +55,11 @@ namespace EvviTor {
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
 		}
+		public static new Ref_obj New_owned(Ref_obj owner) {
+			Ref_obj Result = New();
+			Result.Obj.Owned_by(owner);
+			return Result;
+		}
 		public static new C_Timer NoneObj_C_Timer;
 		public static new C_Timer DummyObj_C_Timer;
 		public static new void init_class_C_Timer() {
@@ -66,6 +80,7 @@ namespace EvviTor {
 		public new Methods_C_Timer Do {
 			get { return (Methods_C_Timer)DO; }
 		}
+		public static new FixAStr DATA = new FixAStr(new string[]{""});
 		public long F_Interval;
 		public bool F_Active;
 		public C_Timer() { DO = new Methods_C_Timer(this); }

@@ -7,6 +7,7 @@ namespace EvviTor {
 			get { return This_obj == null ? C_Screen.NoneObj_C_Screen : (C_Screen)This_obj; }
 		}
 		public Methods_C_Screen(C_Screen obj_this) { This_obj = obj_this; }
+		public Methods_C_Screen() { }
 		public override void CONSTRUCT() {
 			base.CONSTRUCT();
 			C_AL4_form.M_Screen_created(THIS.hard_link);
