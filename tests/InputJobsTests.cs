@@ -185,7 +185,7 @@ namespace Main_plasma_tides.Tests {
 			Bitmap b = Screenshot(); // the program's bitmap is released by now: the clipboard keeps its own
 			Assert.Equal(new Size(W, H), b.Size);
 			Assert.Equal(32, Image.GetPixelFormatSize(b.PixelFormat));
-			Assert.Equal(Color.FromArgb(255, 0, 0, 0), b.GetPixel(2, 2));
+			Assert.True(Count(b, new Rectangle(0, 0, W, H), c => c == Color.FromArgb(255, 0, 0, 0)) > W * H / 2, "a black sky");
 			Assert.True(Count(b, new Rectangle(0, 0, W, H), c => c.R > 200 && c.G > 200 && c.B > 200) > 100, "the arms in white");
 		}
 
@@ -210,7 +210,7 @@ namespace Main_plasma_tides.Tests {
 			((C_Form.St_key_info)param.F_Key.Obj.write).f_Ctrl = true;
 			Bitmap b = Screenshot();
 			((C_Form.St_key_info)param.F_Key.Obj.write).f_Ctrl = false;
-			Assert.Equal((int)param.Do.M_Client_width(), b.Width);
+			Assert.Equal(Native_form(param).ClientSize.Width, b.Width);
 			Assert.True(b.Height > 10 * 17 && b.Height < H * 2, "rows of 17 points: " + b.Height);
 			Assert.Equal(Color.FromArgb(255, 0xC0, 0xC0, 0xC0), b.GetPixel(1, 1));
 		}
@@ -241,7 +241,8 @@ namespace Main_plasma_tides.Tests {
 			Drag(main.F_PBox, MouseButtons.Left, W / 8, H / 2, W / 8, H / 2 - dy); // left
 			double proj = Math.Truncate(dx * 360.0 / W), start = Math.Truncate(360 - dx * 360.0 / W), incl = Math.Truncate(dy * 180.0 / H);
 			double e = Math.Truncate((0.5 + (double)dy / H) * 10000) / 10000;
-			Assert.Equal(new[] { proj, start, incl, e }, new[] { Sat(0).f_Rotate, Sat(0).f_StartA, Sat(0).f_Inclin, Sat(0).f_Excentricity });
+			Assert.Equal(new[] { proj, start, incl }, new[] { Sat(0).f_Rotate, Sat(0).f_StartA, Sat(0).f_Inclin });
+			Assert.Equal(e, Sat(0).f_Excentricity, 9);
 			Assert.Equal(AL4_system.Str(e), Edit(param.F_Excentricity).Do.M_Text());
 			Assert.Equal(4, main.F_Stack_undo.Count); // a snapshot at every press
 		}

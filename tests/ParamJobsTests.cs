@@ -153,7 +153,12 @@ namespace Main_plasma_tides.Tests {
 			for (int i = 0; i < 100 && p.F_need_invalidate; i++) { Thread.Sleep(10); Program_start.Events(); }
 			Assert.False(p.F_need_invalidate); // TIMER_INVALIDATE redrew the main view
 			Ref_obj after = Picture();
-			Assert.NotEqual(Count(before, White), Count(after, White));
+			Bitmap old_view = Native_bitmap(before), new_view = Native_bitmap(after);
+			int moved = 0; // the arms of e = 0.8 where those of e = 0.5 were not
+			for (int y = 0; y < new_view.Height; y += 2)
+				for (int x = 0; x < new_view.Width; x += 2)
+					if (White(new_view.GetPixel(x, y)) && !White(old_view.GetPixel(x, y))) moved++;
+			Assert.True(moved > 50, "white pixels moved: " + moved);
 			Edit(p.F_Mass_BH).Do.M_Set_text("4000000"); // the hint, from the record now stored: e = 0.8
 			double[] aq = Hint_a_q(((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
 			Assert.True(Math.Abs(aq[0] * (1 - 0.8) - aq[1]) < 1e-3, string.Join(" ", aq));

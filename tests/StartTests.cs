@@ -40,8 +40,8 @@ namespace Main_plasma_tides.Tests {
 			window.Size = new Size(500, 420);
 			Events();
 			Ref_obj config = C_Config.M_New_read_config("Plasma-tides", 0, "");
-			Assert.Equal(120.0, ((C_Config)config.Obj).Do.M_Real("Left"));
-			Assert.Equal(window.Width, ((C_Config)config.Obj).Do.M_Real("Width"));
+			Assert.Equal(C_AL4_form.M_Pixels(120), ((C_Config)config.Obj).Do.M_Real("Left")); // in AL4 units
+			Assert.Equal(C_AL4_form.M_Pixels(window.Width), ((C_Config)config.Obj).Do.M_Real("Width"));
 			main.Write.F_in_construct = true; // a new start: the window at its first place, bounds not saved
 			window.Location = new Point(10, 10);
 			window.Size = new Size(300, 300);

@@ -40,12 +40,12 @@ namespace AL4 {
 			return painting.TryGetValue(X_Control, out g) ? g : null;
 		}
 
-		// AL4 units are pixels at 96 dpi; Points gives device pixels, Pixels gives AL4 units
+		// AL4 units are points (1/72 inch); Points gives device pixels, Pixels gives AL4 units
 		static double scale = 0;
 		static double Scale {
 			get {
 				if (scale == 0)
-					using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) scale = g.DpiX / 96.0;
+					using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) scale = g.DpiX / 72.0;
 				return scale;
 			}
 		}
