@@ -24,6 +24,11 @@ namespace Main_plasma_tides.Tests {
 				string config = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Main_plasma_tides.Tests-config");
 				if (System.IO.Directory.Exists(config)) System.IO.Directory.Delete(config, true);
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+				// and Mono's file dialog settings (its last folder) of their own, not those in the user's home
+				System.IO.Directory.CreateDirectory(config);
+				object dialogs = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetField("Instance", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+				dialogs.GetType().GetField("full_file_name", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, System.IO.Path.Combine(config, "mwf_config"));
+				((System.Collections.Hashtable)dialogs.GetType().GetField("classes_hashtable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogs)).Clear();
 				// the init_class_ and Do_init_fields_not_simple calls of Main, in Main's order, read from its code
 				MethodInfo main = typeof(C_Main_plasma_tides).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
 				byte[] il = main.GetMethodBody().GetILAsByteArray();
