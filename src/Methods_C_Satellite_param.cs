@@ -197,6 +197,7 @@ public partial class Methods_C_Satellite_param : Methods_C_Form_common {
             break;
             //#END_BLOCK ******************************************************** SwitchCase
             }
+            ((C_Main_plasma_tides)(object)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Rescale();
             //_Статика_THIS_
             ((C_Main_plasma_tides)(object)((C_Satellite_param)THIS.hard_link.Obj).F_Main_.Obj).Do.M_Update_caption(C_File_path.M_Extract_file_name((s1)));
             //_Статика_THIS_

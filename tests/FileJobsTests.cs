@@ -39,7 +39,7 @@ namespace Main_plasma_tides.Tests {
 
 		// a user's answer to the next file dialog: the path typed into its file name box and OK, or Cancel if null;
 		// given once the dialog has been shown for a tick (Mono's dialog lists the folder meanwhile, as a user waits)
-		static void Answer_dialog(string X_Path) {
+		static void Answer_dialog(string X_Path, System.Action X_Meanwhile = null) {
 			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 40 };
 			Form shown = null;
 			t.Tick += (s, e) => {
@@ -47,6 +47,7 @@ namespace Main_plasma_tides.Tests {
 					if (f is AL4Form || !f.Visible || f.AcceptButton == null) continue;
 					if (f != shown) { shown = f; return; }
 					t.Stop();
+					X_Meanwhile?.Invoke();
 					if (X_Path == null) { f.CancelButton.PerformClick(); return; }
 					Name_box(f).Text = X_Path;
 					f.AcceptButton.PerformClick();
@@ -211,13 +212,26 @@ namespace Main_plasma_tides.Tests {
 		[Fact]
 		public void The_under_image_is_drawn_under_the_spirals_scaled_by_SCALE_IMAGE_and_rotated_by_ROTATE_IMAGE() {
 			Satellites(1);
-			string path = Path.Combine(Dir, "green.png");
-			using (Bitmap b = new Bitmap(40, 40)) {
-				using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Lime);
-				b.Save(path, ImageFormat.Png);
-			}
-			Answer_dialog(path);
+			string first = Path.Combine(Dir, "red.png"), path = Path.Combine(Dir, "green.png");
+			foreach (var f in new[] { (first, Color.Red), (path, Color.Lime) })
+				using (Bitmap b = new Bitmap(40, 40)) {
+					using (Graphics g = Graphics.FromImage(b)) g.Clear(f.Item2);
+					b.Save(f.Item1, ImageFormat.Png);
+				}
+			Answer_dialog(first);
 			C_AL4_form.M_Control_click(param.F_Load_under_image);
+			Picture(); // drawn at 100 % and 0 degrees
+			Answer_dialog(path, () => Picture()); // the view is drawn again while the dialog is open
+			C_AL4_form.M_Control_click(param.F_Load_under_image);
+			Bitmap second = Native_bitmap(Picture());
+			int red = 0, lime = 0;
+			for (int y = 0; y < second.Height; y += 2)
+				for (int x = 0; x < second.Width; x += 2) {
+					Color c = second.GetPixel(x, y);
+					if (c == Color.FromArgb(255, 255, 0, 0)) red++;
+					if (c == Color.FromArgb(255, 0, 255, 0)) lime++;
+				}
+			Assert.True(red == 0 && lime > 100, "the second image drawn: " + lime + " green, " + red + " red");
 			Set(param.F_Scale_image, "50");
 			// a square image fills the square side x side at the top middle; at 50 % the middle half of it
 			Ref_obj half = Picture();
