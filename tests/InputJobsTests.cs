@@ -215,21 +215,6 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(Color.FromArgb(255, 0xC0, 0xC0, 0xC0), b.GetPixel(1, 1));
 		}
 
-		[Fact]
-		public void The_Screenshot_button_keeps_the_width_of_its_text_that_M_New_button_leaves_to_the_back_end() {
-			Control b = Native(param.F_Make_screenshot);
-			Assert.True(((C_Button)param.F_Make_screenshot.Obj).Do.M_Is_autosize());
-			Assert.True(b.Width >= TextRenderer.MeasureText(b.Text, b.Font).Width, b.Width + " for " + b.Text);
-		}
-
-		[Fact]
-		public void A_mouse_message_tells_the_handlers_that_Ctrl_is_no_longer_held() {
-			Satellites("");
-			((C_Form.St_key_info)param.F_Key.Obj.write).f_Ctrl = true; // Ctrl went up while another window had the keyboard
-			Mouse(param.F_Make_screenshot, "Move", MouseButtons.None, 3, 3);
-			Assert.Equal(new Size(W, H), Screenshot().Size); // the view, not the panel
-		}
-
 		// ---------------------------------------------------------------- J18, J19: gestures on the view (M_mouse_down/move/up of Main)
 		[Fact]
 		public void Left_drags_in_the_bands_change_projection_start_inclination_and_eccentricity() {

@@ -161,21 +161,12 @@ namespace Main_plasma_tides.Tests {
 			Assert.True(moved > 50, "white pixels moved: " + moved);
 			Edit(p.F_Mass_BH).Do.M_Set_text("4000000"); // the hint, from the record now stored: e = 0.8
 			double[] aq = Hint_a_q(((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
+			Assert.Equal(5.527 * Math.Pow(4000000 / 4270000.0, 1 / 3.0), aq[0], 2); // the default's 5.527 light-years, by Kepler's third law
 			Assert.True(Math.Abs(aq[0] * (1 - 0.8) - aq[1]) < 1e-3, string.Join(" ", aq));
 			Edit(p.F_Excentricity).Do.M_Set_text("abc"); // not a number: read as 0
 			Assert.Equal(0.0, Sat(0).f_Excentricity);
 			Edit(p.F_Box_width).Do.M_Set_text("50000"); // a global value: read at paint, no record changes
 			Assert.Equal(0.0, Sat(0).f_Excentricity);
-		}
-
-		[Fact]
-		public void J3_the_hint_shows_a_and_q_of_the_same_orbit_so_q_is_a_times_1_minus_e() {
-			Picture(); // the orbit of e = 0.5 is made by the drawing
-			string hint = p.Do.M_hint_a(0, true);
-			Assert.Equal(hint, ((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
-			double[] aq = Hint_a_q(hint);
-			Assert.Equal(5.527, aq[0], 2);
-			Assert.True(Math.Abs(aq[0] * (1 - 0.5) - aq[1]) < 1e-3, string.Join(" ", aq));
 		}
 
 		// ---------------------------------------------------------------- M_mouse_down / M_mouse_move (label as a slider)

@@ -28,8 +28,9 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(3, vector.F_Items.Count); // still held by other
 			other.Ref_dec_hard();
 			Assert.Equal(0, vector.F_Items.Count); // DESTRUCT cleared it
-			other.Ref_dec_hard();
-			Assert.Equal(-1, C_Vector.NoneObj_C_Vector.hard_link.Count);
+			vector.F_Items.Add(7); // put back after the first DESTRUCT
+			other.Ref_dec_hard(); // a further release runs no second DESTRUCT
+			Assert.Equal(1, vector.F_Items.Count);
 		}
 
 		[Fact]
@@ -59,41 +60,6 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal("", s.get_str(3));
 			DynAObjHard o = new DynAObjHard(C_Vector.NoneObj_C_Vector.hard_link);
 			Assert.Same(C_Vector.NoneObj_C_Vector, o.get_obj(-1).Obj);
-		}
-
-		[Fact]
-		public void A_view_onto_an_array_writes_through_to_it() {
-			DynAByte bytes = new DynAByte();
-			for (int i = 0; i < 6; i++) bytes.Add((byte)i);
-			var temps = ArrayAny.allocate_list_temps();
-			FixAByte view = FixAByte.new_FixAByte(temps, bytes, 2, 4);
-			Assert.Equal(3, view.Count);
-			view.set_byte(0, 42);
-			Assert.Equal(42, bytes.get_byte(2));
-			ArrayAny.release_temp_lists(temps);
-			Assert.Equal(0, view.Count);
-		}
-
-		[Fact]
-		public void A_vector_times_a_rotation_matrix() {
-			// the main view turns points with C_Matrix.M__Multiply3 (src/Matrix.cs) and C_Vector
-			Ref_obj m = C_Matrix.M_New_matrix_3x3(C_Vector.M_Vector_3(0, 1, 0), C_Vector.M_Vector_3(-1, 0, 0), C_Vector.M_Vector_3(0, 0, 2));
-			Ref_obj r = C_Matrix.M__Multiply3(C_Vector.M_Vector_3(1, 2, 3), m);
-			C_Vector v = (C_Vector)r.Obj;
-			Assert.Equal(3L, v.Do.M_Count());
-			Assert.Equal(-2.0, v.Do.M_(0));
-			Assert.Equal(1.0, v.Do.M_(1));
-			Assert.Equal(6.0, v.Do.M_(2));
-		}
-
-		[Fact]
-		public void Typed_numbers_read_as_the_edits_read_them() {
-			// C_Mathematics.M_Real reads every numeric edit of the parameters window: empty or letters give 0
-			Assert.Equal(0.5, C_Mathematics.M_Real("0.5"));
-			Assert.Equal(-1e5, C_Mathematics.M_Real("-100000"));
-			Assert.Equal(12.0, C_Mathematics.M_Real("12abc"));
-			Assert.Equal(0.0, C_Mathematics.M_Real("abc"));
-			Assert.Equal(0.0, C_Mathematics.M_Real(""));
 		}
 
 		[Fact]

@@ -83,10 +83,7 @@ namespace AL4 {
 
 		// ---------------------------------------------------------------- application
 		public static void Do_Screen_created(Ref_obj X_S) {
-			try {
-				Application.EnableVisualStyles();
-				Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-			} catch (InvalidOperationException) { }
+			Application.EnableVisualStyles();
 			Do_list_monitors();
 			Screen_handler.Last_time = DateTime.Now;
 		}

@@ -28,39 +28,26 @@ namespace EvviTor {
 			foreach (char c in Path.GetInvalidFileNameChars()) name = name.Replace(c, '_');
 			return Path.Combine(Path.Combine(dir, "AL4-config"), name + ".ini");
 		}
-		static string Escape(string X_S) { return X_S.Replace("\\", "\\\\").Replace("\r", "\\r").Replace("\n", "\\n"); }
-		static string Unescape(string X_S) {
-			StringBuilder b = new StringBuilder();
-			for (int i = 0; i < X_S.Length; i++) {
-				if (X_S[i] != '\\' || i + 1 >= X_S.Length) {
-					b.Append(X_S[i]);
-					continue;
-				}
-				char n = X_S[++i];
-				b.Append(n == 'r' ? '\r' : n == 'n' ? '\n' : n);
-			}
-			return b.ToString();
-		}
 		static Dictionary<string, Dictionary<string, string>> Load(string X_File) {
 			Dictionary<string, Dictionary<string, string>> d = new Dictionary<string, Dictionary<string, string>>();
 			Dictionary<string, string> sec = d[""] = new Dictionary<string, string>();
 			if (!File.Exists(X_File)) return d;
 			foreach (string line in File.ReadAllLines(X_File, Encoding.UTF8)) {
 				if (line.StartsWith("[") && line.EndsWith("]")) {
-					string n = Unescape(line.Substring(1, line.Length - 2));
+					string n = line.Substring(1, line.Length - 2);
 					if (!d.TryGetValue(n, out sec)) sec = d[n] = new Dictionary<string, string>();
 					continue;
 				}
 				int eq = line.IndexOf('=');
-				if (eq > 0) sec[Unescape(line.Substring(0, eq))] = Unescape(line.Substring(eq + 1));
+				if (eq > 0) sec[line.Substring(0, eq)] = line.Substring(eq + 1);
 			}
 			return d;
 		}
 		static void Save(string X_File, Dictionary<string, Dictionary<string, string>> X_D) {
 			StringBuilder b = new StringBuilder();
 			foreach (KeyValuePair<string, Dictionary<string, string>> s in X_D.OrderBy(x => x.Key, StringComparer.Ordinal)) {
-				if (s.Key != "") b.Append("[" + Escape(s.Key) + "]\n");
-				foreach (KeyValuePair<string, string> v in s.Value) b.Append(Escape(v.Key) + "=" + Escape(v.Value) + "\n");
+				if (s.Key != "") b.Append("[" + s.Key + "]\n");
+				foreach (KeyValuePair<string, string> v in s.Value) b.Append(v.Key + "=" + v.Value + "\n");
 			}
 			Directory.CreateDirectory(Path.GetDirectoryName(X_File));
 			File.WriteAllText(X_File, b.ToString(), new UTF8Encoding(false));
@@ -75,7 +62,7 @@ namespace EvviTor {
 			if (!X_C.Write) return;
 			Dictionary<string, Dictionary<string, string>> d = Load(X_C.File);
 			X_Do(d);
-			try { Save(X_C.File, d); } catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { AL4_system.Any_exception(e); }
+			Save(X_C.File, d);
 			X_C.Data = d;
 		}
 
@@ -84,7 +71,7 @@ namespace EvviTor {
 			c.File = File_of(X_Area, X_Name);
 			c.Section = X_Path.Trim('\\', '/');
 			c.Write = X_Write;
-			try { c.Data = Load(c.File); } catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { c.Data = Load(""); }
+			c.Data = Load(c.File);
 			if (!X_Can_create && !c.Data.ContainsKey(c.Section)) c.Write = false;
 			All_configs.Add(c);
 			return All_configs.Count - 1;

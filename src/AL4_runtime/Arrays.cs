@@ -57,8 +57,9 @@ namespace AL4 {
 		}
 		public void Delete(int i) {
 			if (i < 0 || i >= items.Count) return;
-			Release(items[i]);
+			T item = items[i]; // out of the list before its release: a DESTRUCT run by it may change the list
 			items.RemoveAt(i);
+			Release(item);
 		}
 		public override void Delete_range(long X_From, long X_To) {
 			int from = (int)Math.Max(0, X_From), to = (int)Math.Min(X_To, items.Count - 1L);

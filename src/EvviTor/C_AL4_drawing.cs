@@ -13,7 +13,7 @@ using AL4;
 namespace EvviTor {
 	public partial class C_AL4_drawing : AL4_object {
 		public static int First_localize_item_C_AL4_drawing;
-		public C_AL4_drawing Write {
+		public new C_AL4_drawing Write {
 			get { return (C_AL4_drawing)write; }
 			set { write = value; }
 		}
@@ -61,7 +61,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_AL4_drawing.hard_link;
 		}
-		public Methods_C_AL4_drawing Do {
+		public new Methods_C_AL4_drawing Do {
 			get { return (Methods_C_AL4_drawing)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

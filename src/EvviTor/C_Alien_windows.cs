@@ -13,7 +13,7 @@ namespace EvviTor {
 	}
 	public class C_Alien_windows : AL4_object {
 		public static int First_localize_item_C_Alien_windows;
-		public C_Alien_windows Write {
+		public new C_Alien_windows Write {
 			get { return (C_Alien_windows)write; }
 			set { write = value; }
 		}
@@ -61,7 +61,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_Alien_windows.hard_link;
 		}
-		public Methods_C_Alien_windows Do {
+		public new Methods_C_Alien_windows Do {
 			get { return (Methods_C_Alien_windows)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

@@ -11,7 +11,7 @@ namespace EvviTor {
 	}
 	public class C_Basic_types : AL4_object {
 		public static int First_localize_item_C_Basic_types;
-		public C_Basic_types Write {
+		public new C_Basic_types Write {
 			get { return (C_Basic_types)write; }
 			set { write = value; }
 		}
@@ -59,7 +59,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_Basic_types.hard_link;
 		}
-		public Methods_C_Basic_types Do {
+		public new Methods_C_Basic_types Do {
 			get { return (Methods_C_Basic_types)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

@@ -56,7 +56,7 @@ namespace EvviTor {
 	}
 	public class C_Elliptic_orbit : AL4_object {
 		public static int First_localize_item_C_Elliptic_orbit;
-		public C_Elliptic_orbit Write {
+		public new C_Elliptic_orbit Write {
 			get { return (C_Elliptic_orbit)write; }
 			set { write = value; }
 		}
@@ -108,7 +108,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_Elliptic_orbit.hard_link;
 		}
-		public Methods_C_Elliptic_orbit Do {
+		public new Methods_C_Elliptic_orbit Do {
 			get { return (Methods_C_Elliptic_orbit)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

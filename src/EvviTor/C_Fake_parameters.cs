@@ -11,7 +11,7 @@ namespace EvviTor {
 	}
 	public class C_Fake_parameters : AL4_object {
 		public static int First_localize_item_C_Fake_parameters;
-		public C_Fake_parameters Write {
+		public new C_Fake_parameters Write {
 			get { return (C_Fake_parameters)write; }
 			set { write = value; }
 		}
@@ -59,7 +59,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_Fake_parameters.hard_link;
 		}
-		public Methods_C_Fake_parameters Do {
+		public new Methods_C_Fake_parameters Do {
 			get { return (Methods_C_Fake_parameters)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

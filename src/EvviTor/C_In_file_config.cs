@@ -94,7 +94,7 @@ namespace EvviTor {
 	}
 	public class C_In_file_config : AL4_object {
 		public static int First_localize_item_C_In_file_config;
-		public C_In_file_config Write {
+		public new C_In_file_config Write {
 			get { return (C_In_file_config)write; }
 			set { write = value; }
 		}
@@ -146,7 +146,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_In_file_config.hard_link;
 		}
-		public Methods_C_In_file_config Do {
+		public new Methods_C_In_file_config Do {
 			get { return (Methods_C_In_file_config)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

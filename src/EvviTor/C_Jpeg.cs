@@ -11,7 +11,7 @@ namespace EvviTor {
 	}
 	public class C_Jpeg : AL4_object {
 		public static int First_localize_item_C_Jpeg;
-		public C_Jpeg Write {
+		public new C_Jpeg Write {
 			get { return (C_Jpeg)write; }
 			set { write = value; }
 		}
@@ -59,7 +59,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_Jpeg.hard_link;
 		}
-		public Methods_C_Jpeg Do {
+		public new Methods_C_Jpeg Do {
 			get { return (Methods_C_Jpeg)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

@@ -71,8 +71,8 @@ namespace EvviTor {
 		}
 		public static new FixAStr DATA = new FixAStr(new string[]{""});
 		public DynAStr F_Subbuttons;
-		public string F_Current = "";
-		public string F_Command = "";
+		public string F_Current;
+		public string F_Command;
 		public bool F_like_button;
 		public long F_Border;
 		public long F_Ink;
@@ -108,114 +108,114 @@ namespace EvviTor {
 		// Lines are drawn in f_Ink (f_Ink_disabled when f_Disabled), f_Pen_width wide; a line that comes back to where
 		// the pen went down is a closed figure, filled with f_Fill (f_Fill_disabled).
 		public static void M_Paint_turtle(Ref_obj X_Canvas, Ref_obj X_Data, string X_Cmd) {
-			C_Canvas C = (C_Canvas)X_Canvas.Obj;
-			C_Canvas W = (C_Canvas)X_Canvas.Obj.write;
-			St_turtle_data D = (St_turtle_data)X_Data.Obj;
-			C_Geometry.St_rect R = (C_Geometry.St_rect)D.f_Dest.Obj;
-			double X0 = C_Geometry.M_Left(D.f_Dest), Y0 = C_Geometry.M_Top(D.f_Dest);
-			long N = D.f_Buttons > 1 ? D.f_Buttons : 1;
-			double Part_w = R.f_Width / N;
-			long Fg = C.F_Foreground, Bg = C.F_Background;
-			double Pen = C.F_Pen_width;
-			byte Brush = C.F_Brush;
+			C_Canvas Canvas = (C_Canvas)X_Canvas.Obj;
+			C_Canvas Canvas_write = (C_Canvas)X_Canvas.Obj.write;
+			St_turtle_data Data = (St_turtle_data)X_Data.Obj;
+			C_Geometry.St_rect Dest = (C_Geometry.St_rect)Data.f_Dest.Obj;
+			double X0 = C_Geometry.M_Left(Data.f_Dest), Y0 = C_Geometry.M_Top(Data.f_Dest);
+			long Parts = Data.f_Buttons > 1 ? Data.f_Buttons : 1;
+			double Part_w = Dest.f_Width / Parts;
+			long Fg = Canvas.F_Foreground, Bg = Canvas.F_Background;
+			double Pen = Canvas.F_Pen_width;
+			byte Brush = Canvas.F_Brush;
 			try {
-				if (D.f_Border > 0) {
-					for (long I = 0; I < (D.f_Like_button ? N : 1); I++) {
-						long Style = D.f_Border;
-						if (Style == 3 && D.f_Buttons > 1 && D.f_Current >= 0 && I != D.f_Current) Style = 2;
-						M_turtle_frame(X_Canvas, X0 + I * Part_w, Y0, D.f_Like_button ? Part_w : R.f_Width, R.f_Height, Style, Fg, Bg);
+				if (Data.f_Border > 0) {
+					for (long Index = 0; Index < (Data.f_Like_button ? Parts : 1); Index++) {
+						long Style = Data.f_Border;
+						if (Style == 3 && Data.f_Buttons > 1 && Data.f_Current >= 0 && Index != Data.f_Current) Style = 2;
+						M_turtle_frame(X_Canvas, X0 + Index * Part_w, Y0, Data.f_Like_button ? Part_w : Dest.f_Width, Dest.f_Height, Style, Fg, Bg);
 					}
 				}
-				string S = M_expand_turtle(X_Cmd);
-				double Scale = Math.Min(Part_w, R.f_Height) / 100;
-				double Ox = X0 + (R.f_Width - 100 * N * Scale) / 2, Oy = Y0 + (R.f_Height - 100 * Scale) / 2;
-				long Fill = D.f_Disabled ? D.f_Fill_disabled : D.f_Fill;
-				W.F_Foreground = D.f_Disabled ? D.f_Ink_disabled : D.f_Ink;
-				W.F_Pen_width = D.f_Pen_width;
-				DynAReal Px = new DynAReal(), Py = new DynAReal();
-				double X = 0, Y = 0, A = 45;
+				string Commands = M_expand_turtle(X_Cmd);
+				double Scale = Math.Min(Part_w, Dest.f_Height) / 100;
+				double Origin_x = X0 + (Dest.f_Width - 100 * Parts * Scale) / 2, Origin_y = Y0 + (Dest.f_Height - 100 * Scale) / 2;
+				long Fill = Data.f_Disabled ? Data.f_Fill_disabled : Data.f_Fill;
+				Canvas_write.F_Foreground = Data.f_Disabled ? Data.f_Ink_disabled : Data.f_Ink;
+				Canvas_write.F_Pen_width = Data.f_Pen_width;
+				DynAReal Points_x = new DynAReal(), Points_y = new DynAReal();
+				double Turtle_x = 0, Turtle_y = 0, Heading = 45;
 				bool Down = false;
-				for (int I = 0; I <= S.Length; I++) {
-					char Ch = I < S.Length ? char.ToUpperInvariant(S[I]) : 'U'; // the end lifts the pen
-					if (char.IsDigit(Ch) || Ch == '.') {
-						int J = I;
-						while (J < S.Length && (char.IsDigit(S[J]) || S[J] == '.')) J++;
-						double Len = double.Parse(S.Substring(I, J - I), CultureInfo.InvariantCulture);
-						I = J - 1;
-						double Dx = Math.Cos(A * Math.PI / 180), Dy = Math.Sin(A * Math.PI / 180);
-						double M = Math.Max(Math.Abs(Dx), Math.Abs(Dy));
-						X += Len * Dx / M;
-						Y += Len * Dy / M;
-						if (Down) { Px.Add(Ox + X * Scale); Py.Add(Oy + Y * Scale); }
+				for (int Index = 0; Index <= Commands.Length; Index++) {
+					char Command = Index < Commands.Length ? char.ToUpperInvariant(Commands[Index]) : 'U'; // the end lifts the pen
+					if (char.IsDigit(Command) || Command == '.') {
+						int End = Index;
+						while (End < Commands.Length && (char.IsDigit(Commands[End]) || Commands[End] == '.')) End++;
+						double Len = double.Parse(Commands.Substring(Index, End - Index), CultureInfo.InvariantCulture);
+						Index = End - 1;
+						double Step_x = Math.Cos(Heading * Math.PI / 180), Step_y = Math.Sin(Heading * Math.PI / 180);
+						double Major = Math.Max(Math.Abs(Step_x), Math.Abs(Step_y));
+						Turtle_x += Len * Step_x / Major;
+						Turtle_y += Len * Step_y / Major;
+						if (Down) { Points_x.Add(Origin_x + Turtle_x * Scale); Points_y.Add(Origin_y + Turtle_y * Scale); }
 					}
-					else if (Ch == 'D' && !Down) {
+					else if (Command == 'D' && !Down) {
 						Down = true;
-						Px.Clear(); Py.Clear();
-						Px.Add(Ox + X * Scale); Py.Add(Oy + Y * Scale);
+						Points_x.Clear(); Points_y.Clear();
+						Points_x.Add(Origin_x + Turtle_x * Scale); Points_y.Add(Origin_y + Turtle_y * Scale);
 					}
-					else if (Ch == 'U' && Down) {
+					else if (Command == 'U' && Down) {
 						Down = false;
-						M_turtle_path(X_Canvas, Px, Py, Fill);
+						M_turtle_path(X_Canvas, Points_x, Points_y, Fill);
 					}
-					else if (Ch == 'L') A -= D.f_Angle;
-					else if (Ch == 'R') A += D.f_Angle;
-					else if (Ch == 'B') A += 180;
+					else if (Command == 'L') Heading -= Data.f_Angle;
+					else if (Command == 'R') Heading += Data.f_Angle;
+					else if (Command == 'B') Heading += 180;
 				}
 			}
 			finally {
-				W.F_Foreground = Fg;
-				W.F_Background = Bg;
-				W.F_Pen_width = Pen;
-				W.F_Brush = Brush;
+				Canvas_write.F_Foreground = Fg;
+				Canvas_write.F_Background = Bg;
+				Canvas_write.F_Pen_width = Pen;
+				Canvas_write.F_Brush = Brush;
 			}
 		}
 		// X_Cmd with each group "(...)N" written out N times
 		static string M_expand_turtle(string X_Cmd) {
 			string Result = "";
-			int I = 0;
-			while (I < X_Cmd.Length) {
-				if (X_Cmd[I] != '(') { Result += X_Cmd[I]; I++; continue; }
-				int Depth = 1, J = I + 1;
-				while (J < X_Cmd.Length && Depth > 0) {
-					if (X_Cmd[J] == '(') Depth++;
-					else if (X_Cmd[J] == ')') Depth--;
-					J++;
+			int Index = 0;
+			while (Index < X_Cmd.Length) {
+				if (X_Cmd[Index] != '(') { Result += X_Cmd[Index]; Index++; continue; }
+				int Depth = 1, Close = Index + 1;
+				while (Close < X_Cmd.Length && Depth > 0) {
+					if (X_Cmd[Close] == '(') Depth++;
+					else if (X_Cmd[Close] == ')') Depth--;
+					Close++;
 				}
-				string Body = M_expand_turtle(X_Cmd.Substring(I + 1, J - I - 2));
-				int K = J;
-				while (K < X_Cmd.Length && char.IsDigit(X_Cmd[K])) K++;
-				long Times = K > J ? long.Parse(X_Cmd.Substring(J, K - J)) : 1;
-				for (long T = 0; T < Times; T++) Result += " " + Body + " ";
-				I = K;
+				string Body = M_expand_turtle(X_Cmd.Substring(Index + 1, Close - Index - 2));
+				int After_count = Close;
+				while (After_count < X_Cmd.Length && char.IsDigit(X_Cmd[After_count])) After_count++;
+				long Times = After_count > Close ? long.Parse(X_Cmd.Substring(Close, After_count - Close)) : 1;
+				for (long Time = 0; Time < Times; Time++) Result += " " + Body + " ";
+				Index = After_count;
 			}
 			return Result;
 		}
 		// one pen-down line of the turtle: a closed one is filled with X_Fill
 		static void M_turtle_path(Ref_obj X_Canvas, DynAReal X_Px, DynAReal X_Py, long X_Fill) {
-			int N = X_Px.Count - 1;
-			if (N >= 3 && Math.Abs(X_Px.get_real(N) - X_Px.get_real(0)) < 1e-6 && Math.Abs(X_Py.get_real(N) - X_Py.get_real(0)) < 1e-6) {
-				DynAObjHard Pts = new DynAObjHard(C_Geometry.St_point.NoneObj_St_point.hard_link);
-				for (int I = 0; I < N; I++) Pts.Add(C_Geometry.M_Pt(X_Px.get_real(I), X_Py.get_real(I)));
+			int Last = X_Px.Count - 1;
+			if (Last >= 3 && Math.Abs(X_Px.get_real(Last) - X_Px.get_real(0)) < 1e-6 && Math.Abs(X_Py.get_real(Last) - X_Py.get_real(0)) < 1e-6) {
+				DynAObjHard Points = new DynAObjHard(C_Geometry.St_point.NoneObj_St_point.hard_link);
+				for (int Index = 0; Index < Last; Index++) Points.Add(C_Geometry.M_Pt(X_Px.get_real(Index), X_Py.get_real(Index)));
 				((C_Canvas)X_Canvas.Obj.write).F_Brush = 0;
 				((C_Canvas)X_Canvas.Obj.write).F_Background = X_Fill;
-				((C_Canvas)X_Canvas.Obj).Do.M_Poly(Pts, true);
-				Pts.Clear();
+				((C_Canvas)X_Canvas.Obj).Do.M_Poly(Points, true);
+				Points.Clear();
 			}
-			else for (int I = 0; I < N; I++) M_turtle_line(X_Canvas, X_Px.get_real(I), X_Py.get_real(I), X_Px.get_real(I + 1), X_Py.get_real(I + 1));
+			else for (int Index = 0; Index < Last; Index++) M_turtle_line(X_Canvas, X_Px.get_real(Index), X_Py.get_real(Index), X_Px.get_real(Index + 1), X_Py.get_real(Index + 1));
 		}
 		// a button frame: style 1 flat (foreground), 2 raised (light top-left, dark bottom-right), 3 sunken (the reverse)
 		static void M_turtle_frame(Ref_obj X_Canvas, double X_X, double X_Y, double X_W, double X_H, long X_Style, long X_Fg, long X_Bg) {
 			long Light = C_Canvas.M_Mix(X_Bg, 0xFFFFFFFFL), Dark = C_Canvas.M_Mix(X_Bg, X_Fg);
 			long Top_left = X_Style == 2 ? Light : X_Style == 3 ? Dark : X_Fg;
 			long Bottom_right = X_Style == 2 ? Dark : X_Style == 3 ? Light : X_Fg;
-			double L = X_X + 0.5, T = X_Y + 0.5, R = X_X + X_W - 0.5, B = X_Y + X_H - 0.5;
+			double Left = X_X + 0.5, Top = X_Y + 0.5, Right = X_X + X_W - 0.5, Bottom = X_Y + X_H - 0.5;
 			((C_Canvas)X_Canvas.Obj.write).F_Pen_width = 1;
 			((C_Canvas)X_Canvas.Obj.write).F_Foreground = Top_left;
-			M_turtle_line(X_Canvas, L, B, L, T);
-			M_turtle_line(X_Canvas, L, T, R, T);
+			M_turtle_line(X_Canvas, Left, Bottom, Left, Top);
+			M_turtle_line(X_Canvas, Left, Top, Right, Top);
 			((C_Canvas)X_Canvas.Obj.write).F_Foreground = Bottom_right;
-			M_turtle_line(X_Canvas, R, T, R, B);
-			M_turtle_line(X_Canvas, R, B, L, B);
+			M_turtle_line(X_Canvas, Right, Top, Right, Bottom);
+			M_turtle_line(X_Canvas, Right, Bottom, Left, Bottom);
 		}
 		static void M_turtle_line(Ref_obj X_Canvas, double X_X1, double X_Y1, double X_X2, double X_Y2) {
 			((C_Canvas)X_Canvas.Obj).Do.M_Line(C_Geometry.M_Pt(X_X1, X_Y1), C_Geometry.M_Pt(X_X2, X_Y2));

@@ -28,7 +28,7 @@ namespace EvviTor {
 	}
 	public class C_Vector : AL4_object {
 		public static int First_localize_item_C_Vector;
-		public C_Vector Write {
+		public new C_Vector Write {
 			get { return (C_Vector)write; }
 			set { write = value; }
 		}
@@ -77,7 +77,7 @@ namespace EvviTor {
 		public override Ref_obj NONE_obj_instance() {
 			return NoneObj_C_Vector.hard_link;
 		}
-		public Methods_C_Vector Do {
+		public new Methods_C_Vector Do {
 			get { return (Methods_C_Vector)DO; }
 		}
 		public static FixAStr DATA = new FixAStr(new string[]{""});

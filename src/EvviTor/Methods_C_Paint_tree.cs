@@ -40,10 +40,10 @@ namespace EvviTor {
 			return THIS.F_all_nodes.get_obj((int)X_Id - 1);
 		}
 		public virtual void M_reset_cache(long X_Id) {
-			long N = X_Id;
-			while (N > 0) {
-				node(N).Write.f_Cache_v = false;
-				N = node(N).f_Parent;
+			long Node_id = X_Id;
+			while (Node_id > 0) {
+				node(Node_id).Write.f_Cache_v = false;
+				Node_id = node(Node_id).f_Parent;
 			}
 			((C_Paint_tree.St_tree_node)THIS.F_top_root.Obj.write).f_Cache_v = false;
 			THIS.Write.F_Cache_node = -1;
@@ -51,20 +51,20 @@ namespace EvviTor {
 			THIS.F_found_node.Clear();
 		}
 		public virtual long M_Next_sibling(long X_Id) {
-			DynAInt Ch = children(node(X_Id).f_Parent);
-			int I = Ch.IndexOf(X_Id);
-			return I < 0 ? 0 : Ch.get_int(I + 1);
+			DynAInt Siblings = children(node(X_Id).f_Parent);
+			int Index = Siblings.IndexOf(X_Id);
+			return Index < 0 ? 0 : Siblings.get_int(Index + 1);
 		}
 		public virtual long M_Prev_sibling(long X_Id) {
-			DynAInt Ch = children(node(X_Id).f_Parent);
-			int I = Ch.IndexOf(X_Id);
-			return I < 1 ? 0 : Ch.get_int(I - 1);
+			DynAInt Siblings = children(node(X_Id).f_Parent);
+			int Index = Siblings.IndexOf(X_Id);
+			return Index < 1 ? 0 : Siblings.get_int(Index - 1);
 		}
 		public virtual void M_Collapse(long X_Id) {
 			node(X_Id).Write.f_Expanded = false;
 			THIS.Do.M_reset_cache(X_Id);
-			for (long N = node(THIS.F_Current_node).f_Parent; N > 0; N = node(N).f_Parent)
-				if (N == X_Id) { THIS.Do.M_Select(X_Id); break; }
+			for (long Ancestor = node(THIS.F_Current_node).f_Parent; Ancestor > 0; Ancestor = node(Ancestor).f_Parent)
+				if (Ancestor == X_Id) { THIS.Do.M_Select(X_Id); break; }
 			THIS.Do.M_Invalidate_all();
 		}
 		public virtual void M_Expand(long X_Id) {
@@ -73,29 +73,29 @@ namespace EvviTor {
 			THIS.Do.M_Invalidate_all();
 		}
 		public virtual long M_Count_children(long X_Id, bool X_Visible_only, bool X_Expanded_only) {
-			C_Paint_tree.St_tree_node Nd = node(X_Id);
-			if (X_Visible_only && Nd.f_Cache_v && Nd.f_Cache_e == X_Expanded_only) return Nd.f_Cache_count;
+			C_Paint_tree.St_tree_node Node = node(X_Id);
+			if (X_Visible_only && Node.f_Cache_v && Node.f_Cache_e == X_Expanded_only) return Node.f_Cache_count;
 			long Result = 0;
-			DynAInt Ch = children(X_Id);
-			for (int I = 0; I < Ch.Count; I++) {
-				C_Paint_tree.St_tree_node C = node(Ch.get_int(I));
-				if (C.f_Is_free || X_Visible_only && C.f_Hidden) continue;
+			DynAInt Children = children(X_Id);
+			for (int Index = 0; Index < Children.Count; Index++) {
+				C_Paint_tree.St_tree_node Child = node(Children.get_int(Index));
+				if (Child.f_Is_free || X_Visible_only && Child.f_Hidden) continue;
 				Result++;
-				if (!X_Expanded_only || C.f_Expanded) Result += THIS.Do.M_Count_children(Ch.get_int(I), X_Visible_only, X_Expanded_only);
+				if (!X_Expanded_only || Child.f_Expanded) Result += THIS.Do.M_Count_children(Children.get_int(Index), X_Visible_only, X_Expanded_only);
 			}
 			if (X_Visible_only) {
-				Nd.Write.f_Cache_v = true;
-				Nd.Write.f_Cache_e = X_Expanded_only;
-				Nd.Write.f_Cache_count = Result;
+				Node.Write.f_Cache_v = true;
+				Node.Write.f_Cache_e = X_Expanded_only;
+				Node.Write.f_Cache_count = Result;
 			}
 			return Result;
 		}
 		// the node shown at line X_Line (0: none)
 		public virtual long M_Node_at_line(long X_Line) {
 			if (THIS.F_Cache_node >= 0 && THIS.F_Cache_line == X_Line) return THIS.F_Cache_node;
-			int I = THIS.F_found_line.IndexOf(X_Line);
-			long Result = I >= 0 ? THIS.F_found_node.get_int(I) : THIS.Do.M_node_at_line1(X_Line);
-			if (I < 0 && THIS.F_caching_nodes) {
+			int Index = THIS.F_found_line.IndexOf(X_Line);
+			long Result = Index >= 0 ? THIS.F_found_node.get_int(Index) : THIS.Do.M_node_at_line1(X_Line);
+			if (Index < 0 && THIS.F_caching_nodes) {
 				THIS.F_found_line.Add(X_Line);
 				THIS.F_found_node.Add(Result);
 			}
@@ -109,91 +109,91 @@ namespace EvviTor {
 		// the line of node X_Id (-1 when not shown)
 		public virtual long M_Line_of(long X_Id) {
 			long Result = 0;
-			for (long N = X_Id; N > 0; N = node(N).f_Parent) {
-				long P = node(N).f_Parent;
-				if (!shown(N) || P > 0 && !node(P).f_Expanded) return -1;
-				DynAInt Ch = children(P);
-				for (int I = 0; I < Ch.Count && Ch.get_int(I) != N; I++)
-					if (shown(Ch.get_int(I))) Result += 1 + lines_below(Ch.get_int(I));
-				if (P > 0) Result++;
+			for (long Node_id = X_Id; Node_id > 0; Node_id = node(Node_id).f_Parent) {
+				long Parent = node(Node_id).f_Parent;
+				if (!shown(Node_id) || Parent > 0 && !node(Parent).f_Expanded) return -1;
+				DynAInt Siblings = children(Parent);
+				for (int Index = 0; Index < Siblings.Count && Siblings.get_int(Index) != Node_id; Index++)
+					if (shown(Siblings.get_int(Index))) Result += 1 + lines_below(Siblings.get_int(Index));
+				if (Parent > 0) Result++;
 			}
 			return X_Id > 0 ? Result : -1;
 		}
 		// the node at line X_Rest of the lines below X_Parent (0: none)
 		public virtual long M_subnode_at_line(long X_Parent, long X_Rest) {
 			long Rest = X_Rest;
-			DynAInt Ch = children(X_Parent);
-			for (int I = 0; I < Ch.Count; I++) {
-				long C = Ch.get_int(I);
-				if (!shown(C)) continue;
-				if (Rest == 0) return C;
+			DynAInt Children = children(X_Parent);
+			for (int Index = 0; Index < Children.Count; Index++) {
+				long Child = Children.get_int(Index);
+				if (!shown(Child)) continue;
+				if (Rest == 0) return Child;
 				Rest--;
-				long K = lines_below(C);
-				if (Rest < K) return THIS.Do.M_subnode_at_line(C, Rest);
-				Rest -= K;
+				long Lines = lines_below(Child);
+				if (Rest < Lines) return THIS.Do.M_subnode_at_line(Child, Rest);
+				Rest -= Lines;
 			}
 			return 0;
 		}
 		// 0 for the nodes of the top level
 		public virtual long M_Level(long X_Id) {
 			long Result = 0;
-			for (long N = node(X_Id).f_Parent; N > 0; N = node(N).f_Parent) Result++;
+			for (long Ancestor = node(X_Id).f_Parent; Ancestor > 0; Ancestor = node(Ancestor).f_Parent) Result++;
 			return Result;
 		}
 		public virtual void M_Select(long X_Id) {
 			THIS.Write.F_Selected = X_Id;
 			THIS.Write.F_Current_node = X_Id;
-			long L = THIS.Do.M_Line_of(X_Id);
-			THIS.Do.M_Set_current_line(L);
-			if (L >= 0 && L < THIS.Do.M_Top_line()) THIS.Do.M_Set_top_line(L);
-			else if (L >= THIS.Do.M_Top_line() + THIS.Do.M_Lines_visible()) THIS.Do.M_Set_top_line(C_Sorting.M_Max1(L - THIS.Do.M_Lines_visible() + 1, 0));
+			long Line = THIS.Do.M_Line_of(X_Id);
+			THIS.Do.M_Set_current_line(Line);
+			if (Line >= 0 && Line < THIS.Do.M_Top_line()) THIS.Do.M_Set_top_line(Line);
+			else if (Line >= THIS.Do.M_Top_line() + THIS.Do.M_Lines_visible()) THIS.Do.M_Set_top_line(C_Sorting.M_Max1(Line - THIS.Do.M_Lines_visible() + 1, 0));
 			THIS.Do.M_Invalidate_all();
 		}
 		// draws the node of the line at X_Y (canvas coordinates): expander box, text; the selected one on F_Fill
 		public virtual void M_draw_node(double X_Y) {
-			double H = THIS.F_Line_height;
-			long Id = THIS.Do.M_Node_at_line(THIS.Do.M_Top_line() + (long)Math.Round(AL4_system.Safe_div(X_Y, H)));
+			double Height = THIS.F_Line_height;
+			long Id = THIS.Do.M_Node_at_line(THIS.Do.M_Top_line() + (long)Math.Round(AL4_system.Safe_div(X_Y, Height)));
 			if (Id <= 0) return;
-			C_Paint_tree.St_tree_node Nd = node(Id);
-			Ref_obj Cr = THIS.F_Canvas;
-			C_Canvas C = (C_Canvas)Cr.Obj;
-			C_Canvas W = (C_Canvas)Cr.Obj.write;
+			C_Paint_tree.St_tree_node Node = node(Id);
+			Ref_obj Canvas_ref = THIS.F_Canvas;
+			C_Canvas Canvas = (C_Canvas)Canvas_ref.Obj;
+			C_Canvas Canvas_write = (C_Canvas)Canvas_ref.Obj.write;
 			Ref_obj Vis = THIS.Do.M_Visible_area();
-			double X = THIS.Do.M_Level(Id) * H - C_Geometry.M_Left(Vis);
-			long Fg = C.F_Foreground, Bg = C.F_Background;
-			C_Font F = (C_Font)C.F_Font.Obj.write;
-			bool Bold = F.F_Bold, Italic = F.F_Italic;
+			double Indent = THIS.Do.M_Level(Id) * Height - C_Geometry.M_Left(Vis);
+			long Fg = Canvas.F_Foreground, Bg = Canvas.F_Background;
+			C_Font Font = (C_Font)Canvas.F_Font.Obj.write;
+			bool Bold = Font.F_Bold, Italic = Font.F_Italic;
 			try {
-				Ref_obj R = C_Geometry.St_rect.New();
+				Ref_obj Rect = C_Geometry.St_rect.New();
 				if (Id == THIS.F_Selected) {
-					W.F_Background = THIS.F_Fill;
-					W.F_Foreground = THIS.F_Fill;
-					((C_Geometry.St_rect)R.Obj.write).f_Loc = C_Geometry.M_Pt(0, X_Y);
-					((C_Geometry.St_rect)R.Obj.write).f_Width = ((C_Geometry.St_rect)Vis.Obj).f_Width;
-					((C_Geometry.St_rect)R.Obj.write).f_Height = H;
-					C.Do.M_Rect(R);
+					Canvas_write.F_Background = THIS.F_Fill;
+					Canvas_write.F_Foreground = THIS.F_Fill;
+					((C_Geometry.St_rect)Rect.Obj.write).f_Loc = C_Geometry.M_Pt(0, X_Y);
+					((C_Geometry.St_rect)Rect.Obj.write).f_Width = ((C_Geometry.St_rect)Vis.Obj).f_Width;
+					((C_Geometry.St_rect)Rect.Obj.write).f_Height = Height;
+					Canvas.Do.M_Rect(Rect);
 				}
 				if (THIS.F_Allow_collapse_expand && has_children(Id)) {
-					W.F_Background = THIS.F_State_fill;
-					W.F_Foreground = THIS.F_State_ink;
-					((C_Geometry.St_rect)R.Obj.write).f_Loc = C_Geometry.M_Pt(X + H / 4, X_Y + H / 4);
-					((C_Geometry.St_rect)R.Obj.write).f_Width = H / 2;
-					((C_Geometry.St_rect)R.Obj.write).f_Height = H / 2;
-					C.Do.M_Rect(R);
-					C.Do.M_Line(C_Geometry.M_Pt(X + H * 3 / 8, X_Y + H / 2), C_Geometry.M_Pt(X + H * 5 / 8, X_Y + H / 2));
-					if (!Nd.f_Expanded) C.Do.M_Line(C_Geometry.M_Pt(X + H / 2, X_Y + H * 3 / 8), C_Geometry.M_Pt(X + H / 2, X_Y + H * 5 / 8));
+					Canvas_write.F_Background = THIS.F_State_fill;
+					Canvas_write.F_Foreground = THIS.F_State_ink;
+					((C_Geometry.St_rect)Rect.Obj.write).f_Loc = C_Geometry.M_Pt(Indent + Height / 4, X_Y + Height / 4);
+					((C_Geometry.St_rect)Rect.Obj.write).f_Width = Height / 2;
+					((C_Geometry.St_rect)Rect.Obj.write).f_Height = Height / 2;
+					Canvas.Do.M_Rect(Rect);
+					Canvas.Do.M_Line(C_Geometry.M_Pt(Indent + Height * 3 / 8, X_Y + Height / 2), C_Geometry.M_Pt(Indent + Height * 5 / 8, X_Y + Height / 2));
+					if (!Node.f_Expanded) Canvas.Do.M_Line(C_Geometry.M_Pt(Indent + Height / 2, X_Y + Height * 3 / 8), C_Geometry.M_Pt(Indent + Height / 2, X_Y + Height * 5 / 8));
 				}
-				W.F_Background = Bg;
-				W.F_Foreground = Id == THIS.F_Selected ? THIS.F_Ink : Nd.f_Color != 0 ? Nd.f_Color : Fg;
-				F.F_Bold = Nd.f_Bold;
-				F.F_Italic = Nd.f_Italic;
-				C.Do.M_Text(C_Geometry.M_Pt(X + H, X_Y), Nd.f_Text);
+				Canvas_write.F_Background = Bg;
+				Canvas_write.F_Foreground = Id == THIS.F_Selected ? THIS.F_Ink : Node.f_Color != 0 ? Node.f_Color : Fg;
+				Font.F_Bold = Node.f_Bold;
+				Font.F_Italic = Node.f_Italic;
+				Canvas.Do.M_Text(C_Geometry.M_Pt(Indent + Height, X_Y), Node.f_Text);
 			}
 			finally {
-				W.F_Foreground = Fg;
-				W.F_Background = Bg;
-				F.F_Bold = Bold;
-				F.F_Italic = Italic;
+				Canvas_write.F_Foreground = Fg;
+				Canvas_write.F_Background = Bg;
+				Font.F_Bold = Bold;
+				Font.F_Italic = Italic;
 			}
 		}
 		public override void M_Clear() {
@@ -208,7 +208,7 @@ namespace EvviTor {
 		}
 		// drops every cache and brings the lines count up to date
 		public override void M_Invalidate_all() {
-			for (int I = 0; I < THIS.F_all_nodes.Count; I++) ((C_Paint_tree.St_tree_node)THIS.F_all_nodes.get_obj(I).Obj.write).f_Cache_v = false;
+			for (int Index = 0; Index < THIS.F_all_nodes.Count; Index++) ((C_Paint_tree.St_tree_node)THIS.F_all_nodes.get_obj(Index).Obj.write).f_Cache_v = false;
 			THIS.Do.M_reset_cache(0);
 			if (THIS.F_Lines_count != THIS.Do.M_Count()) THIS.Do.M_Set_lines_count(THIS.Do.M_Count());
 			base.M_Invalidate_all();
@@ -223,20 +223,20 @@ namespace EvviTor {
 		// clears the invalid area and draws the shown nodes of the visible lines
 		public override void M_before_paint() {
 			base.M_before_paint();
-			C_Canvas C = (C_Canvas)THIS.F_Canvas.Obj;
-			C_Canvas W = (C_Canvas)THIS.F_Canvas.Obj.write;
+			C_Canvas Canvas = (C_Canvas)THIS.F_Canvas.Obj;
+			C_Canvas Canvas_write = (C_Canvas)THIS.F_Canvas.Obj.write;
 			C_Form Form = (C_Form)THIS.F_Form_.Obj;
-			W.F_Background = THIS.F_Custom_background ? THIS.F_Background : Form.F_Custom_colors ? Form.F_Custom_background : C_Canvas.M_System_color(20);
-			W.F_Foreground = C.F_Background;
-			C.Do.M_Rect(THIS.Do.M_Invalid_rect());
-			W.F_Foreground = Form.F_Custom_colors ? Form.F_Custom_foreground : C_Canvas.M_System_color(21);
-			((C_Font)C.F_Font.Obj.write).F_Face = THIS.Do.M_Get_font_face();
-			((C_Font)C.F_Font.Obj.write).F_Size = THIS.Do.M_Get_font_size();
+			Canvas_write.F_Background = THIS.F_Custom_background ? THIS.F_Background : Form.F_Custom_colors ? Form.F_Custom_background : C_Canvas.M_System_color(20);
+			Canvas_write.F_Foreground = Canvas.F_Background;
+			Canvas.Do.M_Rect(THIS.Do.M_Invalid_rect());
+			Canvas_write.F_Foreground = Form.F_Custom_colors ? Form.F_Custom_foreground : C_Canvas.M_System_color(21);
+			((C_Font)Canvas.F_Font.Obj.write).F_Face = THIS.Do.M_Get_font_face();
+			((C_Font)Canvas.F_Font.Obj.write).F_Size = THIS.Do.M_Get_font_size();
 			THIS.Write.F_caching_nodes = true;
 			try {
 				long Top = THIS.Do.M_Top_line();
-				for (long L = Top; L <= Top + THIS.Do.M_Lines_visible() && L < THIS.Do.M_Count(); L++)
-					THIS.Do.M_draw_node((L - Top) * THIS.F_Line_height);
+				for (long Line = Top; Line <= Top + THIS.Do.M_Lines_visible() && Line < THIS.Do.M_Count(); Line++)
+					THIS.Do.M_draw_node((Line - Top) * THIS.F_Line_height);
 			}
 			finally {
 				THIS.Write.F_caching_nodes = false;
@@ -245,13 +245,13 @@ namespace EvviTor {
 		// a click on the expander box opens or closes the node; any click selects it
 		public override void M_mouse_down() {
 			base.M_mouse_down();
-			Ref_obj P = THIS.Do.M_mouse();
-			long Id = THIS.Do.M_Node_at_line(THIS.Do.M_Line_at(((C_Geometry.St_point)P.Obj).f_Y));
+			Ref_obj Mouse = THIS.Do.M_mouse();
+			long Id = THIS.Do.M_Node_at_line(THIS.Do.M_Line_at(((C_Geometry.St_point)Mouse.Obj).f_Y));
 			if (Id <= 0) return;
-			double H = THIS.F_Line_height;
-			double X = ((C_Geometry.St_point)P.Obj).f_X + C_Geometry.M_Left(THIS.Do.M_Visible_area()) - THIS.Do.M_Level(Id) * H;
-			THIS.Write.F_click_at_node = X >= H;
-			if (X >= 0 && X < H && THIS.F_Allow_collapse_expand && has_children(Id)) toggle(Id);
+			double Height = THIS.F_Line_height;
+			double Offset = ((C_Geometry.St_point)Mouse.Obj).f_X + C_Geometry.M_Left(THIS.Do.M_Visible_area()) - THIS.Do.M_Level(Id) * Height;
+			THIS.Write.F_click_at_node = Offset >= Height;
+			if (Offset >= 0 && Offset < Height && THIS.F_Allow_collapse_expand && has_children(Id)) toggle(Id);
 			THIS.Do.M_Select(Id);
 		}
 		// a double click on a node opens or closes it
@@ -262,19 +262,19 @@ namespace EvviTor {
 		// Left: close, or go to the parent; Backspace: go to the parent; Right: open, or go to the first child;
 		// Space, Enter: open/close; Up, Down, Home, End, Page up/down move along the lines.
 		public override void M_Handle_key(Ref_obj X_Key) {
-			long K = ((C_Form.St_key_info)X_Key.Obj).f_Special;
+			long Key = ((C_Form.St_key_info)X_Key.Obj).f_Special;
 			long Id = THIS.F_Current_node;
 			bool Openable = Id > 0 && THIS.F_Allow_collapse_expand && has_children(Id);
-			if (K == 37 && Openable && node(Id).f_Expanded) THIS.Do.M_Collapse(Id);
-			else if (K == 37 || K == 8) { if (node(Id).f_Parent > 0) THIS.Do.M_Select(node(Id).f_Parent); }
-			else if (K == 39 && Openable && !node(Id).f_Expanded) THIS.Do.M_Expand(Id);
-			else if (K == 39) { if (lines_below(Id) > 0) THIS.Do.M_Select(THIS.Do.M_Node_at_line(THIS.Do.M_Line_of(Id) + 1)); }
-			else if (K == 32 || K == 13) { if (Openable) toggle(Id); }
+			if (Key == 37 && Openable && node(Id).f_Expanded) THIS.Do.M_Collapse(Id);
+			else if (Key == 37 || Key == 8) { if (node(Id).f_Parent > 0) THIS.Do.M_Select(node(Id).f_Parent); }
+			else if (Key == 39 && Openable && !node(Id).f_Expanded) THIS.Do.M_Expand(Id);
+			else if (Key == 39) { if (lines_below(Id) > 0) THIS.Do.M_Select(THIS.Do.M_Node_at_line(THIS.Do.M_Line_of(Id) + 1)); }
+			else if (Key == 32 || Key == 13) { if (Openable) toggle(Id); }
 			else {
 				THIS.Write.F_current_line = THIS.Do.M_Line_of(Id);
 				base.M_Handle_key(X_Key);
-				long N = THIS.Do.M_Node_at_line(THIS.F_current_line);
-				if (N > 0 && N != Id) THIS.Do.M_Select(N);
+				long Node_id = THIS.Do.M_Node_at_line(THIS.F_current_line);
+				if (Node_id > 0 && Node_id != Id) THIS.Do.M_Select(Node_id);
 			}
 		}
 	}

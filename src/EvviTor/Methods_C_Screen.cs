@@ -16,22 +16,10 @@ namespace EvviTor {
 			AL4_object.Object_assign_weak(ref ((C_Screen)THIS.hard_link.Obj.write).F_Main_form_, X_Value.Obj);
 			C_AL4_form.M_Set_main_form_handle(((C_Form)X_Value.Obj).F_Handle);
 		}
-		// the main loop: every form constructed (and not hidden by the program) is shown; it ends when the main form closes
+		// the main loop: it shows the main form and ends when the main form closes
 		public virtual void M_Run(Ref_obj X_Form_main) {
-			Ref_obj f = C_Form.NoneObj_C_Form.hard_link;
-			try {
-				THIS.Do.M_Set_main_form(X_Form_main);
-				for (int i = 0; i < ((C_Screen)THIS.hard_link.Obj).F_All_forms.Count; i++) {
-					if ((AL4_system.global_activity_counter = AL4_system.global_activity_counter - 1) < 0)
-						AL4_system.check_long_operation();
-					AL4_object.Object_assign_hard(ref f, ((C_Screen)THIS.hard_link.Obj).F_All_forms.get_obj(i).Obj);
-					if (!C_AL4_form.M_Form_hidden(((C_Form)f.Obj).F_Handle)) ((C_Form)f.Obj).Do.M_Show();
-				}
-				C_AL4_form.M_Run_screen_forms(THIS.hard_link);
-			}
-			finally {
-				f.Ref_dec_hard();
-			}
+			THIS.Do.M_Set_main_form(X_Form_main);
+			C_AL4_form.M_Run_screen_forms(THIS.hard_link);
 		}
 		public virtual void M_Form_destroyed(Ref_obj X_F) {
 			((C_Screen)THIS.hard_link.Obj.write).F_All_forms.Remove(X_F);
