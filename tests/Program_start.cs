@@ -51,7 +51,7 @@ namespace Main_plasma_tides.Tests {
 		}
 		static Ref_obj main_form;
 		// The screen, the main form and the parameters form, made as M_Main (src/_projects/EvviTor.cs) makes them,
-		// and shown as the screen's M_Run shows them; the message loop is not run: Events() handles what is pending.
+		// and the main form shown as the screen's M_Run shows it; the message loop is not run: Events() handles what is pending.
 		public static C_Main_plasma_tides Forms() {
 			Classes();
 			lock (typeof(Program_start)) {
@@ -71,7 +71,7 @@ namespace Main_plasma_tides.Tests {
 				AL4_object.Object_assign_weak(ref param.Write.F_Main_, main_form.Obj);
 				param.Do.CONSTRUCT();
 				main.Do.M_after_CONSTRUCT();
-				for (int i = 0; i < ((C_Screen)screen.Obj).F_All_forms.Count; i++) ((C_Form)((C_Screen)screen.Obj).F_All_forms.get_obj(i).Obj).Do.M_Show();
+				main.Do.M_Show();
 				Events();
 				return main;
 			}
