@@ -419,6 +419,9 @@ namespace EvviTor{
 				if (--AL4_system.global_activity_counter < 0){
 					AL4_system.check_long_operation();}
 				V_Id += C_Basic_types.M_As_char(V_B_c);}
+			int V_B2_count = ((C_Gif.St_extension)X_e.Obj).f_Authent.Count;
+			for (int V_B2 = 0;V_B2 < V_B2_count;V_B2++){
+				V_Id += C_Basic_types.M_As_char(((C_Gif.St_extension)X_e.Obj).f_Authent.get_byte(V_B2));}
 			if (!"NETSCAPE2.0".Equals(V_Id)) {
 					return __Result;}
 			__Result = "\u0001".Equals(AL4_system.Single_symbol(((C_Gif.St_extension)X_e.Obj).f_Lines.get_str(0), 0));
