@@ -1190,7 +1190,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
     }
     if(X_Do_select){
       if( ! (((C_Paint_table)THIS.hard_link.Obj).F_Multiselect)){
-        int _cq=(int)(AL4_system.imin(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1-1,((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1));
+        int _cq=(int)(((C_Paint_table)THIS.hard_link.Obj).F_Selection.Count-1);
         int _cr=0;_cr--;for(int n=_cq;n>_cr;n--){
           ((C_Paint_table)THIS.hard_link.Obj).F_Selection.get_int(n);
           if((--AL4_system.global_activity_counter)<0){AL4_system.check_long_operation();}
@@ -1737,7 +1737,7 @@ public class Methods_C_Paint_table : Methods_C_Paint_lines {
         Known_key = true;
         break;
       case 2:
-        THIS.Do.M_Set_current_line(THIS.Do.M_Lines_visible()-1);
+        THIS.Do.M_Set_current_line(THIS.Do.M_Count()-1);
         Known_key = true;
         break;
       case 5:
