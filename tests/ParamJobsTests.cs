@@ -163,6 +163,9 @@ namespace Main_plasma_tides.Tests {
 			double[] aq = Hint_a_q(((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
 			Assert.Equal(5.527 * Math.Pow(4000000 / 4270000.0, 1 / 3.0), aq[0], 2); // the default's 5.527 light-years, by Kepler's third law
 			Assert.True(Math.Abs(aq[0] * (1 - 0.8) - aq[1]) < 1e-3, string.Join(" ", aq));
+			Edit(p.F_Period_rot).Do.M_Set_text("200000"); // the hint follows the period at once
+			double a = Hint_a_q(((C_Memo)p.F_LabelHint1.Obj).Do.M_Text())[0];
+			Assert.True(Math.Abs(aq[0] * Math.Pow(2, 2 / 3.0) - a) < 1e-3, aq[0] + " " + a);
 			Edit(p.F_Excentricity).Do.M_Set_text("abc"); // not a number: read as 0
 			Assert.Equal(0.0, Sat(0).f_Excentricity);
 			Edit(p.F_Box_width).Do.M_Set_text("50000"); // a global value: read at paint, no record changes

@@ -125,11 +125,13 @@ try {
      
    case "PERIOD_ROT":
      ((C_Satellite_param.St_satellite_param)sat.Obj.write).f_Period = C_Mathematics.M_Real( ( (C_Edit)S_.F_Period_rot.Obj ).Do.M_Text() );
+     ((C_Satellite_param)S_.write).F_All_satellites.set_obj( (int)((C_Combo)S_.F_Satellite_num.Obj).Do.M_Current(), ((Structure_any)((Structure_any)sat.Obj).Clone().Obj).Clone() );
      THIS.Do.M_hint_a( ((C_Combo)S_.F_Satellite_num.Obj).Do.M_Current(), true );
       break;
      
    case "EXCENTRICITY":
      ((C_Satellite_param.St_satellite_param)sat.Obj.write).f_Excentricity = C_Mathematics.M_Real( ( (C_Edit)S_.F_Excentricity.Obj ).Do.M_Text() );
+     ((C_Satellite_param)S_.write).F_All_satellites.set_obj( (int)((C_Combo)S_.F_Satellite_num.Obj).Do.M_Current(), ((Structure_any)((Structure_any)sat.Obj).Clone().Obj).Clone() );
      THIS.Do.M_hint_a( ((C_Combo)S_.F_Satellite_num.Obj).Do.M_Current(), true );
       break;
      
