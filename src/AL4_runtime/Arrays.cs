@@ -136,12 +136,16 @@ namespace AL4 {
 		public double get_real(int i) { return get(i); }
 		public void set_real(int i, double X_V) { set(i, X_V); }
 	}
-	public class DynAReal : ArrayReal { }
+	public class DynAReal : ArrayReal {
+		public override ArrayAny Clone_array() { return Copy_to(new DynAReal()); }
+	}
 
 	public abstract class ArrayBool : ArrayOf<bool> {
 		public bool get_bool(int i) { return get(i); }
 	}
-	public class DynABool : ArrayBool { }
+	public class DynABool : ArrayBool {
+		public override ArrayAny Clone_array() { return Copy_to(new DynABool()); }
+	}
 	public class FixABool : ArrayBool {
 		public FixABool(int n) { Allocate(n); }
 		public override ArrayAny Clone_array() { return Copy_to(new FixABool(0)); }
@@ -164,6 +168,7 @@ namespace AL4 {
 	}
 	public class DynAObjHard : ArrayObjHard {
 		public DynAObjHard(Ref_obj X_None) : base(X_None) { }
+		public override ArrayAny Clone_array() { return Copy_to(new DynAObjHard(none)); }
 		public static DynAObjHard new_DynAStruct(Ref_obj X_None) { return new DynAObjHard(X_None); }
 		public ArrayAny Clone_struct_array() {
 			DynAObjHard Result = new DynAObjHard(none);
@@ -173,11 +178,13 @@ namespace AL4 {
 	}
 	public class DynAObjWeak : ArrayObjHard {
 		public DynAObjWeak(Ref_obj X_None) : base(X_None) { }
+		public override ArrayAny Clone_array() { return Copy_to(new DynAObjWeak(none)); }
 		protected override void Retain(Ref_obj X_V) { }
 		protected override void Release(Ref_obj X_V) { }
 	}
 	public class FixAObj : ArrayObjHard {
 		public FixAObj(Ref_obj X_None) : base(X_None) { }
+		public override ArrayAny Clone_array() { return Copy_to(new FixAObj(none)); }
 		public FixAObj(ArrayObjHard X_Src, int X_From, int X_To) : base(X_Src.get_obj(-1)) { Set_view(X_Src, X_From, X_To); }
 	}
 }
