@@ -376,14 +376,15 @@ namespace EvviTor
 					Process.StartInfo.RedirectStandardError =
 						(X_Redirect & 2) != 0;
 					Process.Start();
+					System.Threading.Tasks.Task<string> Out_task = null;
+					if ((X_Redirect & 1) != 0)
+						Out_task = Process.StandardOutput.ReadToEndAsync();
 					if ((X_Redirect & 2) != 0 &&
 						!Process.StandardError.EndOfStream)
 						Error_text = Error_text +
 							Process.StandardError.ReadToEnd();
-					if ((X_Redirect & 1) != 0 &&
-						!Process.StandardOutput.EndOfStream)
-						Error_text = Error_text +
-							Process.StandardOutput.ReadToEnd();
+					if (Out_task != null)
+						Error_text = Error_text + Out_task.Result;
 					Process.WaitForExit();
 					return Error_text;
 				}
