@@ -495,7 +495,7 @@ public virtual string M_get_string_LOCAL(long X_Len) {
                   V_Result += C_String_functions.M_Bytes_to_utf7(
                     FixAByte.new_FixAByte(V_Temps, V_Buffer, 0, V_Buffer.Count - 1));
                 }
-                if (V_Result.Length >= X_Len || THIS.Do.M_Ended()) {
+                if (V_Result.Length >= X_Len || THIS.Do.M_ended_wo_line_buf()) {
                   return V_Result;
                 }
               }}
@@ -599,7 +599,7 @@ public virtual string M_do_get_line() {
         V_Pos.Ref_dec_hard();
         AL4.AL4_object.Object_assign_hard(ref V_Zero, C_Long_int.M_To_long_from_int(0).Obj);
         V_Zero.Ref_dec_hard();
-        if (C_Long_int.M_Equal_to(V_Pos, V_Zero) && ((C_Stream) THIS.hard_link.Obj).F_Encoding == 0) {
+        if (C_Long_int.M_Equal_to(V_Pos, V_Zero) && ((C_Stream) THIS.hard_link.Obj).F_Encoding == 0 && !((C_Stream) THIS.hard_link.Obj).F_Disable_auto_detect) {
           THIS.Do.M_auto_detect_encoding();
         }
         if (((C_Stream) THIS.hard_link.Obj).F_Encoding == 2) {
