@@ -2299,6 +2299,7 @@ namespace EvviTor {
         finally
         {
           Object_assign_weak(ref ((C_Form)((C_Control)X_C.Obj).F_Form_.Obj.write).F_sender_, ctr_x.Obj);
+          ctr_x.Ref_dec_hard();
         }
       }
       // MTH: Begin_animation
