@@ -217,12 +217,12 @@ namespace EvviTor
                     }
                 case 2:
                     {
-                        result = C_AL4_form.M_Points(T_V * 72.0);
+                        result = AL4_system.Safe_div((T_V), 72.0);
                         break;
                     }
                 case 3:
                     {
-                        result = C_AL4_form.M_Points(AL4_system.Safe_div((T_V * 72.0), 2.54));
+                        result = (AL4_system.Safe_div((T_V), 72.0) * 2.54);
                         break;
                     }
             }
