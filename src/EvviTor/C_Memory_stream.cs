@@ -825,7 +825,7 @@ namespace EvviTor
                             b_eol = k;
                             break;
                         case 13:
-                        	if (THIS.F_Memory.get_byte ((int)(k + 1)) == 10)
+                        	if ((k + 1 < THIS.F_Memory.Count) && (THIS.F_Memory.get_byte ((int)(k + 1)) == 10))
                         	{
                         	    b_eol = k + 1;
                         	} 
@@ -843,7 +843,7 @@ namespace EvviTor
                     b_eol = C_Long_int.M_To_int(Temp_len);
                 }
 
-                j_c_r = THIS.F_Memory.get_byte ((int)(b_eol - 1)) == 0x0d;
+                j_c_r = (b_eol > 0) && (THIS.F_Memory.get_byte ((int)(b_eol - 1)) == 0x0d);
                 if (AL4_system.Safe_rest((long)b_eol, 1) > 0)
                 {
                     b_eol = b_eol + AL4_system.Safe_rest((long)b_eol, 1);
