@@ -275,6 +275,10 @@ public class Methods_C_Lzw : AL4.Methods_AL4_object
 			}
 		}
 		
+		if((This_r.F_Inx + This_r.F_Code_size) > This_r.F_Size)
+		{
+			return 0xFFFF;
+		}
 		SL_outInx = AL4.AL4_system.ShiftRight(This_r.F_Inx, 3);
 		SL_rawCode = ((long)This_r.F_Buf.get_byte((int)SL_outInx) + ((long)This_r.F_Buf.get_byte((int)(SL_outInx + 1)) << 8));
 		if(This_r.F_Code_size > 8)
