@@ -135,7 +135,7 @@ namespace Main_plasma_tides.Tests {
 
 		[Fact]
 		public void F6_pastes_a_table_into_the_satellites_its_columns_name() {
-			Satellites("", "");
+			Satellites("", "", "Io");
 			Select(1);
 			Clipboard.SetText("Parameter \\ Satellite\t2\r\nPeriod\t-50000\r\ne\t0.3\r\nv1\t0.4\r\nv2\t0.6\r\nd1\t10\r\nd2\t20\r\n" +
 				"cone\t45\r\nRot projeciion\t90\r\nInclination\t-30\r\nStarting angle\t180\r\na\t1\r\nq\t2\r\n");
@@ -147,6 +147,10 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(200000, s.f_Activity); // not in the table
 			Assert.Equal("0.3", Edit(param.F_Excentricity).Do.M_Text());
 			Assert.Equal(0.5, Sat(0).f_Excentricity);
+			Clipboard.SetText("Parameter \\ Satellite\tIo\r\nPeriod\t1\r\ne\t0.2\r\n"); // F5 heads a named satellite's column with its name
+			Key(param, Keys.F6);
+			Assert.Equal(0.2, Sat(2).f_Excentricity, 9);
+			Assert.Equal(0.3, Sat(1).f_Excentricity, 9);
 		}
 
 		[Fact]
