@@ -329,7 +329,7 @@ if (X_Handle >= 1 && X_Handle < NATIVE_File_stream.All_streams.Count() && NATIVE
 System.IO.BufferedStream Stream = NATIVE_File_stream.All_streams[(int)X_Handle];
 if (!Stream.CanWrite)
 return;
-long New_size = X_lo_hi.get_int(0) | X_lo_hi.get_int(1) << 16 << 16;
+long New_size = (X_lo_hi.get_int(0) & 0xFFFFFFFFL) | X_lo_hi.get_int(1) << 16 << 16;
 Stream.SetLength(New_size);
 }
 }
