@@ -161,6 +161,7 @@ case 17:
 /*LW8302a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_Enable_filtering = !((C_Satellite_param)THIS.hard_link.Obj).F_Enable_filtering;
 /*LW8304a*/((C_Timer)((C_Satellite_param)THIS.hard_link.Obj).F_Timer_activate_filter.Obj).Do.M_Set_active(true);
 /*LW8306a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_need_invalidate = true;
+AL4_object.Object_assign_hard(ref ((C_Satellite_param)THIS.hard_link.Obj.write).F_dragging, C_Label.NoneObj_C_Label.hard_link.Obj);
 return;
 default:AL4_object.Object_assign_hard(ref /*LW8312a*/((C_Satellite_param)THIS.hard_link.Obj.write).F_dragging, C_Label.NoneObj_C_Label.hard_link.Obj);
 return;
