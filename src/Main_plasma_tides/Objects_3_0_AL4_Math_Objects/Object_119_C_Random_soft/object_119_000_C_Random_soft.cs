@@ -197,7 +197,7 @@ namespace EvviTor
 		long X_Max)
 		{
 		long Result = 0;
-		fSeed =  X_Seed_low | (X_Seed_high << 32);
+		fSeed =  (X_Seed_low & 0xFFFFFFFFL) | (X_Seed_high << 32);
 		fSeed = fSeed*1103515245 + 12345;
 		if (X_Max >0){
 			Result = (int) ((uint)(fSeed/65536) % X_Max);
