@@ -743,6 +743,10 @@ public class C_Mathematics : AL4.AL4_object
    }
    return Result;
   }
+  if ( L_d == 0 )
+  {
+   Result = C_String_functions.M_Replace( Result , ".", "") ;
+  }
   L_e = Result.Length - L_f + L_d - 1;
   if ( AL4.AL4_system.Single_symbol( Result, (int) ( L_e + 1 ) ).Length > 0 && "01234".IndexOf(AL4.AL4_system.Single_symbol( Result, (int) ( L_e + 1 ) )) >= 0 )
   {
