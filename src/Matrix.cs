@@ -246,11 +246,11 @@ public class C_Matrix : AL4.AL4_object
   long L_i = 0;
   double L_s = 0;
   long L_j = 0;
-  AL4.AL4_object.Object_assign_hard(ref Result,  C_Vector.M_New_vector ( ( ( C_Matrix ) X_B.Obj ).F_NRows ).Obj ); 
+  AL4.AL4_object.Object_assign_hard(ref Result,  C_Vector.M_New_vector ( ( ( C_Matrix ) X_B.Obj ).F_NColumns ).Obj ); 
   Result.Ref_dec_hard();
 
   // UPGRADE_NOTE: Inc_for définit i sur un autre type.
-  long TMPFOR3End = ( ( C_Matrix ) X_B.Obj ).F_NRows - 1;
+  long TMPFOR3End = ( ( C_Matrix ) X_B.Obj ).F_NColumns - 1;
   TMPFOR3End = TMPFOR3End + 1;
   for(L_i=0; L_i<TMPFOR3End; L_i++)
   {
