@@ -553,6 +553,10 @@ if( ((C_Gif)THIS.hard_link.Obj).F_last_frame != ((C_Gif)THIS.hard_link.Obj).F_Fr
 if( ((C_Gif)THIS.hard_link.Obj).F_last_frame + 1 == ((C_Gif)THIS.hard_link.Obj).F_Frame || ((C_Gif)THIS.hard_link.Obj).F_Frame == 0)
 THIS.Do.M_draw_frame(((C_Gif)THIS.hard_link.Obj).F_Frame);
 else {
+if( AL4_system.Is_none(((C_Gif)THIS.hard_link.Obj).F_bitmap)) {
+AL4_object.Object_assign_hard(ref ((C_Gif)THIS.hard_link.Obj.write).F_bitmap, C_Bitmap_direct.M_New_bitmap_direct(THIS.Do.M_Width(), THIS.Do.M_Height(), 32).Obj);
+((C_Gif)THIS.hard_link.Obj).F_bitmap.Ref_dec_hard();
+}
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Background = ((C_Gif)THIS.hard_link.Obj).F_Back_color;
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj).Do.M_Erase();
 long v_first = 
@@ -567,7 +571,7 @@ if( ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)v_i).
 byte v_u = ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj).F_Units;
 try {
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
-((C_Bitmap)((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)v_i).Obj).f_Bitmap_.Obj).Do.M_Draw(((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas(), ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)v_i).Obj).f_Top_left);
+THIS.Do.M_draw_frame(v_i);
 } finally { 
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = v_u; 
 } 
@@ -615,10 +619,10 @@ byte v_u = ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj
 try {
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
 AL4_object.Object_assign_hard(ref v_Rect, C_Geometry.St_rect.New().Obj);
-AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)v_Rect.Obj.write).f_Loc, ((Structure_any)((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)X_Index).Obj).f_Top_left.Obj).Clone().Obj);
+AL4_object.Object_assign_hard(ref ((C_Geometry.St_rect)v_Rect.Obj.write).f_Loc, ((Structure_any)((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)(X_Index - 1)).Obj).f_Top_left.Obj).Clone().Obj);
 ((C_Geometry.St_rect)v_Rect.Obj).f_Loc.Ref_dec_hard();
-((C_Geometry.St_rect)v_Rect.Obj.write).f_Width = ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)X_Index).Obj).f_Size_w - 1;
-((C_Geometry.St_rect)v_Rect.Obj.write).f_Height = ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)X_Index).Obj).f_Size_h - 1;
+((C_Geometry.St_rect)v_Rect.Obj.write).f_Width = ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)(X_Index - 1)).Obj).f_Size_w - 1;
+((C_Geometry.St_rect)v_Rect.Obj.write).f_Height = ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)(X_Index - 1)).Obj).f_Size_h - 1;
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj).Do.M_Rect(v_Rect);
 } finally { 
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = v_u; 
@@ -629,13 +633,6 @@ if( X_Index == 0 || v_New) {
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Background = ((C_Gif)THIS.hard_link.Obj).F_Back_color | -16777216;
 ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj).Do.M_Erase();
 }
-byte v_u1 = ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj).F_Units;
-try {
-((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
-((C_Bitmap)((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)(X_Index)).Obj).f_Bitmap_.Obj).Do.M_Draw(((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas(), ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)X_Index).Obj).f_Top_left);
-} finally { 
-((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = v_u1; 
-} 
 if( ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)X_Index).Obj).f_Disposal_method == 3) {
 AL4_object.Object_assign_hard(ref ((C_Gif)THIS.hard_link.Obj.write).F_save_bitmap, C_Bitmap_direct.M_New_bitmap_direct(THIS.Do.M_Width(), THIS.Do.M_Height(), 32).Obj);
 ((C_Gif)THIS.hard_link.Obj).F_save_bitmap.Ref_dec_hard();
@@ -643,7 +640,15 @@ AL4_object.Object_assign_hard(ref v_Point, C_Geometry.St_point.New().Obj);
 ((C_Geometry.St_point)v_Point.Obj.write).f_X = 0;
 ((C_Geometry.St_point)v_Point.Obj.write).f_Y = 0;
 ((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Draw(((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_save_bitmap.Obj).Do.M_Canvas(), v_Point);
-} } finally { 
+}
+byte v_u1 = ((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj).F_Units;
+try {
+((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = 1;
+((C_Bitmap)((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)(X_Index)).Obj).f_Bitmap_.Obj).Do.M_Draw(((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas(), ((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frames.get_obj((int)X_Index).Obj).f_Top_left);
+} finally { 
+((C_Canvas)((C_Bitmap_direct)((C_Gif)THIS.hard_link.Obj).F_bitmap.Obj).Do.M_Canvas().Obj.write).F_Units = v_u1; 
+} 
+} finally { 
 v_Gf.Discard_struct(); 
 v_Rect.Discard_struct(); 
 v_Point.Discard_struct(); 
