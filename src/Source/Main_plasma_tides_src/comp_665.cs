@@ -300,7 +300,7 @@ namespace EvviTor
                     ((C_Paint_lines)THIS.hard_link.Obj.write).F_current_line = THIS.Do.M_Count() - 1;
                     break;
             case 38: //Up
-                    if (((C_Paint_lines)THIS.hard_link.Obj).F_current_line < 0)
+                    if (((C_Paint_lines)THIS.hard_link.Obj).F_current_line <= 0)
                             ((C_Paint_lines)THIS.hard_link.Obj.write).F_current_line = 0;
                     else
                             ((C_Paint_lines)THIS.hard_link.Obj.write).F_current_line = ((C_Paint_lines)THIS.hard_link.Obj).F_current_line - 1;
