@@ -315,6 +315,9 @@ namespace EvviTor {
 			
 			if(((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Ended()) {
 					((C_Memory_stream)THIS.hard_link.Obj.write).F_curr = (long)(((C_Memory_stream)THIS.hard_link.Obj).F_curr+(long)(1));
+					if(((C_Memory_stream)THIS.hard_link.Obj).F_curr<((C_Memory_stream)THIS.hard_link.Obj).F_frag.Count) {
+							((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Rewind();
+						}
 					
 				}
 		return(X_r);
