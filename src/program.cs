@@ -66,7 +66,8 @@ using C_Native_int                    = System.Int32;
     public virtual AL4.Ref_obj M_Bolded()
     {
         AL4.Ref_obj result = C_Font.NoneObj_C_Font.hard_link;
-        AL4.AL4_object.Object_assign_hard(ref result, THIS.hard_link.Obj);
+        result = C_Font.M_New_font(((C_Font)THIS.hard_link.Obj).F_Face, ((C_Font)THIS.hard_link.Obj).F_Size);
+        ((C_Font)result.Obj.write).F_Charset = ((C_Font)THIS.hard_link.Obj).F_Charset;
         ((C_Font)result.Obj).Do.M_Set_styles(C_String_functions.M_if(((C_Font)THIS.hard_link.Obj).F_Bold, "B")+C_String_functions.M_if(((C_Font)THIS.hard_link.Obj).F_Italic, "I")+C_String_functions.M_if(((C_Font)THIS.hard_link.Obj).F_Underline, "U")+C_String_functions.M_if(((C_Font)THIS.hard_link.Obj).F_Strikeout, "S")+"B");
         return result;
     }
