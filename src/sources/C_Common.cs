@@ -586,7 +586,7 @@ namespace EvviTor
         public static bool M_Handle_key( Ref_obj X_F )
         {
         bool Result = false;
-            if (!AL4_system.Is_none(AL4_system.As_obj(((C_Form)X_F.Obj).Do.M_sender(), C_Paint_lines.NoneObj_C_Paint_lines.hard_link)) )
+            if (!AL4_system.Is_none(AL4_system.As_obj(((C_Form)X_F.Obj).Do.M_sender(), C_Paint_lines.NoneObj_C_Paint_lines.hard_link)) && AL4_system.Is_none(AL4_system.As_obj(((C_Form)X_F.Obj).Do.M_sender(), C_Paint_tree.NoneObj_C_Paint_tree.hard_link)) )
             {
                 if (AL4_system.ArrayContains(new long[]{36,35,38,40,33,34}, 
                     ((C_Form.St_key_info)((C_Form)X_F.Obj).F_Key.Obj).f_Special) )
