@@ -185,6 +185,7 @@ namespace EvviTor
                     C_Form.M_Notify_sel_change(((C_Paint_lines)THIS.hard_link.Obj).F_Form_);
                   } finally {
                     AL4_object.Object_assign_weak(ref ((C_Form)((C_Paint_lines)THIS.hard_link.Obj).F_Form_.Obj.write).F_sender_, Ra.Obj);
+                    Ra.Ref_dec_hard();
                   }
             THIS.Do.M_provide_caret();      
         }

@@ -74,6 +74,7 @@ C_Form.M_Notify_sel_change(((C_Paint_tabs)THIS.hard_link.Obj).F_Form_);
 finally
 {
 AL4.AL4_object.Object_assign_weak(ref((C_Form)((C_Paint_tabs)THIS.hard_link.Obj).F_Form_.Obj.write).F_sender_,Temp1.Obj);
+Temp1.Ref_dec_hard();
 }}
 public override void M_mouse_down()
 {
