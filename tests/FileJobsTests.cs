@@ -1,4 +1,4 @@
-// Jobs with files (issue 8): .gal settings saved and loaded, the under-image loaded, the language switched.
+// Jobs with files: .gal settings saved and loaded, the under-image loaded, the language switched.
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -11,7 +11,7 @@ using static Main_plasma_tides.Tests.Program_start;
 
 namespace Main_plasma_tides.Tests {
 	public class FileJobsTests : System.IDisposable {
-		static readonly string Dir = Path.Combine(Path.GetTempPath(), "j8_file_jobs");
+		static readonly string Dir = Path.Combine(Path.GetTempPath(), "file_jobs");
 		C_Main_plasma_tides main;
 		C_Satellite_param param;
 		string main_caption, param_caption;

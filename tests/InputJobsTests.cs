@@ -1,4 +1,4 @@
-// Jobs of the clipboard, the keyboard and the mouse (issue 9): the parameter table, screenshots, gestures on the view, undo/redo,
+// Jobs of the clipboard, the keyboard and the mouse: the parameter table, screenshots, gestures on the view, undo/redo,
 // run from native events (keys, clicks, mouse messages) through the back end into the forms' handlers.
 using System;
 using System.Drawing;
@@ -52,7 +52,7 @@ namespace Main_plasma_tides.Tests {
 			AL4_object.Object_assign_hard(ref main.Write.F_last_mouse_shift, C_Geometry.M_Pt(0, 0).Obj);
 			Program_start.Events();
 		}
-		// the satellite picked in SATELLITE_NUM, its values in the edits (J2)
+		// the satellite picked in SATELLITE_NUM, its values in the edits
 		void Select(int i) {
 			Combo(param.F_Satellite_num).Do.M_Select(i);
 			param.Do.M_selected_satellite();
@@ -108,7 +108,7 @@ namespace Main_plasma_tides.Tests {
 		int W { get { return Native(main.F_PBox).Width; } }
 		int H { get { return Native(main.F_PBox).Height; } }
 
-		// ---------------------------------------------------------------- J13, J14: the parameter table (M_key_down of Param)
+		// ---------------------------------------------------------------- the parameter table (M_key_down of Param)
 		[Fact]
 		public void F5_copies_13_tab_separated_rows_with_a_column_per_satellite() {
 			Satellites("", "Io");
@@ -164,7 +164,7 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(100000, Sat(0).f_Period);
 		}
 
-		// ---------------------------------------------------------------- J15, J16: screenshots (M_click of Param)
+		// ---------------------------------------------------------------- screenshots (M_click of Param)
 		Bitmap Screenshot() {
 			C_AL4_form.M_Control_click(param.F_Make_screenshot);
 			Program_start.Events();
@@ -219,7 +219,7 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(Color.FromArgb(255, 0xC0, 0xC0, 0xC0), b.GetPixel(1, 1));
 		}
 
-		// ---------------------------------------------------------------- J18, J19: gestures on the view (M_mouse_down/move/up of Main)
+		// ---------------------------------------------------------------- gestures on the view (M_mouse_down/move/up of Main)
 		[Fact]
 		public void Left_drags_in_the_bands_change_projection_start_inclination_and_eccentricity() {
 			Satellites("");
@@ -273,7 +273,7 @@ namespace Main_plasma_tides.Tests {
 			Assert.Equal(0.5, Sat(0).f_Excentricity); // the satellite is not changed
 		}
 
-		// ---------------------------------------------------------------- J20: hover, distance, hint box
+		// ---------------------------------------------------------------- hover, distance, hint box
 		[Fact]
 		public void Hovering_the_top_band_shows_its_hint_and_TIMER_CLEAR_clears_the_overlay_once_the_mouse_is_away() {
 			Satellites("");
@@ -321,7 +321,7 @@ namespace Main_plasma_tides.Tests {
 			Assert.Matches(@"^q = [0-9.]+ L\.Y\.$", Clipboard.GetText());
 		}
 
-		// ---------------------------------------------------------------- J21: undo / redo (M_key_down of either form)
+		// ---------------------------------------------------------------- undo / redo (M_key_down of either form)
 		[Fact]
 		public void Ctrl_Z_brings_the_values_before_a_drag_back_and_Ctrl_Shift_Z_the_dragged_ones() {
 			Satellites("");

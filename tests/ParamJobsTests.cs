@@ -1,4 +1,4 @@
-// Issue 7: the jobs of the Satellite parameters window (pick, edit, drag, turtles, display options, filter, reset),
+// The jobs of the Satellite parameters window (pick, edit, drag, turtles, display options, filter, reset),
 // each run through the form's handlers as the back end joins them, and the record or the main view checked after.
 using System;
 using System.Drawing;
@@ -106,7 +106,7 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- M_selection_change
 		[Fact]
-		public void J2_picking_a_satellite_shows_its_record_in_the_edits_and_clears_undo_and_redo() {
+		public void picking_a_satellite_shows_its_record_in_the_edits_and_clears_undo_and_redo() {
 			Three_satellites(2);
 			main.F_Stack_undo.Add(((Structure_any)Sat(0)).Clone());
 			main.F_Stack_redo.Add(((Structure_any)Sat(0)).Clone());
@@ -122,7 +122,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J9_SHOW_SPIRALS_single_spiral_draws_the_current_satellite_only() {
+		public void SHOW_SPIRALS_single_spiral_draws_the_current_satellite_only() {
 			Three_satellites(2); // C red, A and B white
 			Assert.True(Count(Picture(), White) > 50);
 			Combo(p.F_Show_spirals).Do.M_Select(6); // "Single spiral, bold"
@@ -134,7 +134,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J9_ARM_COLORS_sets_the_current_record_and_the_arms_take_the_pair_of_colours() {
+		public void ARM_COLORS_sets_the_current_record_and_the_arms_take_the_pair_of_colours() {
 			Combo(p.F_Arm_colors).Do.M_Select(5); // Red-blue
 			Assert.Equal(5L, Sat(0).f_ArmsColors);
 			Ref_obj v = Picture();
@@ -145,7 +145,7 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- M_value_change
 		[Fact]
-		public void J3_an_edit_sets_the_current_record_the_hint_follows_and_the_timer_redraws_the_view() {
+		public void an_edit_sets_the_current_record_the_hint_follows_and_the_timer_redraws_the_view() {
 			Ref_obj before = Picture();
 			Edit(p.F_Excentricity).Do.M_Set_text("0.8");
 			Assert.Equal(0.8, Sat(0).f_Excentricity);
@@ -174,7 +174,7 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- M_mouse_down / M_mouse_move (label as a slider)
 		[Fact]
-		public void J4_dragging_a_label_moves_its_value_within_the_range_and_pushes_the_start_on_undo() {
+		public void dragging_a_label_moves_its_value_within_the_range_and_pushes_the_start_on_undo() {
 			Host.BringToFront();
 			Control label = Native(p.F_Label_Excentricity);
 			int undo = main.F_Stack_undo.Count;
@@ -200,7 +200,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J4_a_negative_value_is_dragged_by_its_magnitude_and_keeps_its_sign() {
+		public void a_negative_value_is_dragged_by_its_magnitude_and_keeps_its_sign() {
 			Host.BringToFront();
 			Click(p.F_Back_direction);
 			Control label = Native(p.F_Label_period);
@@ -213,7 +213,7 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- M_click of the turtle buttons
 		[Fact]
-		public void J5_BACK_DIRECTION_flips_the_period_and_the_arms_turn_the_other_way() {
+		public void BACK_DIRECTION_flips_the_period_and_the_arms_turn_the_other_way() {
 			Bitmap b0 = Native_bitmap(Picture());
 			Click(p.F_Back_direction);
 			Assert.Equal("-100000", Edit(p.F_Period_rot).Do.M_Text());
@@ -233,7 +233,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J6_ADD_TO_ACTIVITY_Inc_adds_a_period_and_Dec_takes_one_only_while_activity_exceeds_the_period() {
+		public void ADD_TO_ACTIVITY_Inc_adds_a_period_and_Dec_takes_one_only_while_activity_exceeds_the_period() {
 			Click(p.F_Add_to_activity, 0, 2);
 			Assert.Equal(300000.0, Sat(0).f_Activity);
 			Click(p.F_Add_to_activity, 1, 2);
@@ -245,7 +245,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J7_ADD_SPIRAL_Add_appends_a_copy_of_the_current_satellite_and_selects_its_number() {
+		public void ADD_SPIRAL_Add_appends_a_copy_of_the_current_satellite_and_selects_its_number() {
 			Edit(p.F_Edit_name).Do.M_Set_text("Alpha");
 			Edit(p.F_Deviation_angle).Do.M_Set_text("45");
 			Click(p.F_Add_spiral, 0, 2);
@@ -261,7 +261,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J8_ADD_SPIRAL_Also_offers_delete_and_moves_disabled_where_they_cannot_apply() {
+		public void ADD_SPIRAL_Also_offers_delete_and_moves_disabled_where_they_cannot_apply() {
 			Click(p.F_Add_spiral, 1, 2);
 			Assert.Contains("DEL_SPIRAL,disabled:", answers.Menu);
 			Assert.Contains("MOVE_UP,disabled:", answers.Menu);
@@ -276,7 +276,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J8_MOVE_UP_MOVE_DOWN_swap_with_the_neighbour_and_DEL_SPIRAL_deletes_after_yes_only() {
+		public void MOVE_UP_MOVE_DOWN_swap_with_the_neighbour_and_DEL_SPIRAL_deletes_after_yes_only() {
 			Three_satellites(1);
 			Menu_item("MOVE_UP");
 			Assert.Equal("B A C", Sat(0).f_Name + " " + Sat(1).f_Name + " " + Sat(2).f_Name);
@@ -299,7 +299,7 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- "Additionally" (SAVE_LOAD) and M_menu_item
 		[Fact]
-		public void J9_each_Additionally_toggle_flips_its_option_and_the_menu_shows_it_checked() {
+		public void each_Additionally_toggle_flips_its_option_and_the_menu_shows_it_checked() {
 			string[] aliases = { "BRIGHT_BY_K", "EACH_10000_Y", "GLOVE", "GLOVE_CUR", "GRAB_MARKERS", "ALL_ELLIPSES", "GRAB_GRID",
 				"START_PROJ_TOGETHER", "SCALE_ROTATE_ALL", "PLASMA_SPEED_ALTER" };
 			int plain = Count(Picture(), White);
@@ -316,7 +316,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J12_RESET_after_yes_leaves_one_default_satellite() {
+		public void RESET_after_yes_leaves_one_default_satellite() {
 			Three_satellites(2);
 			Edit(p.F_Excentricity).Do.M_Set_text("0.7");
 			Menu_item("RESET"); // answered no
@@ -337,7 +337,7 @@ namespace Main_plasma_tides.Tests {
 
 		// ---------------------------------------------------------------- filter (LABEL_FILTER, FILTER_SAT, M_Get_filters)
 		[Fact]
-		public void J11_clicking_LABEL_FILTER_enables_the_filter_and_only_the_satellites_typed_are_drawn() {
+		public void clicking_LABEL_FILTER_enables_the_filter_and_only_the_satellites_typed_are_drawn() {
 			Three_satellites(0); // C red, A and B white
 			Assert.False(Native(p.F_Filter_sat).Enabled);
 			Click(p.F_Label_Filter);
@@ -357,7 +357,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J11_the_filter_reads_star_as_the_current_number_names_as_their_numbers_and_ranges_inclusive() {
+		public void the_filter_reads_star_as_the_current_number_names_as_their_numbers_and_ranges_inclusive() {
 			Three_satellites(1);
 			DynAStr names = new DynAStr();
 			main.Do.M_Get_filters(names, "* C A-B Zeta");

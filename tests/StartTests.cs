@@ -1,4 +1,4 @@
-// The program's start (issue 6): M_Main itself, both forms, the default galaxy they draw, and the end of the run.
+// The program's start: M_Main itself, both forms, the default galaxy they draw, and the end of the run.
 using System.Drawing;
 using AL4;
 using EvviTor;
@@ -58,7 +58,7 @@ namespace Main_plasma_tides.Tests {
 		}
 
 		[Fact]
-		public void J24_a_moved_window_saves_its_bounds_for_the_next_start() {
+		public void a_moved_window_saves_its_bounds_for_the_next_start() {
 			C_Main_plasma_tides main = Program_start.Forms();
 			AL4Form window = Native_form(main);
 			Rectangle before = window.Bounds; // the other tests' view has this size
