@@ -1,5 +1,5 @@
 /* Stand-in for the Windows kernel32 entry point that the program reaches under Mono on Linux:
-   GetShortPathName (src/Practical_4_V2/csharp/sources/System_functions.cs, Short_path), which File_path.cs calls when
+   GetShortPathName (src/EvviTor/System_functions.cs, Short_path), which File_path.cs calls when
    a file is not found under its long name. Linux has no 8.3 names: the short path of an existing file is its path;
    for a path that does not exist it fails (0), as on Windows. Built by Main_plasma_tides.csproj next to the exe;
    Main_plasma_tides.exe.config (App.config) maps kernel32.dll to it. Strings are UTF-16, as Mono marshals

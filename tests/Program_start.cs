@@ -1,4 +1,4 @@
-// Starts the program's classes as Main in src/_projects/EvviTor.cs does before M_Main: the runtime first,
+// Starts the program's classes as Main in src/EvviTor/C_Main_plasma_tides.cs does before M_Main: the runtime first,
 // then every class's NONE objects, then their fields; and the helpers the tests share.
 using System;
 using System.Drawing;
@@ -50,7 +50,7 @@ namespace Main_plasma_tides.Tests {
 			}
 		}
 		static Ref_obj main_form;
-		// The screen, the main form and the parameters form, made as M_Main (src/_projects/EvviTor.cs) makes them,
+		// The screen, the main form and the parameters form, made as M_Main (src/EvviTor/C_Main_plasma_tides.cs) makes them,
 		// and the main form shown as the screen's M_Run shows it; the message loop is not run: Events() handles what is pending.
 		public static C_Main_plasma_tides Forms() {
 			Classes();

@@ -1,4 +1,4 @@
-// EvviTor: C_Icon, a bitmap with an icon (BitmapEx.Ico); its methods are Methods_C_Icon (src/ICONS).
+// EvviTor: C_Icon, a bitmap with an icon (BitmapEx.Ico); its methods are Methods_C_Icon (Methods_C_Icon.cs).
 using AL4;
 
 namespace EvviTor {

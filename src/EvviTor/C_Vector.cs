@@ -1,4 +1,4 @@
-// C_Vector: a vector of reals, the companion of C_Matrix (src/Matrix.cs), which multiplies vectors by matrices.
+// C_Vector: a vector of reals, the companion of C_Matrix (Matrix.cs), which multiplies vectors by matrices.
 using AL4;
 
 namespace EvviTor {

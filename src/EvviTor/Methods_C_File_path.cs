@@ -1,4 +1,4 @@
-// Methods_C_File_path: the methods class of C_File_path (src/File_path.cs), with the file operations that File_path.cs calls by their Windows names (DeleteFileW, GetFileAttributesW, SHFileOperation), done in managed code.
+// Methods_C_File_path: the methods class of C_File_path (File_path.cs), with the file operations that File_path.cs calls by their Windows names (DeleteFileW, GetFileAttributesW, SHFileOperation), done in managed code.
 using System;
 using System.IO;
 using AL4;

@@ -1,4 +1,4 @@
-// Methods_C_Paint_tree: a tree of St_tree_node shown as the lines of a C_Paint_lines (data class in WELREVIK/C_Paint_tree).
+// Methods_C_Paint_tree: a tree of St_tree_node shown as the lines of a C_Paint_lines (data class in C_Paint_tree.cs).
 using System;
 using AL4;
 

@@ -1,4 +1,4 @@
-// AL4 back end of C_NATIVE_Localize_str (src/game/C_NATIVE_Localize_str.cs): the program's string table, as it stands now.
+// AL4 back end of C_NATIVE_Localize_str (src/EvviTor/C_NATIVE_Localize_str.cs): the program's string table, as it stands now.
 namespace AL4 {
 	public static class NATIVE_Localize_str {
 		// the lines of the string table as it is now (English until a language is applied, hence C_Localize_str saves

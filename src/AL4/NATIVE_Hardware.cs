@@ -1,4 +1,4 @@
-// AL4 back end of C_Hardware (src/DATA-STRUCT/C_Hardware.cs): drive type, memory and power status, in managed code (from Linux's /proc and /sys where Mono gives no other way).
+// AL4 back end of C_Hardware (src/EvviTor/C_Hardware.cs): drive type, memory and power status, in managed code (from Linux's /proc and /sys where Mono gives no other way).
 using System;
 using System.Diagnostics;
 using System.Globalization;

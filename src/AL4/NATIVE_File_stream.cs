@@ -1,4 +1,4 @@
-// AL4 back end of C_File_stream (src/Main_plasma_tides-exe/EvviTor/C_File_stream.cs): its open files, indexed by handle.
+// AL4 back end of C_File_stream (src/EvviTor/C_File_stream.cs): its open files, indexed by handle.
 using System.Collections.Generic;
 using System.IO;
 

@@ -1,4 +1,4 @@
-// AL4 back end of C_String_functions' code-page conversions (src/Semester_work_for_AL4/AL4_arr_and_struct.cs).
+// AL4 back end of C_String_functions' code-page conversions (src/EvviTor/C_String_functions.cs).
 using System;
 using System.Globalization;
 using System.Text;
