@@ -179,7 +179,7 @@ namespace EvviTor {
 		/// </summary>
 		public C_Paintbox Write {
 			get {
-				return (C_Paintbox)(object)write;
+				return (C_Paintbox)write;
 			}
 			set {
 				write = value;
@@ -292,10 +292,10 @@ namespace EvviTor {
 			return Result;
 		}
 		public static void init_class_C_Paintbox() {
-			NoneObj_C_Paintbox = (C_Paintbox)(object)New_nofields().Obj;
+			NoneObj_C_Paintbox = (C_Paintbox)New_nofields().Obj;
 			NoneObj_C_Paintbox.hard_link.Count = -1;
 			NoneObj_C_Paintbox.Is_NONE_object = true;
-			DummyObj_C_Paintbox = (C_Paintbox)(object)New_nofields().Obj;
+			DummyObj_C_Paintbox = (C_Paintbox)New_nofields().Obj;
 			NoneObj_C_Paintbox.write = DummyObj_C_Paintbox;
 			NoneObj_C_Paintbox.DO = new Noneclass_C_Paintbox(NoneObj_C_Paintbox);
 			DummyObj_C_Paintbox.DO = new Noneclass_C_Paintbox(DummyObj_C_Paintbox);

@@ -5,7 +5,7 @@ public class Methods_C_Form: AL4.Methods_AL4_object{
 public new C_Form THIS{get{
 if(This_obj == null)
 return C_Form.NoneObj_C_Form;
-else return (C_Form)(object)This_obj;
+else return (C_Form)This_obj;
 }}
 public Methods_C_Form(C_Form obj_this){This_obj = obj_this;}
 public Methods_C_Form(){
@@ -756,7 +756,7 @@ return;
 ((C_Form)THIS.hard_link.Obj.write).F_queue_events.Del_struc((int)Local_i);}}
 AL4.AL4_object.Object_assign_hard(ref Local_for, C_Form.St_event_q.New().Obj );for(;;){((C_Form.St_event_q)Local_for.Obj.write).f_Kind_e = X_Kind;
 AL4.AL4_object.Object_assign_weak(ref ((C_Form.St_event_q)Local_for.Obj.write).f_Sender_, X_Sender.Obj );break;}
-((C_Form)THIS.hard_link.Obj.write).F_queue_events.Add(((AL4.Structure_any)(object)Local_for.Obj).Clone());
+((C_Form)THIS.hard_link.Obj.write).F_queue_events.Add(((AL4.Structure_any)Local_for.Obj).Clone());
 return;}}
 ((C_Form)THIS.hard_link.Obj.write).F_level_event=((C_Form)THIS.hard_link.Obj).F_level_event+2;
 ((C_Form)THIS.hard_link.Obj.write).F_stack_senders.Add(((C_Form)THIS.hard_link.Obj).F_sender_);
@@ -781,7 +781,7 @@ finally{Local_for.Discard_struct();}
 
 public virtual void M_operation_ended(Byte X_Kind){Int64 Local_i =0;try{
 for(Local_i=((C_Form)THIS.hard_link.Obj).F_queue_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
-((C_Form)THIS.hard_link.Obj.write).F_handling_events.Add(((AL4.Structure_any)(object)((AL4.Structure_any)(object)((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj).Clone().Obj).Clone());}
+((C_Form)THIS.hard_link.Obj.write).F_handling_events.Add(((AL4.Structure_any)((AL4.Structure_any)((C_Form)THIS.hard_link.Obj).F_queue_events.get_obj((int)Local_i).Obj).Clone().Obj).Clone());}
 ((C_Form)THIS.hard_link.Obj.write).F_queue_events.Clear();
 for(Local_i=((C_Form)THIS.hard_link.Obj).F_handling_events.Count-1;Local_i>-1;Local_i--){if(--AL4.AL4_system.global_activity_counter<0)AL4.AL4_system.check_long_operation();
 {AL4.Ref_obj Local_prev_sender =C_Control.NoneObj_C_Control.hard_link;AL4.AL4_object.Object_assign_hard(ref Local_prev_sender, ((C_Form)THIS.hard_link.Obj).F_sender_.Obj );try{AL4.AL4_object.Object_assign_weak(ref ((C_Form)THIS.hard_link.Obj.write).F_sender_, AL4.AL4_system.As_obj(((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj).f_Sender_,C_Control.NoneObj_C_Control.hard_link).Obj );switch(((C_Form.St_event_q)((C_Form)THIS.hard_link.Obj).F_handling_events.get_obj((int)Local_i).Obj).f_Kind_e){case 0:THIS.Do.M_click();break;

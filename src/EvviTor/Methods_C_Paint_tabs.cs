@@ -11,7 +11,7 @@ get
   {
   return C_Paint_tabs.NoneObj_C_Paint_tabs;
   }
- return (C_Paint_tabs)(object)This_obj;
+ return (C_Paint_tabs)This_obj;
 }
 }
 public Methods_C_Paint_tabs(C_Paint_tabs obj_this):base()
