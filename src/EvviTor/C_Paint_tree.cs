@@ -3,7 +3,6 @@ namespace EvviTor
 	using System.Windows.Forms;
 
 	using AL4;
-	using al = AL4.AL4_system;
 
 	public class C_Paint_tree : C_Paint_lines
 	{

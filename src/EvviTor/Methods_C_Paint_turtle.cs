@@ -4,7 +4,6 @@ namespace EvviTor
 
 	using AL4;
 	using static AL4.AL4_object;
-	using al = AL4.AL4_system;
 
 	public class Methods_C_Paint_turtle : Methods_C_Paintbox
 	{
@@ -32,9 +31,9 @@ namespace EvviTor
 			for(int I_2 = 0; I_2 < tmp_for_index2; I_2++)
 			{
 				S = ((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.get_str(I_2);
-				if((al.global_activity_counter = al.global_activity_counter - 1) < 0)
+				if((AL4_system.global_activity_counter = AL4_system.global_activity_counter - 1) < 0)
 				{
-					al.check_long_operation();
+					AL4_system.check_long_operation();
 				}
 				((C_Paint_turtle)THIS.hard_link.Obj.write).F_Subbuttons.set_str(I_2, C_String_functions.M_Trim(S));
 			}
@@ -48,8 +47,8 @@ namespace EvviTor
 		}
 		public override void M_mouse_down()
 		{
-			if(al.Recursion_counter > al.Max_recursion_deep) throw new TooDeepRecursionException();
-			al.Recursion_counter++;
+			if(AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) throw new TooDeepRecursionException();
+			AL4_system.Recursion_counter++;
 			long I = 0;
 			Ref_obj L_mouse = C_Geometry.St_point.New();
 			Ref_obj Dest = C_Geometry.St_rect.New();
@@ -63,7 +62,7 @@ namespace EvviTor
 						L_mouse.Ref_dec_hard();
 						Object_assign_hard(ref Dest, THIS.Do.M_Bounds().Obj);
 						Dest.Ref_dec_hard();
-						I = (long)Math.Truncate(al.Safe_div(((C_Geometry.St_point)L_mouse.Obj).f_X*((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count,((C_Geometry.St_rect)Dest.Obj).f_Width));
+						I = (long)Math.Truncate(AL4_system.Safe_div(((C_Geometry.St_point)L_mouse.Obj).f_X*((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count,((C_Geometry.St_rect)Dest.Obj).f_Width));
 						if(I < 0 || I >= ((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count)
 						{
 							((C_Paint_turtle)THIS.hard_link.Obj.write).F_Current = "";
@@ -81,12 +80,12 @@ namespace EvviTor
 			catch(TooDeepRecursionException ex)
 			{
 
-				al.Any_exception(ex);
-				if (al.Recursion_counter > 1) throw;
+				AL4_system.Any_exception(ex);
+				if (AL4_system.Recursion_counter > 1) throw;
 			}
 			finally
 			{
-				al.Recursion_counter--;
+				AL4_system.Recursion_counter--;
 				L_mouse.Discard_struct();
 				Dest.Discard_struct();
 
@@ -94,8 +93,8 @@ namespace EvviTor
 		}
 		public override void M_mouse_up()
 		{
-			if(al.Recursion_counter > al.Max_recursion_deep) throw new TooDeepRecursionException();
-			al.Recursion_counter++;
+			if(AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) throw new TooDeepRecursionException();
+			AL4_system.Recursion_counter++;
 			try
 			{
 				if(((C_Paint_turtle)THIS.hard_link.Obj).F_like_button)
@@ -108,19 +107,19 @@ namespace EvviTor
 			catch(TooDeepRecursionException ex)
 			{
 
-				al.Any_exception(ex);
-				if (al.Recursion_counter > 1) throw;
+				AL4_system.Any_exception(ex);
+				if (AL4_system.Recursion_counter > 1) throw;
 			}
 			finally
 			{
-				al.Recursion_counter--;
+				AL4_system.Recursion_counter--;
 
 			}
 		}
 		public override void M_mouse_double_click()
 		{
-			if(al.Recursion_counter > al.Max_recursion_deep) throw new TooDeepRecursionException();
-			al.Recursion_counter++;
+			if(AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) throw new TooDeepRecursionException();
+			AL4_system.Recursion_counter++;
 			try
 			{
 				if(((C_Paint_turtle)THIS.hard_link.Obj).F_like_button)
@@ -136,19 +135,19 @@ namespace EvviTor
 			catch(TooDeepRecursionException ex)
 			{
 
-				al.Any_exception(ex);
-				if (al.Recursion_counter > 1) throw;
+				AL4_system.Any_exception(ex);
+				if (AL4_system.Recursion_counter > 1) throw;
 			}
 			finally
 			{
-				al.Recursion_counter--;
+				AL4_system.Recursion_counter--;
 
 			}
 		}
 		public override void M_before_paint()
 		{
-			if(al.Recursion_counter > al.Max_recursion_deep) throw new TooDeepRecursionException();
-			al.Recursion_counter++;
+			if(AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) throw new TooDeepRecursionException();
+			AL4_system.Recursion_counter++;
 			Ref_obj B = C_Canvas.NoneObj_C_Canvas.hard_link;
 			long I = 0;
 			Ref_obj R_ = C_Geometry.St_rect.New();
@@ -169,11 +168,11 @@ namespace EvviTor
 					Object_assign_hard(ref Dest, C_Geometry.St_rect.New().Obj);
 					Object_assign_hard(ref Y, THIS.Do.M_Bounds().Obj);
 					Y.Ref_dec_hard();
-					Object_assign_hard(ref ((C_Geometry.St_rect)Dest.Obj.write).f_Loc, C_Geometry.M_Pt(al.Safe_div(((C_Geometry.St_rect)Y.Obj).f_Width,((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count)*I,0).Obj);
+					Object_assign_hard(ref ((C_Geometry.St_rect)Dest.Obj.write).f_Loc, C_Geometry.M_Pt(AL4_system.Safe_div(((C_Geometry.St_rect)Y.Obj).f_Width,((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count)*I,0).Obj);
 					((C_Geometry.St_rect)Dest.Obj).f_Loc.Ref_dec_hard();
 					Object_assign_hard(ref R0, THIS.Do.M_Bounds().Obj);
 					R0.Ref_dec_hard();
-					((C_Geometry.St_rect)Dest.Obj.write).f_Width = al.Safe_div(((C_Geometry.St_rect)R0.Obj).f_Width,((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count);
+					((C_Geometry.St_rect)Dest.Obj.write).f_Width = AL4_system.Safe_div(((C_Geometry.St_rect)R0.Obj).f_Width,((C_Paint_turtle)THIS.hard_link.Obj).F_Subbuttons.Count);
 					Object_assign_hard(ref R_, THIS.Do.M_Bounds().Obj);
 					R_.Ref_dec_hard();
 					((C_Geometry.St_rect)Dest.Obj.write).f_Height = ((C_Geometry.St_rect)R_.Obj).f_Height;
@@ -203,12 +202,12 @@ namespace EvviTor
 			catch(TooDeepRecursionException ex)
 			{
 
-				al.Any_exception(ex);
-				if (al.Recursion_counter > 1) throw;
+				AL4_system.Any_exception(ex);
+				if (AL4_system.Recursion_counter > 1) throw;
 			}
 			finally
 			{
-				al.Recursion_counter--;
+				AL4_system.Recursion_counter--;
 				B.Ref_dec_hard();
 				R_.Discard_struct();
 				R0.Discard_struct();
@@ -220,8 +219,8 @@ namespace EvviTor
 		}
 		public override void M_after_paint()
 		{
-			if(al.Recursion_counter > al.Max_recursion_deep) throw new TooDeepRecursionException();
-			al.Recursion_counter++;
+			if(AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) throw new TooDeepRecursionException();
+			AL4_system.Recursion_counter++;
 			Ref_obj D = C_Paint_turtle.St_turtle_data.New();
 			Ref_obj B = C_Canvas.NoneObj_C_Canvas.hard_link;
 			try
@@ -277,12 +276,12 @@ namespace EvviTor
 			catch(TooDeepRecursionException ex)
 			{
 
-				al.Any_exception(ex);
-				if (al.Recursion_counter > 1) throw;
+				AL4_system.Any_exception(ex);
+				if (AL4_system.Recursion_counter > 1) throw;
 			}
 			finally
 			{
-				al.Recursion_counter--;
+				AL4_system.Recursion_counter--;
 				D.Discard_struct();
 				B.Ref_dec_hard();
 
@@ -290,8 +289,8 @@ namespace EvviTor
 		}
 		public override void M_Set_foreground(long X_C)
 		{
-			if(al.Recursion_counter > al.Max_recursion_deep) throw new TooDeepRecursionException();
-			al.Recursion_counter++;
+			if(AL4_system.Recursion_counter > AL4_system.Max_recursion_deep) throw new TooDeepRecursionException();
+			AL4_system.Recursion_counter++;
 			try
 			{
 				((C_Paint_turtle)THIS.hard_link.Obj.write).F_Ink = X_C;
@@ -299,12 +298,12 @@ namespace EvviTor
 			catch(TooDeepRecursionException ex)
 			{
 
-				al.Any_exception(ex);
-				if (al.Recursion_counter > 1) throw;
+				AL4_system.Any_exception(ex);
+				if (AL4_system.Recursion_counter > 1) throw;
 			}
 			finally
 			{
-				al.Recursion_counter--;
+				AL4_system.Recursion_counter--;
 
 			}
 		}
