@@ -22,8 +22,8 @@ public static Ref_obj New(){
 C_AL4_file_dialog Result = new C_AL4_file_dialog();
 
 //// mem alloc object Result in AL4_heap_instance
-Result.hard_link = new Ref_obj(Result, 0);
-Result.weak_link = new Ref_obj(Result, 1);
+Result.hard_link = new Ref_obj(Result, IS_HARD);
+Result.weak_link = new Ref_obj(Result, IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 //// star inits alias create
@@ -40,8 +40,8 @@ public static Ref_obj New_nofields(){
 C_AL4_file_dialog Result = new C_AL4_file_dialog();
 
 //// mem alloc object Result in AL4_heap_instance
-Result.hard_link = new Ref_obj(Result, 2);
-Result.weak_link = new Ref_obj(Result, 1);
+Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+Result.weak_link = new Ref_obj(Result, IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 //// star inits alias create
@@ -171,8 +171,8 @@ public static Ref_obj New(){
 C_AL4_font Result = new C_AL4_font();
 
 //// mem alloc object Result in AL4_heap_instance
-Result.hard_link = new Ref_obj(Result, 0);
-Result.weak_link = new Ref_obj(Result, 1);
+Result.hard_link = new Ref_obj(Result, IS_HARD);
+Result.weak_link = new Ref_obj(Result, IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 //// star inits alias create
@@ -189,8 +189,8 @@ public static Ref_obj New_nofields(){
 C_AL4_font Result = new C_AL4_font();
 
 //// mem alloc object Result in AL4_heap_instance
-Result.hard_link = new Ref_obj(Result, 2);
-Result.weak_link = new Ref_obj(Result, 1);
+Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+Result.weak_link = new Ref_obj(Result, IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 //// star inits alias create

@@ -24,8 +24,8 @@ namespace EvviTor {
       public static Ref_obj New() {
         // Create the instance of the object
         C_AL4_form Result = new C_AL4_form();
-        Result.hard_link = new Ref_obj(Result, 0);
-        Result.weak_link = new Ref_obj(Result, 1);
+        Result.hard_link = new Ref_obj(Result, IS_HARD);
+        Result.weak_link = new Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.DO.This_obj = Result.weak_link.Obj;
         Do_init_fields_simple(Result);
@@ -40,8 +40,8 @@ namespace EvviTor {
       public static Ref_obj New_nofields() {
         // Create the instance of the object
         C_AL4_form Result = new C_AL4_form();
-        Result.hard_link = new Ref_obj(Result, 2);
-        Result.weak_link = new Ref_obj(Result, 1);
+        Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+        Result.weak_link = new Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.DO.This_obj = Result.weak_link.Obj;
         return Result.hard_link;

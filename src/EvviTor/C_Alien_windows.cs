@@ -19,8 +19,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New() {
 			C_Alien_windows Result = new C_Alien_windows();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			Do_init_fields_simple(Result);
@@ -33,8 +33,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New_nofields() {
 			C_Alien_windows Result = new C_Alien_windows();
-			Result.hard_link = new Ref_obj(Result, 2);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;

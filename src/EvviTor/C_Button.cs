@@ -16,8 +16,8 @@ namespace EvviTor
         public static Ref_obj New() // creates with hard_link = 0
         {
             C_Button Result = new C_Button();
-            Result.hard_link = new Ref_obj(Result, 0);
-            Result.weak_link = new Ref_obj(Result, 1);
+            Result.hard_link = new Ref_obj(Result, IS_HARD);
+            Result.weak_link = new Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             Do_init_fields_simple(Result);
@@ -60,8 +60,8 @@ namespace EvviTor
         public new static Ref_obj New_nofields() // creates with hard_link = 2
         {
             C_Button Result = new C_Button();
-            Result.hard_link = new Ref_obj(Result, 2);
-            Result.weak_link = new Ref_obj(Result, 1);
+            Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+            Result.weak_link = new Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             return Result.hard_link;

@@ -39,8 +39,8 @@ namespace EvviTor
         public static Ref_obj New() // creates with hard_link = 0
         {
             C_Canvas Result = new C_Canvas();
-            Result.hard_link = new Ref_obj(Result, 0);
-            Result.weak_link = new Ref_obj(Result, 1);
+            Result.hard_link = new Ref_obj(Result, IS_HARD);
+            Result.weak_link = new Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             Do_init_fields_simple(Result);
@@ -74,8 +74,8 @@ namespace EvviTor
         public new static Ref_obj New_nofields() // creates with hard_link = 2
         {
             C_Canvas Result = new C_Canvas();
-            Result.hard_link = new Ref_obj(Result, 2);
-            Result.weak_link = new Ref_obj(Result, 1);
+            Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+            Result.weak_link = new Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             return Result.hard_link;
@@ -285,8 +285,8 @@ namespace EvviTor
             public override Ref_obj Clone()
             {
                 St_arc Result = new St_arc();
-                Result.hard_link = new Ref_obj(Result, 1);
-                Result.weak_link = new Ref_obj(Result, 1);
+                Result.hard_link = new Ref_obj(Result, IS_WEAK);
+                Result.weak_link = new Ref_obj(Result, IS_WEAK);
                 Result.Write = Result;
                 Result.f_R = ((Structure_any)f_R.Obj).Clone();
                 Result.f_A = ((Structure_any)f_A.Obj).Clone();
@@ -299,8 +299,8 @@ namespace EvviTor
             public static Ref_obj New()
             {
                 St_arc Result = new St_arc();
-                Result.hard_link = new Ref_obj(Result, 1);
-                Result.weak_link = new Ref_obj(Result, 1);
+                Result.hard_link = new Ref_obj(Result, IS_WEAK);
+                Result.weak_link = new Ref_obj(Result, IS_WEAK);
                 Result.Write = Result;
                 Do_init_fields_simple(Result);
                 Do_init_fields_not_simple(Result);
@@ -320,8 +320,8 @@ namespace EvviTor
             public new static Ref_obj New_nofields() // creates with hard_link = 1
             {
                 St_arc Result = new St_arc();
-                Result.hard_link = new Ref_obj(Result, 1);
-                Result.weak_link = new Ref_obj(Result, 1);
+                Result.hard_link = new Ref_obj(Result, IS_WEAK);
+                Result.weak_link = new Ref_obj(Result, IS_WEAK);
                 Result.Write = Result;
                 return Result.hard_link;
             }

@@ -13,8 +13,8 @@ public long F_Radio_group;// NORMAL <INTEGER>
 public static AL4.Ref_obj New()
 {
     C_Checkbox Result = new C_Checkbox();
-    Result.hard_link = new AL4.Ref_obj(Result, 0);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     Do_init_fields_simple(Result);
@@ -58,8 +58,8 @@ public new static void Do_init_fields_not_simple(C_Checkbox Result)
 public new static AL4.Ref_obj New_nofields()
 {
     C_Checkbox Result = new C_Checkbox();
-    Result.hard_link = new AL4.Ref_obj(Result, 2);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     return Result.hard_link;

@@ -11,8 +11,8 @@ public new static C_Clipboard DummyObj_C_Clipboard;// HARD <C_Clipboard>
 public static AL4.Ref_obj New()
 {
     C_Clipboard Result = new C_Clipboard();
-    Result.hard_link = new AL4.Ref_obj(Result, 0);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     Do_init_fields_simple(Result);
@@ -31,8 +31,8 @@ public new static void Do_init_fields_not_simple(C_Clipboard Result)
 public new static AL4.Ref_obj New_nofields()
 {
     C_Clipboard Result = new C_Clipboard();
-    Result.hard_link = new AL4.Ref_obj(Result, 2);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     return Result.hard_link;

@@ -11,8 +11,8 @@ public new static C_Colors DummyObj_C_Colors;// HARD <C_Colors>
 public static AL4.Ref_obj New()
 {
     C_Colors Result = new C_Colors();
-    Result.hard_link = new AL4.Ref_obj(Result, 0);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     Do_init_fields_simple(Result);
@@ -31,8 +31,8 @@ public new static void Do_init_fields_not_simple(C_Colors Result)
 public new static AL4.Ref_obj New_nofields()
 {
     C_Colors Result = new C_Colors();
-    Result.hard_link = new AL4.Ref_obj(Result, 2);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     return Result.hard_link;

@@ -59,8 +59,8 @@ using AL4;
 	static public AL4.Ref_obj New()
 	{
 	C_Control Result = new C_Control();
-	Result.hard_link = new AL4.Ref_obj(Result, 0);
-	Result.weak_link = new AL4.Ref_obj(Result, 1);
+	Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+	Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 	Result.Write = Result; 
 	Result.Do.This_obj = Result.weak_link.Obj; 
 	Do_init_fields_simple(Result);
@@ -101,8 +101,8 @@ using AL4;
 	static public AL4.Ref_obj New_nofields()
 	{
 	C_Control Result = new C_Control();
-	Result.hard_link = new AL4.Ref_obj(Result, 2);
-	Result.weak_link = new AL4.Ref_obj(Result, 1);
+	Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+	Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 	Result.Write = Result; 
 	Result.Do.This_obj = Result.weak_link.Obj; 
 	return Result.hard_link;
@@ -158,8 +158,8 @@ using AL4;
 	static public AL4.Ref_obj New()
 	{
 	St_from_to Result = new St_from_to();
-	Result.hard_link = new AL4.Ref_obj(Result, 1);
-	Result.weak_link = new AL4.Ref_obj(Result, 1);
+	Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+	Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 	Result.Write = Result; 
 	Do_init_fields_simple(Result);
 	Do_init_fields_not_simple(Result);
@@ -180,8 +180,8 @@ using AL4;
 	static public AL4.Ref_obj New_nofields()
 	{
 	St_from_to Result = new St_from_to();
-	Result.hard_link = new AL4.Ref_obj(Result, 1);
-	Result.weak_link = new AL4.Ref_obj(Result, 1);
+	Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+	Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 	Result.Write = Result; 
 	return Result.hard_link;
 	}
@@ -224,8 +224,8 @@ using AL4;
 	public override AL4.Ref_obj Clone()
 	{
 	St_from_to Result = new St_from_to();
-	Result.hard_link = new AL4.Ref_obj(Result, 1);
-	Result.weak_link = new AL4.Ref_obj(Result, 1);
+	Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+	Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 	Result.Write = Result;
 		Result.f_Line_from = f_Line_from;
 		Result.f_From = f_From;

@@ -24,8 +24,8 @@ namespace EvviTor
 		public static Ref_obj New() 								
 		{
 			C_Date_time Result = new C_Date_time();		
-			Result.hard_link = new Ref_obj(Result,0);;				
-			Result.weak_link = new Ref_obj(Result,1);				
+			Result.hard_link = new Ref_obj(Result,IS_HARD);;				
+			Result.weak_link = new Ref_obj(Result,IS_WEAK);				
 
 			Result.Write =  Result;										
 			Result.Do.This_obj = 				Result.weak_link.Obj;	
@@ -43,8 +43,8 @@ namespace EvviTor
 		public static Ref_obj New_nofields() 								
 		{
 			C_Date_time Result = new C_Date_time();								
-			Result.hard_link = new Ref_obj(Result,2);
-			Result.weak_link = new Ref_obj(Result,1);
+			Result.hard_link = new Ref_obj(Result,IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result,IS_WEAK);
 			Result.Write =  Result;										
 			Result.Do.This_obj = 				Result.weak_link.Obj;	
 			return Result.hard_link;															
@@ -86,8 +86,8 @@ namespace EvviTor
 		public override Ref_obj Clone()
 		{
 			St_date_time Result = new St_date_time();		
-			Result.hard_link = new Ref_obj(Result,1);;		
-			Result.weak_link = new Ref_obj(Result,1);		
+			Result.hard_link = new Ref_obj(Result,IS_WEAK);;		
+			Result.weak_link = new Ref_obj(Result,IS_WEAK);		
 			Result.Write     = Result;						
 			Result.f_dt = this.f_dt;
 			return Result.hard_link;
@@ -98,8 +98,8 @@ namespace EvviTor
 		public static Ref_obj New() 								
 		{
 			St_date_time Result = new St_date_time();		
-			Result.hard_link = new Ref_obj(Result,1);;				
-			Result.weak_link = new Ref_obj(Result,1);				
+			Result.hard_link = new Ref_obj(Result,IS_WEAK);;				
+			Result.weak_link = new Ref_obj(Result,IS_WEAK);				
 			Result.Write =  Result;										
 		 	Do_init_fields_simple(Result); 							
 			Do_init_fields_not_simple(Result); 							
@@ -116,8 +116,8 @@ namespace EvviTor
 		public static Ref_obj New_nofields() 								
 		{
 			St_date_time Result = new St_date_time();								
-			Result.hard_link = new Ref_obj(Result,1);
-			Result.weak_link = new Ref_obj(Result,1);
+			Result.hard_link = new Ref_obj(Result,IS_WEAK);
+			Result.weak_link = new Ref_obj(Result,IS_WEAK);
 			Result.Write =  Result;										
 			return Result.hard_link;															
 		}																

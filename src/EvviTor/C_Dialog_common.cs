@@ -328,8 +328,8 @@ public C_Dialog_common()
 
 public static Ref_obj New()
 	{C_Dialog_common Result = new C_Dialog_common();
-	Result.hard_link = new Ref_obj(Result, 0);
-	Result.weak_link = new Ref_obj(Result, 1);
+	Result.hard_link = new Ref_obj(Result, IS_HARD);
+	Result.weak_link = new Ref_obj(Result, IS_WEAK);
 	Result.Write = Result;
 	Result.Do.This_obj = Result.weak_link.Obj;
 	Do_init_fields_simple(Result);
@@ -415,8 +415,8 @@ public static void Do_init_fields_not_simple(C_Dialog_common Result)
 
 public static Ref_obj New_nofields()
 	{C_Dialog_common Result = new C_Dialog_common();
-	Result.hard_link = new Ref_obj(Result, 2);
-	Result.weak_link = new Ref_obj(Result, 1);
+	Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+	Result.weak_link = new Ref_obj(Result, IS_WEAK);
 	Result.Write = Result;
 	Result.Do.This_obj = Result.weak_link.Obj;
 	return Result.hard_link;

@@ -62,8 +62,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New() {
 			C_Elliptic_orbit Result = new C_Elliptic_orbit();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			Do_init_fields_simple(Result);
@@ -80,8 +80,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New_nofields() {
 			C_Elliptic_orbit Result = new C_Elliptic_orbit();
-			Result.hard_link = new Ref_obj(Result, 2);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
@@ -130,8 +130,8 @@ namespace EvviTor {
 			public static St_e_point DummyObj_St_e_point;
 			public override Ref_obj Clone() {
 				St_e_point Result = new St_e_point();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Result.f_T = f_T;
 				Result.f_R = f_R;
@@ -146,8 +146,8 @@ namespace EvviTor {
 			}
 			public static Ref_obj New() {
 				St_e_point Result = new St_e_point();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Do_init_fields_simple(Result);
 				Do_init_fields_not_simple(Result);
@@ -155,8 +155,8 @@ namespace EvviTor {
 			}
 			public static Ref_obj New_nofields() {
 				St_e_point Result = new St_e_point();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				return Result.hard_link;
 			}

@@ -158,8 +158,8 @@ using C_Native_int                    = System.Int32;
     public static AL4.Ref_obj New()
     {
         C_Font Result = new C_Font();
-        Result.hard_link = new AL4.Ref_obj(Result, 0);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.Do.This_obj = Result.weak_link.Obj;
         Do_init_fields_simple(Result);
@@ -196,8 +196,8 @@ using C_Native_int                    = System.Int32;
     public static AL4.Ref_obj New_nofields()
     {
         C_Font Result = new C_Font();
-        Result.hard_link = new AL4.Ref_obj(Result, 2);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.Do.This_obj = Result.weak_link.Obj;
         return Result.hard_link;

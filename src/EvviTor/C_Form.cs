@@ -55,8 +55,8 @@ namespace EvviTor
       public override AL4.Ref_obj Clone()
       {
         C_Form.St_sizes_col Result = new C_Form.St_sizes_col();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.f_Width = f_Width;
         Result.f_Label = f_Label;
@@ -73,8 +73,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New()
       {
         C_Form.St_sizes_col Result = new C_Form.St_sizes_col();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Do_init_fields_simple(Result);
         Do_init_fields_not_simple(Result);
@@ -94,8 +94,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New_nofields()
       {
         C_Form.St_sizes_col Result = new C_Form.St_sizes_col();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         return Result.hard_link;
       }
@@ -145,8 +145,8 @@ namespace EvviTor
       public override AL4.Ref_obj Clone()
       {
         C_Form.St_key_info Result = new C_Form.St_key_info();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.f_Special = f_Special;
         Result.f_Char = f_Char;
@@ -167,8 +167,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New()
       {
         C_Form.St_key_info Result = new C_Form.St_key_info();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Do_init_fields_simple(Result);
         Do_init_fields_not_simple(Result);
@@ -192,8 +192,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New_nofields()
       {
         C_Form.St_key_info Result = new C_Form.St_key_info();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         return Result.hard_link;
       }
@@ -232,8 +232,8 @@ namespace EvviTor
       public override AL4.Ref_obj Clone()
       {
         C_Form.St_event_q Result = new C_Form.St_event_q();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.f_Kind_e = f_Kind_e;
         Result.f_Sender_ = f_Sender_.Obj.NONE_obj_instance();
@@ -248,8 +248,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New()
       {
         C_Form.St_event_q Result = new C_Form.St_event_q();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Do_init_fields_simple(Result);
         Do_init_fields_not_simple(Result);
@@ -266,8 +266,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New_nofields()
       {
         C_Form.St_event_q Result = new C_Form.St_event_q();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         return Result.hard_link;
       }
@@ -308,8 +308,8 @@ namespace EvviTor
       public override AL4.Ref_obj Clone()
       {
         C_Form.St_i_rect Result = new C_Form.St_i_rect();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.f_Left = f_Left;
         Result.f_Top = f_Top;
@@ -325,8 +325,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New()
       {
         C_Form.St_i_rect Result = new C_Form.St_i_rect();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Do_init_fields_simple(Result);
         Do_init_fields_not_simple(Result);
@@ -345,8 +345,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New_nofields()
       {
         C_Form.St_i_rect Result = new C_Form.St_i_rect();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         return Result.hard_link;
       }
@@ -388,8 +388,8 @@ namespace EvviTor
       public override AL4.Ref_obj Clone()
       {
         C_Form.St_c_rep Result = new C_Form.St_c_rep();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Result.f_Control_ = ((C_Control)(f_Control_.Obj)).NONE_obj_instance();
         Object_assign_weak(ref Result.f_Control_, f_Control_.Obj);
@@ -407,8 +407,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New()
       {
         C_Form.St_c_rep Result = new C_Form.St_c_rep();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         Do_init_fields_simple(Result);
         Do_init_fields_not_simple(Result);
@@ -428,8 +428,8 @@ namespace EvviTor
       public static new AL4.Ref_obj New_nofields()
       {
         C_Form.St_c_rep Result = new C_Form.St_c_rep();
-        Result.hard_link = new AL4.Ref_obj(Result, 1);
-        Result.weak_link = new AL4.Ref_obj(Result, 1);
+        Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+        Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
         Result.Write = Result;
         return Result.hard_link;
       }
@@ -529,8 +529,8 @@ namespace EvviTor
     public static new AL4.Ref_obj New()
     {
       C_Form Result = new C_Form();
-      Result.hard_link = new AL4.Ref_obj(Result, 0);
-      Result.weak_link = new AL4.Ref_obj(Result, 1);
+      Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+      Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
       Result.Write = Result;
       Result.Do.This_obj = Result.weak_link.Obj;
       Do_init_fields_simple(Result);
@@ -612,8 +612,8 @@ namespace EvviTor
     public static new AL4.Ref_obj New_nofields()
     {
       C_Form Result = new C_Form();
-      Result.hard_link = new AL4.Ref_obj(Result, 2);
-      Result.weak_link = new AL4.Ref_obj(Result, 1);
+      Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+      Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
       Result.Write = Result;
       Result.Do.This_obj = Result.weak_link.Obj;
       return Result.hard_link;

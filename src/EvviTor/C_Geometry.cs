@@ -11,8 +11,8 @@ namespace EvviTor
         public C_Geometry Write { get { return ((C_Geometry)(write)); } set { write = value; } }
         public static AL4.Ref_obj New() { 
             C_Geometry Result = new C_Geometry();
-            Result.hard_link = new AL4.Ref_obj(Result, 0);
-            Result.weak_link = new AL4.Ref_obj(Result, 1);
+            Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+            Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             Do_init_fields_simple(Result);
@@ -25,8 +25,8 @@ namespace EvviTor
         }
         public static AL4.Ref_obj New_nofields() { 
             C_Geometry Result = new C_Geometry();
-            Result.hard_link = new AL4.Ref_obj(Result, 2);
-            Result.weak_link = new AL4.Ref_obj(Result, 1);
+            Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+            Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             return Result.hard_link; 
@@ -51,13 +51,13 @@ namespace EvviTor
             public double f_Y;
             public static C_Geometry.St_point NoneObj_St_point;
             public static C_Geometry.St_point DummyObj_St_point;
-            public override AL4.Ref_obj Clone() { C_Geometry.St_point Result = new C_Geometry.St_point(); Result.hard_link = new AL4.Ref_obj(Result, 1); Result.weak_link = new AL4.Ref_obj(Result, 1); Result.Write = Result; Result.f_X = f_X; Result.f_Y = f_Y; return Result.hard_link; }
+            public override AL4.Ref_obj Clone() { C_Geometry.St_point Result = new C_Geometry.St_point(); Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK); Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK); Result.Write = Result; Result.f_X = f_X; Result.f_Y = f_Y; return Result.hard_link; }
             public St_point() { }
             public C_Geometry.St_point Write { get { return ((C_Geometry.St_point)(write)); } set { write = value; } }
         public static AL4.Ref_obj New() { 
             C_Geometry.St_point Result = new St_point();
-            Result.hard_link = new AL4.Ref_obj(Result, 1);
-            Result.weak_link = new AL4.Ref_obj(Result, 1);
+            Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Do_init_fields_simple(Result);
             Do_init_fields_not_simple(Result);
@@ -71,8 +71,8 @@ namespace EvviTor
         }
         public static AL4.Ref_obj New_nofields() { 
             C_Geometry.St_point Result = new C_Geometry.St_point();
-            Result.hard_link = new AL4.Ref_obj(Result, 1);
-            Result.weak_link = new AL4.Ref_obj(Result, 1);
+            Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             return Result.hard_link; 
         } 
@@ -94,13 +94,13 @@ namespace EvviTor
             public double f_Height;
             public static C_Geometry.St_rect NoneObj_St_rect;
             public static C_Geometry.St_rect DummyObj_St_rect;
-            public override AL4.Ref_obj Clone() { C_Geometry.St_rect Result = new C_Geometry.St_rect(); Result.hard_link = new AL4.Ref_obj(Result, 1); Result.weak_link = new AL4.Ref_obj(Result, 1); Result.Write = Result; Result.f_Loc = ((AL4.Structure_any)f_Loc.Obj).Clone(); Result.f_Width = f_Width; Result.f_Height = f_Height; return Result.hard_link; }
+            public override AL4.Ref_obj Clone() { C_Geometry.St_rect Result = new C_Geometry.St_rect(); Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK); Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK); Result.Write = Result; Result.f_Loc = ((AL4.Structure_any)f_Loc.Obj).Clone(); Result.f_Width = f_Width; Result.f_Height = f_Height; return Result.hard_link; }
             public St_rect() { }
             public C_Geometry.St_rect Write { get { return ((C_Geometry.St_rect)(write)); } set { write = value; } }
         public static AL4.Ref_obj New() { 
             C_Geometry.St_rect Result = new St_rect();
-            Result.hard_link = new AL4.Ref_obj(Result, 1);
-            Result.weak_link = new AL4.Ref_obj(Result, 1);
+            Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Do_init_fields_simple(Result);
             Do_init_fields_not_simple(Result);
@@ -115,8 +115,8 @@ namespace EvviTor
         }
         public static AL4.Ref_obj New_nofields() { 
             C_Geometry.St_rect Result = new C_Geometry.St_rect();
-            Result.hard_link = new AL4.Ref_obj(Result, 1);
-            Result.weak_link = new AL4.Ref_obj(Result, 1);
+            Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             return Result.hard_link; 
         } 

@@ -45,8 +45,8 @@ namespace EvviTor{
 
 		public static Ref_obj New(){
 			C_Gif V_Obj = new C_Gif();
-			V_Obj.hard_link = new Ref_obj(V_Obj, 0);
-			V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+			V_Obj.hard_link = new Ref_obj(V_Obj, IS_HARD);
+			V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 			V_Obj.Write = V_Obj;
 			V_Obj.Do.This_obj = V_Obj.weak_link.Obj;
 			Do_init_fields_simple(V_Obj);
@@ -82,8 +82,8 @@ namespace EvviTor{
 
 		public static Ref_obj New_nofields(){
 			C_Gif V_Obj = new C_Gif();
-			V_Obj.hard_link = new Ref_obj(V_Obj, 2);
-			V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+			V_Obj.hard_link = new Ref_obj(V_Obj, IS_HARD_EXTERNAL);
+			V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 			V_Obj.Write = V_Obj;
 			V_Obj.Do.This_obj = V_Obj.weak_link.Obj;
 			return V_Obj.hard_link;
@@ -568,8 +568,8 @@ namespace EvviTor{
 
 			public override Ref_obj Clone(){
 				C_Gif.St_gif_frame V_Obj = new C_Gif.St_gif_frame();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				V_Obj.f_Index = f_Index;
 				V_Obj.f_Corrupt = f_Corrupt;
@@ -601,8 +601,8 @@ namespace EvviTor{
 
 			public static Ref_obj New(){
 				C_Gif.St_gif_frame V_Obj = new C_Gif.St_gif_frame();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				Do_init_fields_simple(V_Obj);
 				Do_init_fields_not_simple(V_Obj);
@@ -635,8 +635,8 @@ namespace EvviTor{
 
 			public static Ref_obj New_nofields(){
 				C_Gif.St_gif_frame V_Obj = new C_Gif.St_gif_frame();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				return V_Obj.hard_link;
 			}
@@ -679,8 +679,8 @@ namespace EvviTor{
 
 			public override Ref_obj Clone(){
 				C_Gif.St_screen_descriptor V_Obj = new C_Gif.St_screen_descriptor();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				V_Obj.f_W = f_W;
 				V_Obj.f_H = f_H;
@@ -697,8 +697,8 @@ namespace EvviTor{
 
 			public static Ref_obj New(){
 				C_Gif.St_screen_descriptor V_Obj = new C_Gif.St_screen_descriptor();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				Do_init_fields_simple(V_Obj);
 				Do_init_fields_not_simple(V_Obj);
@@ -718,8 +718,8 @@ namespace EvviTor{
 
 			public static Ref_obj New_nofields(){
 				C_Gif.St_screen_descriptor V_Obj = new C_Gif.St_screen_descriptor();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				return V_Obj.hard_link;
 			}
@@ -760,8 +760,8 @@ namespace EvviTor{
 
 			public override Ref_obj Clone(){
 				C_Gif.St_color_item V_Obj = new C_Gif.St_color_item();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				V_Obj.f_R = f_R;
 				V_Obj.f_G = f_G;
@@ -776,8 +776,8 @@ namespace EvviTor{
 
 			public static Ref_obj New(){
 				C_Gif.St_color_item V_Obj = new C_Gif.St_color_item();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				Do_init_fields_simple(V_Obj);
 				Do_init_fields_not_simple(V_Obj);
@@ -795,8 +795,8 @@ namespace EvviTor{
 
 			public static Ref_obj New_nofields(){
 				C_Gif.St_color_item V_Obj = new C_Gif.St_color_item();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				return V_Obj.hard_link;
 			}
@@ -836,8 +836,8 @@ namespace EvviTor{
 
 			public override Ref_obj Clone(){
 				C_Gif.St_extensions V_Obj = new C_Gif.St_extensions();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				V_Obj.f_E = (DynAObjHard)f_E.Clone_struct_array();
 				return V_Obj.hard_link;
@@ -850,8 +850,8 @@ namespace EvviTor{
 
 			public static Ref_obj New(){
 				C_Gif.St_extensions V_Obj = new C_Gif.St_extensions();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				Do_init_fields_simple(V_Obj);
 				Do_init_fields_not_simple(V_Obj);
@@ -867,8 +867,8 @@ namespace EvviTor{
 
 			public static Ref_obj New_nofields(){
 				C_Gif.St_extensions V_Obj = new C_Gif.St_extensions();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				return V_Obj.hard_link;
 			}
@@ -928,8 +928,8 @@ namespace EvviTor{
 
 			public override Ref_obj Clone(){
 				C_Gif.St_extension V_Obj = new C_Gif.St_extension();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				V_Obj.f_Type = f_Type;
 				V_Obj.f_Lines = (DynAStr)f_Lines.Clone_array();
@@ -959,8 +959,8 @@ namespace EvviTor{
 
 			public static Ref_obj New(){
 				C_Gif.St_extension V_Obj = new C_Gif.St_extension();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				Do_init_fields_simple(V_Obj);
 				Do_init_fields_not_simple(V_Obj);
@@ -993,8 +993,8 @@ namespace EvviTor{
 
 			public static Ref_obj New_nofields(){
 				C_Gif.St_extension V_Obj = new C_Gif.St_extension();
-				V_Obj.hard_link = new Ref_obj(V_Obj, 1);
-				V_Obj.weak_link = new Ref_obj(V_Obj, 1);
+				V_Obj.hard_link = new Ref_obj(V_Obj, IS_WEAK);
+				V_Obj.weak_link = new Ref_obj(V_Obj, IS_WEAK);
 				V_Obj.Write = V_Obj;
 				return V_Obj.hard_link;
 			}

@@ -11,8 +11,8 @@ namespace EvviTor {
 		public C_Keyboard Write { get { return (C_Keyboard) write; } set { write = value; } } // Read/write access
 		public static Ref_obj New() {
 			C_Keyboard Result = new C_Keyboard();   // Program 'New'
-			Result.hard_link = new AL4.Ref_obj(Result, 0); 
-			Result.weak_link = new AL4.Ref_obj(Result, 1); 
+			Result.hard_link = new AL4.Ref_obj(Result, IS_HARD); 
+			Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK); 
 			Result.Write = Result; Result.Do.This_obj = Result.weak_link.Obj; // Translation access to write area 
 
 			// Init object fields
@@ -27,8 +27,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New_nofields() { // Program 'New'
 			C_Keyboard NoneObj_C_Keyboard = new C_Keyboard();   // Program 'New'
-			NoneObj_C_Keyboard.hard_link = new AL4.Ref_obj(NoneObj_C_Keyboard, 2); 
-			NoneObj_C_Keyboard.weak_link = new AL4.Ref_obj(NoneObj_C_Keyboard, 1); 
+			NoneObj_C_Keyboard.hard_link = new AL4.Ref_obj(NoneObj_C_Keyboard, IS_HARD_EXTERNAL); 
+			NoneObj_C_Keyboard.weak_link = new AL4.Ref_obj(NoneObj_C_Keyboard, IS_WEAK); 
 			NoneObj_C_Keyboard.Write = NoneObj_C_Keyboard; NoneObj_C_Keyboard.Do.This_obj = NoneObj_C_Keyboard.weak_link.Obj; // Translation access to write area 
 
 # line 29

@@ -38,8 +38,8 @@ namespace EvviTor {
 		public C_Label Write { get { return (C_Label) write; } set { write = value; } } // Read/write access
 		public static Ref_obj New() {
 			C_Label Result = new C_Label();   // Program 'New'
-			Result.hard_link = new AL4.Ref_obj(Result, 0); 
-			Result.weak_link = new AL4.Ref_obj(Result, 1); 
+			Result.hard_link = new AL4.Ref_obj(Result, IS_HARD); 
+			Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK); 
 			Result.Write = Result; Result.Do.This_obj = Result.weak_link.Obj; // Translation access to write area 
 
 			// Init object fields
@@ -77,8 +77,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New_nofields() { // Program 'New'
 			C_Label NoneObj_C_Label = new C_Label();   // Program 'New'
-			NoneObj_C_Label.hard_link = new AL4.Ref_obj(NoneObj_C_Label, 2); 
-			NoneObj_C_Label.weak_link = new AL4.Ref_obj(NoneObj_C_Label, 1); 
+			NoneObj_C_Label.hard_link = new AL4.Ref_obj(NoneObj_C_Label, IS_HARD_EXTERNAL); 
+			NoneObj_C_Label.weak_link = new AL4.Ref_obj(NoneObj_C_Label, IS_WEAK); 
 			NoneObj_C_Label.Write = NoneObj_C_Label; NoneObj_C_Label.Do.This_obj = NoneObj_C_Label.weak_link.Obj; // Translation access to write area 
 
 # line 30

@@ -90,8 +90,8 @@ namespace EvviTor {
 		public C_Listbox Write { get { return (C_Listbox) write; } set { write = value; } } // Read/write access
 		public static Ref_obj New() {
 			C_Listbox Result = new C_Listbox();   // Program 'New'
-			Result.hard_link = new AL4.Ref_obj(Result, 0); 
-			Result.weak_link = new AL4.Ref_obj(Result, 1); 
+			Result.hard_link = new AL4.Ref_obj(Result, IS_HARD); 
+			Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK); 
 			Result.Write = Result; Result.Do.This_obj = Result.weak_link.Obj; // Translation access to write area 
 
 			// Init object fields
@@ -130,8 +130,8 @@ namespace EvviTor {
 		}
 		public static Ref_obj New_nofields() { // Program 'New'
 			C_Listbox NoneObj_C_Listbox = new C_Listbox();   // Program 'New'
-			NoneObj_C_Listbox.hard_link = new AL4.Ref_obj(NoneObj_C_Listbox, 2); 
-			NoneObj_C_Listbox.weak_link = new AL4.Ref_obj(NoneObj_C_Listbox, 1); 
+			NoneObj_C_Listbox.hard_link = new AL4.Ref_obj(NoneObj_C_Listbox, IS_HARD_EXTERNAL); 
+			NoneObj_C_Listbox.weak_link = new AL4.Ref_obj(NoneObj_C_Listbox, IS_WEAK); 
 			NoneObj_C_Listbox.Write = NoneObj_C_Listbox; NoneObj_C_Listbox.Do.This_obj = NoneObj_C_Listbox.weak_link.Obj; // Translation access to write area 
 
 # line 100

@@ -11,8 +11,8 @@ public C_Localize_str Write { get { return (C_Localize_str)write; } set { write=
 public static AL4.Ref_obj New() 
 {
 C_Localize_str obj = new C_Localize_str();
-obj.hard_link = new AL4.Ref_obj(obj, 0);
-obj.weak_link = new AL4.Ref_obj(obj, 1);obj.Write=obj;
+obj.hard_link = new AL4.Ref_obj(obj, IS_HARD);
+obj.weak_link = new AL4.Ref_obj(obj, IS_WEAK);obj.Write=obj;
 obj.Do.This_obj = obj.weak_link.Obj;
 Do_init_fields_simple(obj);
 Do_init_fields_not_simple(obj);
@@ -29,8 +29,8 @@ public static void Do_init_fields_not_simple(C_Localize_str Result)
 public static AL4.Ref_obj New_nofields() 
 {
 C_Localize_str obj = new C_Localize_str();
-obj.hard_link = new AL4.Ref_obj(obj, 2);
-obj.weak_link = new AL4.Ref_obj(obj, 1);
+obj.hard_link = new AL4.Ref_obj(obj, IS_HARD_EXTERNAL);
+obj.weak_link = new AL4.Ref_obj(obj, IS_WEAK);
 obj.Write=obj;
 obj.Do.This_obj = obj.weak_link.Obj;
 return obj.hard_link;

@@ -13,8 +13,8 @@ public class C_Long_int : AL4.AL4_object {
     public St_long() {}
     public override AL4.Ref_obj Clone() {
       C_Long_int.St_long Result = new C_Long_int.St_long();
-      Result.hard_link = new AL4.Ref_obj(Result, 1);
-      Result.weak_link = new AL4.Ref_obj(Result, 1);
+      Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+      Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
       Result.Write = Result;
       Result.f_Lo = f_Lo;
       Result.f_Hi = f_Hi;
@@ -26,8 +26,8 @@ public class C_Long_int : AL4.AL4_object {
     }
     public static AL4.Ref_obj New() {
       C_Long_int.St_long Result = new C_Long_int.St_long();
-      Result.hard_link = new AL4.Ref_obj(Result, 1);
-      Result.weak_link = new AL4.Ref_obj(Result, 1);
+      Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+      Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
       Result.Write = Result;
       Do_init_fields_simple(Result);
       Do_init_fields_not_simple(Result);
@@ -40,8 +40,8 @@ public class C_Long_int : AL4.AL4_object {
     public static void Do_init_fields_not_simple(C_Long_int.St_long Result) {}
     public static AL4.Ref_obj New_nofields() {
       C_Long_int.St_long Result = new C_Long_int.St_long();
-      Result.hard_link = new AL4.Ref_obj(Result, 1);
-      Result.weak_link = new AL4.Ref_obj(Result, 1);
+      Result.hard_link = new AL4.Ref_obj(Result, IS_WEAK);
+      Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
       Result.Write = Result;
       return Result.hard_link;
     }
@@ -68,8 +68,8 @@ public class C_Long_int : AL4.AL4_object {
   }
   public static AL4.Ref_obj New() {
     C_Long_int Result = new C_Long_int();
-    Result.hard_link = new AL4.Ref_obj(Result, 0);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     Do_init_fields_simple(Result);
@@ -80,8 +80,8 @@ public class C_Long_int : AL4.AL4_object {
   public static void Do_init_fields_not_simple(C_Long_int Result) {}
   public static AL4.Ref_obj New_nofields() {
     C_Long_int Result = new C_Long_int();
-    Result.hard_link = new AL4.Ref_obj(Result, 2);
-    Result.weak_link = new AL4.Ref_obj(Result, 1);
+    Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+    Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
     Result.Write = Result;
     Result.Do.This_obj = Result.weak_link.Obj;
     return Result.hard_link;

@@ -21,8 +21,8 @@ namespace EvviTor
     {
       C_Long_operation Obj;
       Obj              = new C_Long_operation();
-      Obj.hard_link    = new Ref_obj(Obj,0);
-      Obj.weak_link    = new Ref_obj(Obj,1);
+      Obj.hard_link    = new Ref_obj(Obj,IS_HARD);
+      Obj.weak_link    = new Ref_obj(Obj,IS_WEAK);
       Obj.Write        = Obj;
       Obj.Do.This_obj  = Obj.weak_link.Obj;
       Do_init_fields_simple(Obj);
@@ -119,8 +119,8 @@ namespace EvviTor
     {
       C_Long_operation Result;
       Result = new C_Long_operation();
-      Result.hard_link = new Ref_obj(Result,2);
-      Result.weak_link = new Ref_obj(Result,1);
+      Result.hard_link = new Ref_obj(Result,IS_HARD_EXTERNAL);
+      Result.weak_link = new Ref_obj(Result,IS_WEAK);
       Result.Write = Result;
       Result.Do.This_obj = Result.weak_link.Obj;
       return Result.hard_link;

@@ -46,8 +46,8 @@ public static AL4.Ref_obj New()
 {
   var result = new C_Lzw();
 
-  result.hard_link = new AL4.Ref_obj(result, 0);
-  result.weak_link = new AL4.Ref_obj(result, 1);
+  result.hard_link = new AL4.Ref_obj(result, IS_HARD);
+  result.weak_link = new AL4.Ref_obj(result, IS_WEAK);
 
   result.Write = result;
   result.Do.This_obj = result.weak_link.Obj;
@@ -92,8 +92,8 @@ public static void Do_init_fields_not_simple(C_Lzw Result)
 public static AL4.Ref_obj New_nofields()
 {
   var result = new C_Lzw();
-  result.hard_link = new AL4.Ref_obj(result, 2);
-  result.weak_link = new AL4.Ref_obj(result, 1);
+  result.hard_link = new AL4.Ref_obj(result, IS_HARD_EXTERNAL);
+  result.weak_link = new AL4.Ref_obj(result, IS_WEAK);
 
   result.Write = result;
   result.Do.This_obj = result.weak_link.Obj;

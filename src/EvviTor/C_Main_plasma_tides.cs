@@ -103,8 +103,8 @@ set { write = value; }
 static public new AL4.Ref_obj New()
 {
 C_Main_plasma_tides Result = new C_Main_plasma_tides();
-Result.hard_link = new AL4.Ref_obj(Result,0);
-Result.weak_link = new AL4.Ref_obj(Result,1);
+Result.hard_link = new AL4.Ref_obj(Result,IS_HARD);
+Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 Do_init_fields_simple(Result);
@@ -235,8 +235,8 @@ Result.F_Stack_redo = new DynAObjHard(C_Satellite_param.St_satellite_param.NoneO
 static public new AL4.Ref_obj New_nofields()
 {
 C_Main_plasma_tides Result = new C_Main_plasma_tides();
-Result.hard_link = new AL4.Ref_obj(Result,2);
-Result.weak_link = new AL4.Ref_obj(Result,1);
+Result.hard_link = new AL4.Ref_obj(Result,IS_HARD_EXTERNAL);
+Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 return Result.hard_link;

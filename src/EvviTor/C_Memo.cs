@@ -14,7 +14,7 @@ public Boolean F_no_horizontal_scroll;
 public Boolean F_no_vertical_scroll;
 public Int64 F_options;
 public Int64 F_Max_len;
-public static Ref_obj New() {var _Result=new C_Memo(); _Result.hard_link = new Ref_obj(_Result, 0); _Result.weak_link = new Ref_obj(_Result, 1); _Result.Write = _Result; _Result.Do.This_obj = _Result.weak_link.Obj; Do_init_fields_simple( _Result ) ; Do_init_fields_not_simple( _Result ) ; return _Result.hard_link;}
+public static Ref_obj New() {var _Result=new C_Memo(); _Result.hard_link = new Ref_obj(_Result, IS_HARD); _Result.weak_link = new Ref_obj(_Result, IS_WEAK); _Result.Write = _Result; _Result.Do.This_obj = _Result.weak_link.Obj; Do_init_fields_simple( _Result ) ; Do_init_fields_not_simple( _Result ) ; return _Result.hard_link;}
 public static void Do_init_fields_simple(C_Memo Result)
 {
 
@@ -51,7 +51,7 @@ public static void Do_init_fields_not_simple(C_Memo Result)
 Result.F_Form_ = C_Form.NoneObj_C_Form.hard_link;
  Result.F_local_bounds = C_Geometry.St_rect.New();
 }
-public static Ref_obj New_nofields() {var _Result=new C_Memo(); _Result.hard_link = new Ref_obj(_Result, 2); _Result.weak_link = new Ref_obj(_Result, 1); _Result.Write = _Result; _Result.Do.This_obj = _Result.weak_link.Obj;; return _Result.hard_link;}
+public static Ref_obj New_nofields() {var _Result=new C_Memo(); _Result.hard_link = new Ref_obj(_Result, IS_HARD_EXTERNAL); _Result.weak_link = new Ref_obj(_Result, IS_WEAK); _Result.Write = _Result; _Result.Do.This_obj = _Result.weak_link.Obj;; return _Result.hard_link;}
 public static new Ref_obj New_owned(Ref_obj owner) {var Result=New(); Result.Obj.Owned_by(owner); return Result;}
 public static void init_class_C_Memo()
 {

@@ -70,8 +70,8 @@ namespace EvviTor
         public static Ref_obj New()
         {
             C_Memory_stream Result = new C_Memory_stream();
-            Result.hard_link = new Ref_obj(Result, 0);
-            Result.weak_link = new Ref_obj(Result, 1);
+            Result.hard_link = new Ref_obj(Result, IS_HARD);
+            Result.weak_link = new Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
 
@@ -110,8 +110,8 @@ namespace EvviTor
         public static Ref_obj New_nofields()
         {
             C_Memory_stream Result = new C_Memory_stream();
-            Result.hard_link = new Ref_obj(Result, 2);
-            Result.weak_link = new Ref_obj(Result, 1);
+            Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+            Result.weak_link = new Ref_obj(Result, IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj = Result.weak_link.Obj;
             return Result.hard_link;

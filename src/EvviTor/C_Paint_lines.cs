@@ -389,8 +389,8 @@ public override void CONSTRUCT() {
     public static Ref_obj New()
      {
          C_Paint_lines Obj = new C_Paint_lines();
-         Obj.hard_link = new Ref_obj(Obj, 0);
-         Obj.weak_link = new Ref_obj(Obj, 1);
+         Obj.hard_link = new Ref_obj(Obj, IS_HARD);
+         Obj.weak_link = new Ref_obj(Obj, IS_WEAK);
          Obj.Write = Obj;
          Obj.Do.This_obj = Obj.weak_link.Obj;
          Do_init_fields_simple(Obj);
@@ -480,8 +480,8 @@ public override void CONSTRUCT() {
         {
             C_Paint_lines Obj = new C_Paint_lines();
             //Per default, a hard link will be returned from this function.
-            Obj.hard_link = new Ref_obj(Obj, 2);
-            Obj.weak_link = new Ref_obj(Obj, 1);
+            Obj.hard_link = new Ref_obj(Obj, IS_HARD_EXTERNAL);
+            Obj.weak_link = new Ref_obj(Obj, IS_WEAK);
             Obj.Write = Obj;
             Obj.Do.This_obj = Obj.weak_link.Obj;
             return Obj.hard_link;

@@ -13,8 +13,8 @@ namespace EvviTor
         new public static AL4.Ref_obj New()
         {
             C_Paint_table Result = new C_Paint_table();
-            Result.hard_link = new AL4.Ref_obj(Result,0);
-            Result.weak_link = new AL4.Ref_obj(Result,1);
+            Result.hard_link = new AL4.Ref_obj(Result,IS_HARD);
+            Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj=Result.weak_link.Obj;
             Do_init_fields_simple((C_Paint_table) Result);
@@ -127,8 +127,8 @@ namespace EvviTor
         new public static AL4.Ref_obj New_nofields()
         {
             C_Paint_table Result = new C_Paint_table();
-            Result.hard_link = new AL4.Ref_obj(Result,2);
-            Result.weak_link = new AL4.Ref_obj(Result,1);
+            Result.hard_link = new AL4.Ref_obj(Result,IS_HARD_EXTERNAL);
+            Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
             Result.Write = Result;
             Result.Do.This_obj=Result.weak_link.Obj;
             return Result.hard_link;
@@ -183,8 +183,8 @@ namespace EvviTor
             {
                 C_Paint_table.St_table_row Result = new C_Paint_table.St_table_row();
         
-            Result.hard_link  = new AL4.Ref_obj(Result,1);
-            Result.weak_link = new AL4.Ref_obj(Result,1);
+            Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
             Result.Write = Result;
         Result.f_Subitems=(AL4.DynAStr) f_Subitems.Clone_array();
         Result.f_Data_=f_Data_.Obj.NONE_obj_instance();
@@ -200,8 +200,8 @@ namespace EvviTor
             new public static AL4.Ref_obj New()
             {
                 C_Paint_table.St_table_row Result = new C_Paint_table.St_table_row();
-                Result.hard_link  = new AL4.Ref_obj(Result,1);
-                Result.weak_link = new AL4.Ref_obj(Result,1);
+                Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+                Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
                 Result.Write = Result;
                 Do_init_fields_simple((C_Paint_table.St_table_row) Result);
                 Do_init_fields_not_simple((C_Paint_table.St_table_row) Result);
@@ -218,8 +218,8 @@ namespace EvviTor
             new public static AL4.Ref_obj New_nofields()
             {
                 C_Paint_table.St_table_row Result = new C_Paint_table.St_table_row();
-                Result.hard_link  = new AL4.Ref_obj(Result,1);
-                Result.weak_link = new AL4.Ref_obj(Result,1);
+                Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+                Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
                 Result.Write = Result;
                 return Result.hard_link;
             }
@@ -266,8 +266,8 @@ namespace EvviTor
             {
                 C_Paint_table.St_column Result = new C_Paint_table.St_column();
         
-            Result.hard_link  = new AL4.Ref_obj(Result,1);
-            Result.weak_link = new AL4.Ref_obj(Result,1);
+            Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
             Result.Write = Result;
         Result.f_Caption=f_Caption;
         Result.f_Width=f_Width;
@@ -283,8 +283,8 @@ namespace EvviTor
             new public static AL4.Ref_obj New()
             {
                 C_Paint_table.St_column Result = new C_Paint_table.St_column();
-                Result.hard_link  = new AL4.Ref_obj(Result,1);
-                Result.weak_link = new AL4.Ref_obj(Result,1);
+                Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+                Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
                 Result.Write = Result;
                 Do_init_fields_simple((C_Paint_table.St_column) Result);
                 Do_init_fields_not_simple((C_Paint_table.St_column) Result);
@@ -302,8 +302,8 @@ namespace EvviTor
             new public static AL4.Ref_obj New_nofields()
             {
                 C_Paint_table.St_column Result = new C_Paint_table.St_column();
-                Result.hard_link  = new AL4.Ref_obj(Result,1);
-                Result.weak_link = new AL4.Ref_obj(Result,1);
+                Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+                Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
                 Result.Write = Result;
                 return Result.hard_link;
             }
@@ -392,8 +392,8 @@ namespace EvviTor
             {
                 C_Paint_table.St_drawing_item Result = new C_Paint_table.St_drawing_item();
         
-            Result.hard_link  = new AL4.Ref_obj(Result,1);
-            Result.weak_link = new AL4.Ref_obj(Result,1);
+            Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+            Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
             Result.Write = Result;
         Result.f_Fill=f_Fill;
         Result.f_Item=f_Item;
@@ -413,8 +413,8 @@ namespace EvviTor
             new public static AL4.Ref_obj New()
             {
                 C_Paint_table.St_drawing_item Result = new C_Paint_table.St_drawing_item();
-                Result.hard_link  = new AL4.Ref_obj(Result,1);
-                Result.weak_link = new AL4.Ref_obj(Result,1);
+                Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+                Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
                 Result.Write = Result;
                 Do_init_fields_simple((C_Paint_table.St_drawing_item) Result);
                 Do_init_fields_not_simple((C_Paint_table.St_drawing_item) Result);
@@ -436,8 +436,8 @@ namespace EvviTor
             new public static AL4.Ref_obj New_nofields()
             {
                 C_Paint_table.St_drawing_item Result = new C_Paint_table.St_drawing_item();
-                Result.hard_link  = new AL4.Ref_obj(Result,1);
-                Result.weak_link = new AL4.Ref_obj(Result,1);
+                Result.hard_link  = new AL4.Ref_obj(Result,IS_WEAK);
+                Result.weak_link = new AL4.Ref_obj(Result,IS_WEAK);
                 Result.Write = Result;
                 return Result.hard_link;
             }

@@ -34,8 +34,8 @@ namespace EvviTor
 		{
 			C_Paint_tree Result;
 			Result = new C_Paint_tree();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			C_Paint_tree.Do_init_fields_simple(Result);
@@ -140,8 +140,8 @@ namespace EvviTor
 		{
 			C_Paint_tree Result;
 			Result = new C_Paint_tree();
-			Result.hard_link = new Ref_obj(Result, 2);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
@@ -214,8 +214,8 @@ namespace EvviTor
 			{
 				C_Paint_tree.St_tree_node Result;
 				Result = new C_Paint_tree.St_tree_node();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Result.f_Parent = this.f_Parent;
 				Result.f_Text = this.f_Text;
@@ -240,8 +240,8 @@ namespace EvviTor
 			{
 				C_Paint_tree.St_tree_node Result;
 				Result = new C_Paint_tree.St_tree_node();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				C_Paint_tree.St_tree_node.Do_init_fields_simple(Result);
 				C_Paint_tree.St_tree_node.Do_init_fields_not_simple(Result);
@@ -272,8 +272,8 @@ namespace EvviTor
 			{
 				C_Paint_tree.St_tree_node Result;
 				Result = new C_Paint_tree.St_tree_node();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				return Result.hard_link;
 			}

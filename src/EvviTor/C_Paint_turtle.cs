@@ -12,8 +12,8 @@ namespace EvviTor {
 		}
 		public static new Ref_obj New() {
 			C_Paint_turtle Result = new C_Paint_turtle();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			Do_init_fields_simple(Result);
@@ -38,8 +38,8 @@ namespace EvviTor {
 		}
 		public static new Ref_obj New_nofields() {
 			C_Paint_turtle Result = new C_Paint_turtle();
-			Result.hard_link = new Ref_obj(Result, 2);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
@@ -237,8 +237,8 @@ namespace EvviTor {
 			public static St_turtle_data DummyObj_St_turtle_data;
 			public override Ref_obj Clone() {
 				St_turtle_data Result = new St_turtle_data();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Result.f_Angle = this.f_Angle;
 				Result.f_Dest = ((Structure_any)this.f_Dest.Obj).Clone();
@@ -260,8 +260,8 @@ namespace EvviTor {
 			}
 			public static Ref_obj New() {
 				St_turtle_data Result = new St_turtle_data();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Do_init_fields_simple(Result);
 				Do_init_fields_not_simple(Result);
@@ -269,8 +269,8 @@ namespace EvviTor {
 			}
 			public static Ref_obj New_nofields() {
 				St_turtle_data Result = new St_turtle_data();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				return Result.hard_link;
 			}

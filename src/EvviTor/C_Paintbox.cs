@@ -190,8 +190,8 @@ namespace EvviTor {
 		/// </summary>
 		public static AL4.Ref_obj New() {
 			C_Paintbox Result = new C_Paintbox();
-			Result.hard_link = new AL4.Ref_obj(Result, 0);
-			Result.weak_link = new AL4.Ref_obj(Result, 1);
+			Result.hard_link = new AL4.Ref_obj(Result, IS_HARD);
+			Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			Do_init_fields_simple(Result);
@@ -277,8 +277,8 @@ namespace EvviTor {
 		/// </summary>
 		public static AL4.Ref_obj New_nofields() {
 			C_Paintbox Result = new C_Paintbox();
-			Result.hard_link = new AL4.Ref_obj(Result, 2);
-			Result.weak_link = new AL4.Ref_obj(Result, 1);
+			Result.hard_link = new AL4.Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new AL4.Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;

@@ -10,8 +10,8 @@ namespace EvviTor {
 		}
 		public static new Ref_obj New() {
 			C_Satellite_param Result = new C_Satellite_param();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			Do_init_fields_simple(Result);
@@ -110,8 +110,8 @@ namespace EvviTor {
 		}
 		public static new Ref_obj New_nofields() {
 			C_Satellite_param Result = new C_Satellite_param();
-			Result.hard_link = new Ref_obj(Result, 2);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link;
@@ -248,8 +248,8 @@ namespace EvviTor {
 			public static St_satellite_param DummyObj_St_satellite_param;
 			public override Ref_obj Clone() {
 				St_satellite_param Result = new St_satellite_param();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Result.f_Name = f_Name;
 				Result.f_Period = f_Period;
@@ -275,8 +275,8 @@ namespace EvviTor {
 			}
 			public static Ref_obj New() {
 				St_satellite_param Result = new St_satellite_param();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				Do_init_fields_simple(Result);
 				Do_init_fields_not_simple(Result);
@@ -284,8 +284,8 @@ namespace EvviTor {
 			}
 			public static Ref_obj New_nofields() {
 				St_satellite_param Result = new St_satellite_param();
-				Result.hard_link = new Ref_obj(Result, 1);
-				Result.weak_link = new Ref_obj(Result, 1);
+				Result.hard_link = new Ref_obj(Result, IS_WEAK);
+				Result.weak_link = new Ref_obj(Result, IS_WEAK);
 				Result.Write = Result;
 				return Result.hard_link;
 			}

@@ -21,8 +21,8 @@ set { write = value; }
 public static new Ref_obj New()
 {
 C_Stream Result = new C_Stream();
-Result.hard_link = new Ref_obj(Result, 0);
-Result.weak_link = new Ref_obj(Result, 1);
+Result.hard_link = new Ref_obj(Result, IS_HARD);
+Result.weak_link = new Ref_obj(Result, IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 Do_init_fields_simple(Result);
@@ -56,8 +56,8 @@ AL4_system.Recursion_counter--;
 public static new Ref_obj New_nofields()
 {
 C_Stream Result = new C_Stream();
-Result.hard_link = new Ref_obj(Result, 2);
-Result.weak_link = new Ref_obj(Result, 1);
+Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+Result.weak_link = new Ref_obj(Result, IS_WEAK);
 Result.Write = Result;
 Result.Do.This_obj = Result.weak_link.Obj;
 return Result.hard_link;

@@ -63,8 +63,8 @@ namespace EvviTor
 		public static Ref_obj New()
 		{
 			C_Text_file Result = new C_Text_file();
-			Result.hard_link = new Ref_obj(Result, 0);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			// inline-extended_fields-constructor 
@@ -85,8 +85,8 @@ namespace EvviTor
 		public static Ref_obj New_nofields()
 		{
 			C_Text_file Result = new C_Text_file();
-			Result.hard_link = new Ref_obj(Result, 2);
-			Result.weak_link = new Ref_obj(Result, 1);
+			Result.hard_link = new Ref_obj(Result, IS_HARD_EXTERNAL);
+			Result.weak_link = new Ref_obj(Result, IS_WEAK);
 			Result.Write = Result;
 			Result.Do.This_obj = Result.weak_link.Obj;
 			return Result.hard_link; // allocate
