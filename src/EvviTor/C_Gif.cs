@@ -162,7 +162,7 @@ namespace EvviTor{
 					return __Result;}
 				}
 			if (AL4_system.ArrayContains(new byte[] { (byte)0, (byte)2}, C_Gif.M_Gif_code()) ) {
-				((C_Stream)X_S.Obj).Do.M_Set_pos(V_Beg_position, 0);
+				((C_Stream)X_S.Obj).Do.M_Set_pos(V_Beg_position, C_Stream.E_disp.Beginning);
 				AL4_object.Object_assign_hard(ref ((C_Gif)__Result.Obj).Write.F_bitmap, C_Bitmap_direct.NoneObj_C_Bitmap_direct.hard_link.Obj);
 				((C_Gif)__Result.Obj).Write.F_last_frame = 0L;
 				M_load_and_decode_gif(X_S, __Result);

@@ -803,7 +803,7 @@ namespace EvviTor
                 {
                     AL4_object.Object_assign_hard (ref Temp_len, C_Long_int.M_To_long_from_int(i).Obj);
                     Temp_len.Ref_dec_hard ();
-                    THIS.Do.M_Set_pos (Temp_len, 0);
+                    THIS.Do.M_Set_pos (Temp_len, C_Stream.E_disp.Beginning);
                     THIS.Write.F_Encoding = E;
                     Result = base.M_Get_line ();
                     return Result;
@@ -851,7 +851,7 @@ namespace EvviTor
 
                 AL4_object.Object_assign_hard (ref Temp_wlen, C_Long_int.M_To_long_from_int(b_eol + 1).Obj);
                 Temp_wlen.Ref_dec_hard ();
-                THIS.Do.M_Set_pos (Temp_wlen, 0);
+                THIS.Do.M_Set_pos (Temp_wlen, C_Stream.E_disp.Beginning);
                 if (j_c_r)
                 {
                     b_eol = b_eol - 1;

@@ -114,7 +114,7 @@ Tmp_2_int.Ref_dec_hard();
 AL4_object.Object_assign_hard( ref Tmp_3_int, C_Long_int.M_To_long_from_int( 0L).Obj);
 /* inline DISCARD_STACK_OBJECT */
 Tmp_3_int.Ref_dec_hard();
-((C_Memory_stream_contig)(Result.Obj)).Do.M_Set_pos( Tmp_3_int, (byte)( 0));
+((C_Memory_stream_contig)(Result.Obj)).Do.M_Set_pos( Tmp_3_int, C_Stream.E_disp.Beginning);
 return Result;
 }
 finally

@@ -299,7 +299,7 @@ long v_start=0;
 Ref_obj v_Fromp=C_Long_int.St_long.New(); 
 Ref_obj v_To=C_Long_int.St_long.New(); 
 try {
-((C_Stream)X_In.Obj).Do.M_Set_pos(X_From, 0);
+((C_Stream)X_In.Obj).Do.M_Set_pos(X_From, C_Stream.E_disp.Beginning);
 v_Lastchar = "\0";
 v_Char = "\0";
 AL4_object.Object_assign_hard(ref v_Fromp, ((C_Stream)X_In.Obj).Do.M_Position().Obj);
@@ -771,7 +771,7 @@ v_first_r; v_row < v_last_r; v_row+=
 AL4_system.global_activity_counter-= 1;if(AL4_system.global_activity_counter < 0) AL4_system.check_long_operation();
 AL4_object.Object_assign_hard(ref v_Posi, C_Long_int.M_To_long_from_int(v_row * AL4_system.Safe_div_int(((C_Gif.St_gif_frame)((C_Gif)THIS.hard_link.Obj).F_frame_result.Obj).f_Size_w * v_bpp + 31, 32) * 4).Obj);
 v_Posi.Ref_dec_hard();
-((C_Memory_stream_contig)v_Dst.Obj).Do.M_Set_pos(v_Posi, 0);
+((C_Memory_stream_contig)v_Dst.Obj).Do.M_Set_pos(v_Posi, C_Stream.E_disp.Beginning);
 THIS.Do.M_decode_row(v_Ba, v_row, v_Dst, v_Eb, v_bpp, v_Pal, 2);
 }
 ((C_Bitmap_direct)v_Ba.Obj).Do.M_Unlock(true);
@@ -1100,7 +1100,7 @@ break;
 }
 AL4_object.Object_assign_hard(ref v_Posis, C_Long_int.M_To_long_from_int(v_i_position).Obj);
 v_Posis.Ref_dec_hard();
-((C_Memory_stream_contig)X_ms.Obj).Do.M_Set_pos(v_Posis, 0);
+((C_Memory_stream_contig)X_ms.Obj).Do.M_Set_pos(v_Posis, C_Stream.E_disp.Beginning);
 
 } finally { 
 v_Posi.Discard_struct(); 

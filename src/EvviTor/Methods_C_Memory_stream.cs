@@ -102,7 +102,7 @@ namespace EvviTor {
 		if(X_Pos>=C_Long_int.M_To_int(Y_3)) {
 				((C_Memory_stream)THIS.hard_link.Obj.write).F_curr = (long)(((C_Memory_stream)THIS.hard_link.Obj).F_frag.Count-(int)(1));
 				AL4.AL4_object.Object_assign_hard(ref Y_24,((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Size().Obj );Y_24.Ref_dec_hard();
-				((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Set_pos(Y_24, (byte)(0));
+				((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Set_pos(Y_24, C_Stream.E_disp.Beginning);
 				
 				return ;
 			}
@@ -114,7 +114,7 @@ namespace EvviTor {
 			if(C_Long_int.M_To_int(Y_6)>X_Pos) {
 					((C_Memory_stream)THIS.hard_link.Obj.write).F_curr = (long)(Y_22);
 					AL4.AL4_object.Object_assign_hard(ref Y_7,C_Long_int.M_To_long_from_int(X_Pos).Obj );Y_7.Ref_dec_hard();
-					((C_Memory_stream_contig)Y_25.Obj).Do.M_Set_pos(Y_7, (byte)(0));
+					((C_Memory_stream_contig)Y_25.Obj).Do.M_Set_pos(Y_7, C_Stream.E_disp.Beginning);
 					
 					return ;
 				}
@@ -123,7 +123,7 @@ namespace EvviTor {
 		}
 		((C_Memory_stream)THIS.hard_link.Obj.write).F_curr = (long)(((C_Memory_stream)THIS.hard_link.Obj).F_frag.Count-(int)(1));
 		AL4.AL4_object.Object_assign_hard(ref Y_26,C_Long_int.M_To_long_from_int(X_Pos).Obj );Y_26.Ref_dec_hard();
-		((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_frag.Count-(int)(1))).Obj).Do.M_Set_pos(Y_26, (byte)(0));
+		((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_frag.Count-(int)(1))).Obj).Do.M_Set_pos(Y_26, C_Stream.E_disp.Beginning);
 		
 		return ;
 	}catch(AL4.TooDeepRecursionException ex) {AL4.AL4_system.Any_exception(ex);if(AL4.AL4_system.Recursion_counter>1) {throw;} else  return ; }finally{AL4.AL4_system.Recursion_counter--;Y_2.Discard_struct();Y_3.Discard_struct();Y_6.Discard_struct();Y_7.Discard_struct();X_Fr.Ref_dec_hard();Y_12.Discard_struct();Y_13.Discard_struct();Y_14.Discard_struct();Y_16.Discard_struct();Y_17.Discard_struct();Y_20.Ref_dec_hard();Y_21.Discard_struct();Y_23.Ref_dec_hard();Y_24.Discard_struct();Y_25.Ref_dec_hard();Y_26.Discard_struct();}
@@ -378,7 +378,7 @@ namespace EvviTor {
 				
 				if(((C_Memory_stream)THIS.hard_link.Obj).F_curr<((C_Memory_stream)THIS.hard_link.Obj).F_frag.Count) {
 						AL4.AL4_object.Object_assign_hard(ref Y_9,C_Long_int.M_To_long_from_int((long)(0)).Obj );Y_9.Ref_dec_hard();
-						((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Set_pos(Y_9, (byte)(0));
+						((C_Memory_stream_contig)((C_Memory_stream)THIS.hard_link.Obj).F_frag.get_obj((int)(((C_Memory_stream)THIS.hard_link.Obj).F_curr)).Obj).Do.M_Set_pos(Y_9, C_Stream.E_disp.Beginning);
 					}
 			}
 		

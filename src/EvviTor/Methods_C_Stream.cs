@@ -33,7 +33,7 @@ public virtual void M_Rewind() {
       try {
         AL4.AL4_object.Object_assign_hard(ref V_Temp_0, C_Long_int.M_To_long_from_int(0).Obj);
         V_Temp_0.Ref_dec_hard();
-        THIS.Do.M_Set_pos(V_Temp_0, 0);
+        THIS.Do.M_Set_pos(V_Temp_0, C_Stream.E_disp.Beginning);
       } finally {
         V_Temp_0.Discard_struct();
       }
@@ -362,7 +362,7 @@ public virtual void M_auto_detect_encoding() {
               ((C_Stream) THIS.hard_link.Obj.write).F_Encoding = 2;
               AL4.AL4_object.Object_assign_hard(ref V_Three, C_Long_int.M_To_long_from_int(3).Obj);
               V_Three.Ref_dec_hard();
-              THIS.Do.M_Set_pos(V_Three, 0);
+              THIS.Do.M_Set_pos(V_Three, C_Stream.E_disp.Beginning);
             }
             break;
           case 254:
@@ -370,7 +370,7 @@ public virtual void M_auto_detect_encoding() {
               ((C_Stream) THIS.hard_link.Obj.write).F_Encoding = 4;
               AL4.AL4_object.Object_assign_hard(ref V_Two, C_Long_int.M_To_long_from_int(2).Obj);
               V_Two.Ref_dec_hard();
-              THIS.Do.M_Set_pos(V_Two, 0);
+              THIS.Do.M_Set_pos(V_Two, C_Stream.E_disp.Beginning);
             }
             break;
           case 255:
@@ -381,12 +381,12 @@ public virtual void M_auto_detect_encoding() {
               ((C_Stream) THIS.hard_link.Obj.write).F_Encoding = 3;
               AL4.AL4_object.Object_assign_hard(ref V_Two, C_Long_int.M_To_long_from_int(2).Obj);
               V_Two.Ref_dec_hard();
-              THIS.Do.M_Set_pos(V_Two, 0);
+              THIS.Do.M_Set_pos(V_Two, C_Stream.E_disp.Beginning);
             }
             break;
           default :
             if (((C_Stream) THIS.hard_link.Obj).F_Encoding != 0) {
-              THIS.Do.M_Set_pos(V_Pos, 0);
+              THIS.Do.M_Set_pos(V_Pos, C_Stream.E_disp.Beginning);
               return;
             }
             break;
@@ -407,10 +407,10 @@ public virtual void M_auto_detect_encoding() {
           if (((C_Stream) THIS.hard_link.Obj).F_Encoding == 0 && V_Buffer.get_byte(0) == 0 && V_Buffer.get_byte(1) != 0) {
             ((C_Stream) THIS.hard_link.Obj.write).F_Encoding = 4;
           }
-          THIS.Do.M_Set_pos(V_Pos, 0);
+          THIS.Do.M_Set_pos(V_Pos, C_Stream.E_disp.Beginning);
         }
         if (((C_Stream) THIS.hard_link.Obj).F_Encoding == 0) {
-          THIS.Do.M_Set_pos(V_Pos, 0);
+          THIS.Do.M_Set_pos(V_Pos, C_Stream.E_disp.Beginning);
         }
       } finally {
         V_Buffer.Clear();
