@@ -675,15 +675,15 @@ namespace EvviTor
             }
             AL4_system.Recursion_counter++;
             DynAByte Temp_bytes = new DynAByte();
-            FixAByte __tmp128 = new FixAByte(0);
+            FixAByte Byte_view = new FixAByte(0);
             try
             {
                 if (THIS.F_current_position <= THIS.F_current_size)
                 {
                     Temp_bytes.Add(X_B);
-                    __tmp128.Dispose();
-                    __tmp128 = new FixAByte((ArrayByte)Temp_bytes, 0, 0);
-                    THIS.Do.M_Save_bytes (__tmp128);
+                    Byte_view.Dispose();
+                    Byte_view = new FixAByte(Temp_bytes, 0, 0);
+                    THIS.Do.M_Save_bytes (Byte_view);
                 }
                 else
                 {
@@ -718,7 +718,7 @@ namespace EvviTor
             {
                 AL4_system.Recursion_counter--;
                 Temp_bytes.Clear();
-                __tmp128.Clear();
+                Byte_view.Clear();
             } // try
         }
 
@@ -730,7 +730,7 @@ namespace EvviTor
             }
             AL4_system.Recursion_counter++;
             long Result = 0;
-            FixAByte __tmp129 = new FixAByte(0);
+            FixAByte Memory_view = new FixAByte(0);
             try
             {
                 if (C_Long_int.M_To_int(X_Len) < 1)
@@ -743,9 +743,9 @@ namespace EvviTor
                     C_System_functions.M_Allocate_bytes(THIS.F_Memory, THIS.F_current_position + C_Long_int.M_To_int(X_Len));
                 }
 
-                __tmp129.Dispose();
-                __tmp129 = new FixAByte(THIS.F_Memory, (int)THIS.F_current_position, (int)(THIS.F_current_position + C_Long_int.M_To_int(X_Len) - 1));
-                Result = ((C_Stream)X_Source.Obj).Do.M_Read_bytes (__tmp129);
+                Memory_view.Dispose();
+                Memory_view = new FixAByte(THIS.F_Memory, (int)THIS.F_current_position, (int)(THIS.F_current_position + C_Long_int.M_To_int(X_Len) - 1));
+                Result = ((C_Stream)X_Source.Obj).Do.M_Read_bytes (Memory_view);
                 THIS.Write.F_current_position = THIS.F_current_position + Result;
                 if (THIS.F_current_position > THIS.F_current_size)
                 {
@@ -764,7 +764,7 @@ namespace EvviTor
             finally
             {
                 AL4_system.Recursion_counter--;
-                __tmp129.Clear();
+                Memory_view.Clear();
             } // try
         }
 
@@ -785,9 +785,9 @@ namespace EvviTor
             long k = 0;
             Ref_obj Temp_wlen = C_Long_int.St_long.New();
             bool j_c_r = false;
-            FixAByte __tmp130 = new FixAByte(0);
-            FixAByte __tmp131 = new FixAByte(0);
-            FixAByte __tmp132 = new FixAByte(0);
+            FixAByte Ascii_line = new FixAByte(0);
+            FixAByte Utf8_line = new FixAByte(0);
+            FixAByte Utf7_line = new FixAByte(0);
             try
             {
                 AL4_object.Object_assign_hard (ref Temp_curr, C_Long_int.M_To_long_from_int(THIS.F_current_position).Obj);
@@ -868,19 +868,19 @@ namespace EvviTor
                 {
                     case 0x00:
                     case 0x01:
-                        __tmp130.Dispose();
-                        __tmp130 = new FixAByte(THIS.F_Memory, (int)i, (int)b_eol);
-                        Result = C_String_functions.M_Bytes_to_ascii(__tmp130);
+                        Ascii_line.Dispose();
+                        Ascii_line = new FixAByte(THIS.F_Memory, (int)i, (int)b_eol);
+                        Result = C_String_functions.M_Bytes_to_ascii(Ascii_line);
                         break;
                     case 0x02:
-                        __tmp131.Dispose();
-                        __tmp131 = new FixAByte(THIS.F_Memory, (int)i, (int)b_eol);
-                        Result = C_String_functions.M_Bytes_to_utf8(__tmp131);
+                        Utf8_line.Dispose();
+                        Utf8_line = new FixAByte(THIS.F_Memory, (int)i, (int)b_eol);
+                        Result = C_String_functions.M_Bytes_to_utf8(Utf8_line);
                         break;
                     case 0x05:
-                        __tmp132.Dispose();
-                        __tmp132 = new FixAByte(THIS.F_Memory, (int)i, (int)b_eol);
-                        Result = C_String_functions.M_Bytes_to_utf7(__tmp132);
+                        Utf7_line.Dispose();
+                        Utf7_line = new FixAByte(THIS.F_Memory, (int)i, (int)b_eol);
+                        Result = C_String_functions.M_Bytes_to_utf7(Utf7_line);
                         break;
                 } // switch
                 return Result;
@@ -902,9 +902,9 @@ namespace EvviTor
                 Temp_len.Discard_struct();
                 Temp_len2.Discard_struct();
                 Temp_wlen.Discard_struct();
-                __tmp130.Clear();
-                __tmp131.Clear();
-                __tmp132.Clear();
+                Ascii_line.Clear();
+                Utf8_line.Clear();
+                Utf7_line.Clear();
             } // try
         }
 

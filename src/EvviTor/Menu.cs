@@ -109,13 +109,13 @@ public static /*string*/  String M_Disabled ( /*string*/ String X_Item_created, 
 String Result = "";
 /* local dyn (program local) vars */
 /* Locally borrowed stack variables */
-/*j4 int*/ long Dynj4int00000000;
+/*j4 int*/ long Colon_pos;
 {
 Result = X_Item_created;
 if( "".Equals(Result) ) return Result;
 if( !X_Cond ) return Result;
-Dynj4int00000000 = Result.IndexOf( ":" );
-Result = AL4_system.Substring( Result, 0, (int)(Dynj4int00000000-1) ) + ",disabled" + AL4_system.Substring( Result, (int)(Dynj4int00000000), Result.Length-1 );
+Colon_pos = Result.IndexOf( ":" );
+Result = AL4_system.Substring( Result, 0, (int)(Colon_pos-1) ) + ",disabled" + AL4_system.Substring( Result, (int)(Colon_pos), Result.Length-1 );
 }
 return Result;
 }
@@ -124,13 +124,13 @@ public static /*string*/  String M_Checked ( /*string*/ String X_Item_created, /
 String Result = "";
 /* local dyn (program local) vars */
 /* Locally borrowed stack variables */
-/*j4 int*/ long Dynj4int00000000;
+/*j4 int*/ long Colon_pos;
 {
 Result = X_Item_created;
 if( "".Equals(Result) ) return Result;
 if( !X_Cond ) return Result;
-Dynj4int00000000 = Result.IndexOf( ":" );
-Result = AL4_system.Substring( Result, 0, (int)(Dynj4int00000000-1) ) + ",checked" + AL4_system.Substring( Result, (int)(Dynj4int00000000), Result.Length-1 );
+Colon_pos = Result.IndexOf( ":" );
+Result = AL4_system.Substring( Result, 0, (int)(Colon_pos-1) ) + ",checked" + AL4_system.Substring( Result, (int)(Colon_pos), Result.Length-1 );
 }
 return Result;
 }
