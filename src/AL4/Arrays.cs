@@ -79,9 +79,13 @@ namespace AL4 {
 			if (n < items.Count) Delete_range(n, int.MaxValue);
 			while (items.Count < n) items.Add(none);
 		}
-		protected ArrayOf<T> Copy_to(ArrayOf<T> X_Dest) {
-			for (int i = 0; i < Count; i++) X_Dest.Add(get(i));
-			return X_Dest;
+		// an array of the same kind with its own copy of the elements (a view's copy owns them)
+		public override ArrayAny Clone_array() {
+			ArrayOf<T> Result = (ArrayOf<T>)MemberwiseClone();
+			Result.items = new List<T>();
+			Result.view_of = null;
+			for (int i = 0; i < Count; i++) Result.Add(get(i));
+			return Result;
 		}
 	}
 
@@ -90,9 +94,7 @@ namespace AL4 {
 		public string get_str(int i) { return get(i); }
 		public void set_str(int i, string X_V) { set(i, X_V); }
 	}
-	public class DynAStr : ArrayStr {
-		public override ArrayAny Clone_array() { return Copy_to(new DynAStr()); }
-	}
+	public class DynAStr : ArrayStr { }
 	public class FixAStr : ArrayStr {
 		public FixAStr(params string[] X_Items) { items.AddRange(X_Items); }
 		public static FixAStr new_FixAStr(List<ArrayAny> X_Temps, ArrayStr X_Src, int X_From, int X_To) {
@@ -110,9 +112,7 @@ namespace AL4 {
 			for (int i = 0; i < X_Count && i < Count && X_Start + i < X_Dest.Length; i++) X_Dest[X_Start + i] = get(i);
 		}
 	}
-	public class DynAByte : ArrayByte {
-		public override ArrayAny Clone_array() { return Copy_to(new DynAByte()); }
-	}
+	public class DynAByte : ArrayByte { }
 	public class FixAByte : ArrayByte {
 		public FixAByte(int n) { Allocate(n); }
 		public FixAByte(ArrayByte X_Src, int X_From, int X_To) { Set_view(X_Src, X_From, X_To); }
@@ -128,7 +128,6 @@ namespace AL4 {
 		public void set_int(int i, long X_V) { set(i, X_V); }
 	}
 	public class DynAInt : ArrayInt {
-		public override ArrayAny Clone_array() { return Copy_to(new DynAInt()); }
 		public void Remove(long X_V) { Delete(IndexOf(X_V)); }
 	}
 
@@ -136,19 +135,14 @@ namespace AL4 {
 		public double get_real(int i) { return get(i); }
 		public void set_real(int i, double X_V) { set(i, X_V); }
 	}
-	public class DynAReal : ArrayReal {
-		public override ArrayAny Clone_array() { return Copy_to(new DynAReal()); }
-	}
+	public class DynAReal : ArrayReal { }
 
 	public abstract class ArrayBool : ArrayOf<bool> {
 		public bool get_bool(int i) { return get(i); }
 	}
-	public class DynABool : ArrayBool {
-		public override ArrayAny Clone_array() { return Copy_to(new DynABool()); }
-	}
+	public class DynABool : ArrayBool { }
 	public class FixABool : ArrayBool {
 		public FixABool(int n) { Allocate(n); }
-		public override ArrayAny Clone_array() { return Copy_to(new FixABool(0)); }
 	}
 
 	// Elements are references; a hard array counts the hard references it holds.
@@ -168,7 +162,6 @@ namespace AL4 {
 	}
 	public class DynAObjHard : ArrayObjHard {
 		public DynAObjHard(Ref_obj X_None) : base(X_None) { }
-		public override ArrayAny Clone_array() { return Copy_to(new DynAObjHard(none)); }
 		public static DynAObjHard new_DynAStruct(Ref_obj X_None) { return new DynAObjHard(X_None); }
 		public ArrayAny Clone_struct_array() {
 			DynAObjHard Result = new DynAObjHard(none);
@@ -178,13 +171,11 @@ namespace AL4 {
 	}
 	public class DynAObjWeak : ArrayObjHard {
 		public DynAObjWeak(Ref_obj X_None) : base(X_None) { }
-		public override ArrayAny Clone_array() { return Copy_to(new DynAObjWeak(none)); }
 		protected override void Retain(Ref_obj X_V) { }
 		protected override void Release(Ref_obj X_V) { }
 	}
 	public class FixAObj : ArrayObjHard {
 		public FixAObj(Ref_obj X_None) : base(X_None) { }
-		public override ArrayAny Clone_array() { return Copy_to(new FixAObj(none)); }
 		public FixAObj(ArrayObjHard X_Src, int X_From, int X_To) : base(X_Src.get_obj(-1)) { Set_view(X_Src, X_From, X_To); }
 	}
 }
