@@ -127,14 +127,6 @@ namespace EvviTor
           }
        }
 
-      /** Finds the satellite index for a header cell holding a name or a number. */
-      private Int64 M_satellite_index(string name)
-       {
-         for (int k=0; k<((C_Satellite_param) THIS.hard_link.Obj).F_All_satellites.Count; k++)
-          if (!"".Equals(name) && name.Equals(((C_Satellite_param.St_satellite_param) ((C_Satellite_param) THIS.hard_link.Obj).F_All_satellites.get_obj(k).Obj).f_Name)) return k;
-         return AL4_system.Int(name) - 1;
-       }
-
       /** Pastes from a clipboard table. */
       public virtual void M_paste_from_table()
        {
@@ -177,8 +169,8 @@ namespace EvviTor
                for (j=1; j<Rows.Count; j++)
                 {
                   if (--AL4_system.global_activity_counter < 0) AL4_system.check_long_operation(); //Long operation support
-                  i=M_satellite_index(Rows.get_str((Int32) j));
-                  if (i < 0 || i >= ((C_Satellite_param) THIS.hard_link.Obj).F_All_satellites.Count) continue;
+                  i=AL4_system.Int(((C_Main_plasma_tides) ((C_Satellite_param) THIS.hard_link.Obj).F_Main_.Obj).Do.M_Find_by_name(Rows.get_str((Int32) j))) - 1;
+                  if ("".Equals(Rows.get_str((Int32) j)) || i < 0 || i >= ((C_Satellite_param) THIS.hard_link.Obj).F_All_satellites.Count) continue;
                   AL4_object.Object_assign_hard(ref st, ((Structure_any) ((C_Satellite_param) THIS.hard_link.Obj).F_All_satellites.get_obj((int) i).Obj).Clone().Obj);
                   st.Ref_dec_hard();
                   ((C_Satellite_param.St_satellite_param) st.Obj.write).f_Period=C_Mathematics.M_Real(TPeriod.get_str((Int32) j));
