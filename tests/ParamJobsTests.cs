@@ -159,6 +159,8 @@ namespace Main_plasma_tides.Tests {
 				for (int x = 0; x < new_view.Width; x += 2)
 					if (White(new_view.GetPixel(x, y)) && !White(old_view.GetPixel(x, y))) moved++;
 			Assert.True(moved > 50, "white pixels moved: " + moved);
+			Edit(p.F_Mass_BH).Do.M_Set_text("4000104"); // a = 5.408252...: a 5 and more after the 4th digit round it up
+			Assert.StartsWith("a = 5.4083 ", ((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
 			Edit(p.F_Mass_BH).Do.M_Set_text("4000000"); // the hint, from the record now stored: e = 0.8
 			double[] aq = Hint_a_q(((C_Memo)p.F_LabelHint1.Obj).Do.M_Text());
 			Assert.Equal(5.527 * Math.Pow(4000000 / 4270000.0, 1 / 3.0), aq[0], 2); // the default's 5.527 light-years, by Kepler's third law

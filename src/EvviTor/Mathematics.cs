@@ -760,7 +760,7 @@ public class C_Mathematics : AL4.AL4_object
   }
   if ( X_Decimal_digits >= 0 )
   {
-   if ( AL4.AL4_system.Single_symbol( Result, (int) ( L_e + 2 ) ).Length > 0 && "13579".IndexOf(AL4.AL4_system.Single_symbol( Result, (int) ( L_e + 2 ) )) >= 0 )
+   if ( AL4.AL4_system.Substring( Result, (int) ( L_e + 2 ), Result.Length - 1 ).Trim( '0' ).Length > 0 )
    {
     Result = L_s + M_increment ( AL4.AL4_system.Substring( Result, 0, (int) L_e) )  ;
    }
@@ -771,7 +771,7 @@ public class C_Mathematics : AL4.AL4_object
   }
   else
   {
-   if ( AL4.AL4_system.Single_symbol( Result, (int) ( L_e + 2 ) ).Length > 0 && "56789".IndexOf(AL4.AL4_system.Single_symbol( Result, (int) ( L_e + 2 ) )) >= 0 )
+   if ( AL4.AL4_system.Substring( Result, (int) ( L_e + 2 ), Result.Length - 1 ).Trim( '0' ).Length > 0 )
    {
     Result = L_s + M_increment ( AL4.AL4_system.Substring( Result, 0, (int) L_e) )  ;
    }
