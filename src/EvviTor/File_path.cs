@@ -534,10 +534,8 @@ string X_D)
 {
 //<function_body
 try {
-System.IO.File.Delete(// localized  Call_system . io . file . delete  dependent:357 done:6071-3,3
-  // localized  Call_system . io . file . delete  dependent:357
-(X_D));
-File.Copy(X_S,X_D);
+if (System.IO.Path.GetFullPath(X_S) != System.IO.Path.GetFullPath(X_D))
+File.Copy(X_S,X_D,true);
 }
 catch (Exception P_Exc)
 {}//TRY STATEMENT COPY
